@@ -1,0 +1,26 @@
+namespace FenveLia.TORRIZA.Enums.Common
+{
+    /// <summary>
+    /// システムモード
+    /// </summary>
+    public enum SystemMode
+    {
+        // <summary>
+        // UHD2SDI
+        // </summary>
+        [Alias("Simul 4K/HD")]
+        Default = 0,
+
+        // <summary>
+        // HDMI2SDI
+        // </summary>
+        [Alias("Dual HD")]
+        Hdx2 = 1,
+
+        /// <summary>
+        /// 3D-LUT
+        /// </summary>
+        [Alias("3D-LUT")]
+        Lut3D = 2,
+    }
+}

@@ -1,0 +1,213 @@
+using Reactive.Bindings;
+using Reactive.Bindings.Extensions;
+using System;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using FenveLia.TORRIZA.Core.Constants;
+using FenveLia.TORRIZA.Core.Helpers;
+using FenveLia.TORRIZA.Core.Models.Status.Common;
+using FenveLia.TORRIZA.Enums.Status;
+
+namespace FenveLia.TORRIZA.Core.Base
+{
+    /// <summary>
+    /// Builds display text and a frame-rate category from a VideoFormatStatusModel, and updates
+    /// both whenever the model's status properties change.
+    /// </summary>
+    public class VideoFormatStatusItem : IDisposable
+    {
+        private CompositeDisposable Disposable { get; } = new CompositeDisposable();
+
+        public VideoFormatStatusItem(
+             VideoFormatStatusModel model
+            )
+        {
+            // Each source pushes its current value first so that every CombineLatest below emits
+            // during construction rather than waiting fenvelia model change.
+            var error = model.ObserveProperty(m => m.Status, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var standardSts = model.ObserveProperty(m => m.Standard, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var horizontalSztsS = model.ObserveProperty(m => m.HorizontalSize, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var frameRateSts = model.ObserveProperty(m => m.FrameRate, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var mappingSts = model.ObserveProperty(m => m.MappingStructure, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var division = model.ObserveProperty(m => m.Division, isPushCurrentValueAtFirst: true)
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var format = error
+                .CombineLatest(standardSts, horizontalSztsS, frameRateSts,
+                    (sts, std, h, rate) =>
+                {
+                    // A_Check and Alarm show the decoded format, while the pending and B-check
+                    // states show only the status alias.
+                    switch (sts)
+                    {
+                        case FormatErrorStatus.A_Check:
+                        case FormatErrorStatus.Alarm:
+                            return NormalFormat(std, h, rate);
+                        case FormatErrorStatus.A_Pending:
+                        case FormatErrorStatus.B_Check:
+                        case FormatErrorStatus.B_Pending:
+                            return sts.GetEnumAlias();
+                        default:
+                            return "Undefined Status";
+                    }
+                })
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var transmission = error.CombineLatest(mappingSts, division,
+                    (sts, level, div) =>
+                    {
+                        switch (sts)
+                        {
+                            case FormatErrorStatus.A_Check:
+                            case FormatErrorStatus.Alarm:
+                                return NormalTransmission(level, div);
+                            case FormatErrorStatus.A_Pending:
+                            case FormatErrorStatus.B_Check:
+                            case FormatErrorStatus.B_Pending:
+                                // For these statuses the format line already shows the status
+                                // alias, so no transmission line is added.
+                                return string.Empty;
+                            default:
+                                return "Undefined Status";
+                        }
+                    })
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            FormatAndTransmission = format
+                .CombineLatest(transmission, error, (fmt, trsm, sts) =>
+                {
+                    // With no transmission text the format is shown alone, without a trailing line
+                    // break.
+                    var val = string.IsNullOrEmpty(trsm) ? fmt : fmt + " \n" + trsm;
+                    // On Alarm the text keeps its normal content but is wrapped as the status
+                    // alias followed by that content in parentheses.
+                    return sts == FormatErrorStatus.Alarm ? sts.GetEnumAlias() + "(" + val + ")" : val;
+                }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            // SimpleFormat reads Format525 until CombineLatest has a value from all four sources;
+            // the sources push their current values at once, so this seed is replaced during
+            // construction.
+            SimpleFormat = standardSts.CombineLatest(frameRateSts, mappingSts, error, FrameRateFormatCrate)
+                .ToReadOnlyReactivePropertySlim(FrameRateFormat.Format525).AddTo(Disposable);
+        }
+
+        public void Dispose()
+        {
+            // Disposing removes every subscription to the model, after which neither property
+            // updates.
+            Disposable.Dispose();
+        }
+
+        /// <summary>
+        /// Off for both gives empty text, one non-Off value gives its alias, and both non-Off give
+        /// "division level". The null checks on the single-value branches keep a missing alias from
+        /// appearing as null; the interpolated branch turns a null alias into empty text.
+        /// </summary>
+        private static string NormalTransmission(FormatLevelStatus level, FormatDivisionStatus division)
+            => level == FormatLevelStatus.Off && division == FormatDivisionStatus.Off
+                ? string.Empty
+                : level != FormatLevelStatus.Off && division == FormatDivisionStatus.Off
+                    ? level.GetEnumAlias() ?? ""
+                    : level == FormatLevelStatus.Off && division != FormatDivisionStatus.Off
+                        ? division.GetEnumAlias() ?? ""
+                        : $"{division.GetEnumAlias()} {level.GetEnumAlias()}";
+
+        private static string NormalFormat(FormatStandardStatus standard, FormatHorizontalSizeStatus size
+            , FormatRateStatus rate)
+        {
+            switch (standard)
+            {
+                case FormatStandardStatus.Format525I:
+                case FormatStandardStatus.Format625I:
+                    return standard.GetEnumAlias();
+                case FormatStandardStatus.Format720P:
+                    return Hd720FormatCreate(standard, rate);
+                case FormatStandardStatus.Format1080I:
+                    return Hd1080FormatCreate(standard, size, rate);
+                case FormatStandardStatus.Format1080P:
+                    // 1080p is shown as size * standard / rate, the same layout as 1080i.
+                    return $"{size.GetEnumAlias()} * {standard.GetEnumAlias()} / {rate.GetEnumAlias()}";
+                default:
+                    return "Undefined Standard";
+            }
+        }
+
+        private static string Hd1080FormatCreate(FormatStandardStatus standard, FormatHorizontalSizeStatus size
+            , FormatRateStatus rate)
+            => $"{size.GetEnumAlias()} * {standard.GetEnumAlias()} / {rate.GetEnumAlias()}";
+
+        /// <summary>
+        /// The 720p width is always shown as 1280, and the reported horizontal size is not used.
+        /// </summary>
+        private static string Hd720FormatCreate(FormatStandardStatus standard, FormatRateStatus rate)
+            => $"1280 * {standard.GetEnumAlias()} / {rate.GetEnumAlias()}";
+
+        private static FrameRateFormat FrameRateFormatCrate(FormatStandardStatus standard,
+            FormatRateStatus rate, FormatLevelStatus mapping, FormatErrorStatus status)
+        {
+            // Alarm overrides the category whatever the standard or rate; every other status,
+            // including the pending ones, is still classified.
+            switch (status)
+            {
+                case FormatErrorStatus.Alarm:
+                    return FrameRateFormat.NotSupported;
+            }
+
+            switch (standard)
+            {
+                case FormatStandardStatus.Format525I:
+                    return FrameRateFormat.Format525;
+                case FormatStandardStatus.Format625I:
+                    return FrameRateFormat.Format625;
+                case FormatStandardStatus.Format720P:
+                    return FrameRateFormat.Format720p;
+                case FormatStandardStatus.Format1080P:
+                // Format1080I and any unlisted standard share this branch with Format1080P, so the
+                // rate decides between 1080p and 1080i regardless of which of these standards was
+                // reported.
+                default:
+                    switch (rate)
+                    {
+                        case FormatRateStatus._1080P23_98:
+                        case FormatRateStatus._1080P24_0:
+                        case FormatRateStatus._1080P25_0:
+                        case FormatRateStatus._1080P29_97:
+                        case FormatRateStatus._1080P30_0:
+                            return FrameRateFormat.Format1080p;
+                        case FormatRateStatus._1080I47_95:
+                        case FormatRateStatus._1080I47_96:
+                        case FormatRateStatus._1080I48:
+                        case FormatRateStatus._1080I50:
+                        case FormatRateStatus._1080I50_51:
+                        case FormatRateStatus._1080I59_94:
+                        case FormatRateStatus._1080I60:
+                        case FormatRateStatus._1080I23_98:
+                            return FrameRateFormat.Format1080i;
+                    }
+                    // Only rates not listed above reach this point; the mapping level then picks
+                    // the 1080p variant, and anything else is Unknown.
+                    switch (mapping)
+                    {
+                        case FormatLevelStatus.Level_A:
+                            return FrameRateFormat.Format1080pA;
+                        case FormatLevelStatus.Level_B:
+                        case FormatLevelStatus.Segmented:
+                            return FrameRateFormat.Format1080pB;
+                    }
+
+                    return FrameRateFormat.Unknown;
+            }
+        }
+
+        /// <summary>
+        /// 扫描规格 + 扫描方式
+        /// </summary>
+        public IReadOnlyReactiveProperty<string> FormatAndTransmission { get; }
+
+        /// <summary>
+        /// 扫描格式分类
+        /// </summary>
+        public IReadOnlyReactiveProperty<FrameRateFormat> SimpleFormat { get; }
+    }
+}

@@ -1,0 +1,38 @@
+using FenveLia.TORRIZA.Core.Base;
+using FenveLia.TORRIZA.Core.Constants;
+using FenveLia.TORRIZA.Core.Models.Setting;
+using FenveLia.TORRIZA.Core.Models.Status;
+using FenveLia.Processor.Torriza;
+
+namespace FenveLia.TORRIZA.Core.Models
+{
+    /// <summary>
+    /// Groups the setting and status models for one Parameter and refreshes them together.
+    /// </summary>
+    public class FAParameterModel : ModelBase<Parameter>
+    {
+        public FAParameterModel(Parameter control, ProcessorLines? index = null) 
+            : base(control, index)
+        {
+            Setting = new SettingParameterModel(control);
+            Status = new StatusParameterModel(control);
+        }
+
+        public override void Refresh()
+        {
+            try
+            {
+                // Status refreshes before Setting; any exception is swallowed, so a failure in
+                // Status also skips the Setting refresh.
+                Status.Refresh();
+                Setting.Refresh();
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        public SettingParameterModel Setting { get; }
+        public StatusParameterModel Status { get; }
+    }
+}

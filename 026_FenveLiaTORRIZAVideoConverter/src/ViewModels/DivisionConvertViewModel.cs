@@ -1,0 +1,11 @@
+using Prism.Mvvm;
+
+namespace FenveLia.TORRIZA.Video.Converter.ViewModels
+{
+    /// <summary>
+    /// Empty BindableBase subclass; it adds no properties or commands.
+    /// </summary>
+    public class DivisionConvertViewModel : BindableBase
+    {
+    }
+}

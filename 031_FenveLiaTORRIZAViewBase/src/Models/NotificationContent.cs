@@ -1,0 +1,19 @@
+using Prism.Regions;
+
+namespace FenveLia.TORRIZA.ViewBase.Models
+{
+    public class NotificationContent
+    {
+        public string ViewName { get; set; }
+        private NavigationParameters _navigationParameters;
+        public NavigationParameters NavigationParameters
+        {
+            // Unlike the other content types, the created collection is stored, so entries added
+            // through this getter are kept.
+            get { return _navigationParameters ?? (_navigationParameters = new NavigationParameters()); }
+            set { _navigationParameters = value; }
+        }
+        public string ModuleName { get; set; }
+        public string Title { get; set; }
+    }
+}
