@@ -50,6 +50,7 @@ namespace FenveLia.Processor.Core
         event EventHandler<ParameterChangedEventArgs> ParameterChanged;
         event EventHandler<MultipleParameterReceivedEventArgs> MultipleParameterReceived;
         void ClearAcceptUnitTypes();
+        void AddAcceptUnitType(UnitType unitType);
         /// <summary>
         /// Each pair is a parameter number and its new value.
         /// </summary>

@@ -134,6 +134,8 @@ namespace FenveLia.Processor.Core
 
         private bool restartGui = false;
 
+        private volatile bool _closeRequested;
+
         #region プロパティ
 
         /// <summary>
@@ -191,8 +193,8 @@ namespace FenveLia.Processor.Core
         /// </summary>
         private void ThreadClientProc()
         {
-            var alive = true;
-            while (alive)
+            // Close sets _closeRequested, and that is the only way the loop ends.
+            while (!_closeRequested)
             {
                 try
                 {
@@ -291,12 +293,6 @@ namespace FenveLia.Processor.Core
                         TcpSocketDisconnect();
                         Thread.Sleep(500);
                     }
-                }
-                catch (ThreadAbortException)
-                {
-                    // Close aborts this thread, and that is the only way the loop ends.
-                    alive = false;
-                    break;
                 }
                 catch (Exception)
                 {
@@ -1428,10 +1424,16 @@ namespace FenveLia.Processor.Core
             {
                 if (_threadClient.IsAlive)
                 {
-                    // The socket is closed and ConnectionLost raised before the thread is aborted.
-                    // The wait handles are disposed only after that.
+                    // The socket is closed and ConnectionLost raised before the thread is told
+                    // to end; its waits return within one slice once ConnectPermission is false.
+                    // The wait handles are disposed only after the thread has ended.
+                    _closeRequested = true;
+                    ConnectPermission = false;
                     TcpSocketDisconnect();
-                    _threadClient.Abort();
+                    if (Thread.CurrentThread != _threadClient)
+                    {
+                        _threadClient.Join();
+                    }
                 }
             }
             ControlState = ControlState.Disconnected;

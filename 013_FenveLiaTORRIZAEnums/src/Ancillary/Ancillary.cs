@@ -1,5 +1,3 @@
-using Booma.RepresentationAttributeAspect;
-using Booma.RepresentationAttributeAspect.Attributes;
 namespace FenveLia.TORRIZA.Enums.Ancillary {
     /// <summary>
     /// Members are numbered in order from 1, so each value equals the hex byte in its label. For

@@ -1,5 +1,3 @@
-using Booma.RepresentationAttributeAspect;
-using Booma.RepresentationAttributeAspect.Attributes;
 namespace FenveLia.TORRIZA.Enums.Audio {
     /// <summary>
     /// Enable1 and Enable2 are labelled by the FS they follow ("Same as FS1" and "Same as FS2"),

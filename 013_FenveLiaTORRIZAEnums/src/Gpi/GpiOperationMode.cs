@@ -16,5 +16,8 @@ namespace FenveLia.TORRIZA.Enums.Gpi
         // </summary>
         [Alias("Extended")]
         Extended = 1,
+
+        [Alias("Off")]
+        Off = 2,
     }
 }

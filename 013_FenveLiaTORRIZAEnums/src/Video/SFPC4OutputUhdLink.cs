@@ -1,4 +1,3 @@
-using ComponentBase.Attributes;
 namespace FenveLia.TORRIZA.Enums.Video {
     /// <summary>
     /// Output UHD Link

@@ -1,0 +1,6 @@
+namespace FenveLia.TORRIZA.Enums
+{
+    public interface IIgnoreAttribute
+    {
+    }
+}
