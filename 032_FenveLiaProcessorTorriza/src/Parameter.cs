@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
 using TORRIZA = FenveLia.TORRIZA;
-using Core = FenveLia.TORRIZA.Enums.Core;
 using Common = FenveLia.TORRIZA.Enums.Common;
 using Audio = FenveLia.TORRIZA.Enums.Audio;
 using FenveLia.TORRIZA.Enums.Video;

@@ -1,7 +1,6 @@
 using System;
 
 using TORRIZA = FenveLia.TORRIZA;
-using Core = FenveLia.TORRIZA.Enums.Core;
 using Common = FenveLia.TORRIZA.Enums.Common;
 using Video = FenveLia.TORRIZA.Enums.Video;
 

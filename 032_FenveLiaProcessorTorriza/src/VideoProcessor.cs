@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using TORRIZA = FenveLia.TORRIZA;
-using Core = FenveLia.TORRIZA.Enums.Core;
 using Common = FenveLia.TORRIZA.Enums.Common;
 using Video = FenveLia.TORRIZA.Enums.Video;
 
