@@ -88,6 +88,16 @@ namespace FenveLia.TORRIZA.Tests
                 Assert.Equal(0, block[AesGainCh1Word]);
                 t.Control.ResumeSendParameter();
                 Assert.True(UnitConnection.Eventually(() => block[Sync1HPhaseWord] == 300 && block[AesGainCh1Word] == -25));
+
+                // A later suspended change sends only itself, not the queue of the first.
+                t.Connection.Unit.Push(Sync1HPhaseWord, 5);
+                Assert.True(UnitConnection.Eventually(() => t.Parameter.VideoProcess.Synchronizers[0].HPhase == 5));
+                t.Control.SuspendSendParameter();
+                t.Parameter.AudioProcess.Gain.AES.Channels[1].ChannelGain = -30;
+                t.Control.ResumeSendParameter();
+                Assert.True(UnitConnection.Eventually(() => block[AesGainCh1Word] == -30));
+                Thread.Sleep(200);
+                Assert.Equal(5, block[Sync1HPhaseWord]);
             }
         }
 

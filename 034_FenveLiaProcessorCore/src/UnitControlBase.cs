@@ -80,12 +80,14 @@ namespace FenveLia.Processor.Core
         public void ResumeSendParameter()
         {
             // Calls without a matching suspend are ignored, so the counter never drops below zero.
+            // The queue goes out once, when the last suspend is resumed.
             if (suspendSendParameterCount > 0)
             {
                 suspendSendParameterCount--;
-                if (suspendSendParameters.Count != 0)
+                if (suspendSendParameterCount == 0 && suspendSendParameters.Count != 0)
                 {
                     Send(suspendSendParameters);
+                    suspendSendParameters.Clear();
                 }
             }
         }
