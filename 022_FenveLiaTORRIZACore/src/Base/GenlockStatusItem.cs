@@ -29,9 +29,10 @@ namespace FenveLia.TORRIZA.Core.Base
                 {
                     case FormatErrorStatus.Normal:
                         return NormalStatus(std, rate);
-                    case FormatErrorStatus.ApFail:
-                    case FormatErrorStatus.CaFail:
-                    case FormatErrorStatus.PhaseFail:
+                    case FormatErrorStatus.Unknown:
+                    case FormatErrorStatus.Loss:
+                    case FormatErrorStatus.Bypass:
+                    case FormatErrorStatus.NotSupported:
                         // A failure shows only the failure alias, so standard and rate are hidden
                         // until the status is Normal again.
                         return sts.GetEnumAlias();
@@ -52,21 +53,20 @@ namespace FenveLia.TORRIZA.Core.Base
         {
             switch (standard)
             {
-                case FormatStandardStatus.NTSC:
+                case FormatStandardStatus.Std525:
                     return standard.GetEnumAlias() ?? "";
-                case FormatStandardStatus.PAL:
+                case FormatStandardStatus.Std625:
                     return standard.GetEnumAlias() ?? "";
-                case FormatStandardStatus.HD:
-                    // HD and SD append the frame rate, for example "HD / " followed by the rate
-                    // alias, while NTSC and PAL imply their rate and show the standard alone.
+                case FormatStandardStatus.Std720:
+                    // The HD standards append the frame rate, for example "1080 / " followed by
+                    // the rate alias, while 525 and 625 imply their rate and show the standard
+                    // alone.
                     return standard.GetEnumAlias() + " / " + frameRate.GetEnumAlias();
-                case FormatStandardStatus.SD:
+                case FormatStandardStatus.Std1080:
                     return standard.GetEnumAlias() + " / " + frameRate.GetEnumAlias();
-                case FormatStandardStatus.Unknown:
-                    // Unknown shows a placeholder instead of an alias.
-                    return "---";
                 default:
-                    throw new ArgumentOutOfRangeException(nameof(standard), standard, null);
+                    // Any other standard shows a placeholder instead of an alias.
+                    return "---";
             }
         }
 

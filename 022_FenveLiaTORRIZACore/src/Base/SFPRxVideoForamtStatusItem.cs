@@ -104,10 +104,10 @@ namespace FenveLia.TORRIZA.Core.Base
                     var text = string.IsNullOrEmpty(trsm)
                         ? fmt
                         : $"{fmt} {trsm}";
-                    // A timeout keeps the last composed text visible but wraps it, e.g. alias "TO"
-                    // and text "A B" give "TO(A B)"; any other error status shows the text
+                    // Unknown keeps the last composed text visible but wraps it, e.g. alias "U" and
+                    // text "A B" give "U(A B)"; any other error status shows the text
                     // unchanged.
-                    return sts == FormatErrorStatus.TimeOut
+                    return sts == FormatErrorStatus.Unknown
                         ? $"{sts.GetEnumAlias()}({text})"
                         : text;
                 })
@@ -126,13 +126,13 @@ namespace FenveLia.TORRIZA.Core.Base
 
         private static string NormalTransmission(FormatLevelStatus level, FormatDivisionStatus division)
         {
-            // Each of level and division is left out when it is NoValue; with both present,
+            // Each of level and division is left out when it is Unused; with both present,
             // division comes first, then level.
-            if (level == FormatLevelStatus.NoValue && division == FormatDivisionStatus.NoValue) return string.Empty;
+            if (level == FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused) return string.Empty;
             // A null alias becomes empty here, but in the last case a null alias just leaves an
             // empty part beside the space.
-            if (level != FormatLevelStatus.NoValue && division == FormatDivisionStatus.NoValue) return level.GetEnumAlias() ?? "";
-            if (level == FormatLevelStatus.NoValue && division != FormatDivisionStatus.NoValue)
+            if (level != FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused) return level.GetEnumAlias() ?? "";
+            if (level == FormatLevelStatus.Unused && division != FormatDivisionStatus.Unused)
                 return division.GetEnumAlias() ?? "";
             return $"{division.GetEnumAlias()} {level.GetEnumAlias()}";
         }
@@ -142,16 +142,16 @@ namespace FenveLia.TORRIZA.Core.Base
         {
             switch (standard)
             {
-                case FormatStandardStatus.SD:
                 // These standards show only their own alias; size and rate are ignored.
-                case FormatStandardStatus.ONLY1080:
+                case FormatStandardStatus.Std525:
+                case FormatStandardStatus.Std625:
                     return standard.GetEnumAlias();
-                case FormatStandardStatus.HD720:
+                case FormatStandardStatus.Std720:
                     // 720 lines have no horizontal size reading, so the width is a fixed 1280.
                     return Hd720FormatCreate(standard, rate);
-                case FormatStandardStatus.HD1080:
+                case FormatStandardStatus.Std1080:
                     return Hd1080FormatCreate(standard, size, rate);
-                case FormatStandardStatus.ONLY2K:
+                case FormatStandardStatus.Std2160:
                     return $"{size.GetEnumAlias()} * {standard.GetEnumAlias()} / {rate.GetEnumAlias()}";
                 default:
                     return "Undefined Standard";

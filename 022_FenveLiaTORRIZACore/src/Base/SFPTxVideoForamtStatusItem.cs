@@ -1,6 +1,5 @@
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Status.Common;
-using FenveLia.TORRIZA.Core.Models.Status.Module;
 using FenveLia.TORRIZA.Enums.Status;
 using Reactive.Bindings;
 using Reactive.Bindings.Extensions;
@@ -36,12 +35,12 @@ namespace FenveLia.TORRIZA.Core.Base
             {
                 switch (sts)
                 {
-                    case FormatErrorStatus.NormalFormat:
-                    case FormatErrorStatus.AsyncTransmission:
+                    case FormatErrorStatus.Normal:
+                    case FormatErrorStatus.Bypass:
                         return NormalFormat(std, h, rate);
-                    case FormatErrorStatus.NonSupportedFormat:
-                    case FormatErrorStatus.OutOfRange:
-                    case FormatErrorStatus.Inconsistent:
+                    case FormatErrorStatus.NotSupported:
+                    case FormatErrorStatus.Loss:
+                    case FormatErrorStatus.Unknown:
                         // For error states the alias replaces the whole format text, and the
                         // transmission part below is empty, so only the alias shows.
                         return sts.GetEnumAlias();
@@ -59,12 +58,12 @@ namespace FenveLia.TORRIZA.Core.Base
             {
                 switch (sts)
                 {
-                    case FormatErrorStatus.NormalFormat:
-                    case FormatErrorStatus.AsyncTransmission:
+                    case FormatErrorStatus.Normal:
+                    case FormatErrorStatus.Bypass:
                         return NormalTransmission(level, div);
-                    case FormatErrorStatus.NonSupportedFormat:
-                    case FormatErrorStatus.OutOfRange:
-                    case FormatErrorStatus.Inconsistent:
+                    case FormatErrorStatus.NotSupported:
+                    case FormatErrorStatus.Loss:
+                    case FormatErrorStatus.Unknown:
                         return string.Empty;
                     default:
                         return "Undefined Status";
@@ -74,13 +73,13 @@ namespace FenveLia.TORRIZA.Core.Base
             .AddTo(Disposable);
 
 
-            // errorStatus is passed again so the AsyncTransmission wrapper can be added; e.g.
+            // errorStatus is passed again so the Bypass wrapper can be added; e.g.
             // format "A" and transmission "B" give alias + "(A B)".
             FormatAndTransmission = formatPart.CombineLatest(transmissionPart, errorStatus, (fmt, trsm, sts)=>
             {
                 // An empty transmission part leaves no trailing space after the format.
                 var fmtPart = string.IsNullOrEmpty(trsm) ? fmt : fmt + " " + trsm;
-                if (sts == FormatErrorStatus.AsyncTransmission)
+                if (sts == FormatErrorStatus.Bypass)
                 {
                     return sts.GetEnumAlias() + "(" + fmtPart+")";
                 }
@@ -94,20 +93,20 @@ namespace FenveLia.TORRIZA.Core.Base
         }
 
         /// <summary>
-        /// Division comes before level when both are present; _Non and NonKau mean that part is
+        /// Division comes before level when both are present; Unused means that part is
         /// left out, and both absent give an empty string.
         /// </summary>
         static string NormalTransmission( FormatLevelStatus level, FormatDivisionStatus division)
         {
-            if( level==FormatLevelStatus.NonKau && division == FormatDivisionStatus._Non)
+            if( level==FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused)
             {
                 return string.Empty;
             }
-            if (level != FormatLevelStatus.NonKau && division == FormatDivisionStatus._Non)
+            if (level != FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused)
             {
                 return level.GetEnumAlias() ?? "" ;
             }
-            if (level == FormatLevelStatus.NonKau && division != FormatDivisionStatus._Non)
+            if (level == FormatLevelStatus.Unused && division != FormatDivisionStatus.Unused)
             {
                 return  division.GetEnumAlias() ?? "";
             }
@@ -121,15 +120,15 @@ namespace FenveLia.TORRIZA.Core.Base
         {
             switch (standard)
             {
-                case FormatStandardStatus.NoStandard:
-                case FormatStandardStatus.SD:
+                case FormatStandardStatus.Std525:
+                case FormatStandardStatus.Std625:
                     return standard.GetEnumAlias();
-                case FormatStandardStatus.HD720:
+                case FormatStandardStatus.Std720:
                     return Hd720FormatCreate(standard,rate);
-                case FormatStandardStatus.HD1080:
+                case FormatStandardStatus.Std1080:
                     return Hd1080FormatCreate(standard,size, rate);
-                case FormatStandardStatus._4K:
-                    // 4K builds the same "size * standard / rate" shape as 1080.
+                case FormatStandardStatus.Std2160:
+                    // 2160 builds the same "size * standard / rate" shape as 1080.
                     return (size.GetEnumAlias() + " * " + standard.GetEnumAlias() + " / " + rate.GetEnumAlias());
                 default:
                     return "Undefined Standard";

@@ -40,16 +40,16 @@ namespace FenveLia.TORRIZA.Core.Base
                 .CombineLatest(standardSts, horizontalSztsS, frameRateSts,
                     (sts, std, h, rate) =>
                 {
-                    // A_Check and Alarm show the decoded format, while the pending and B-check
-                    // states show only the status alias.
+                    // Normal and NotSupported show the decoded format, while Unknown, Loss and
+                    // Bypass show only the status alias.
                     switch (sts)
                     {
-                        case FormatErrorStatus.A_Check:
-                        case FormatErrorStatus.Alarm:
+                        case FormatErrorStatus.Normal:
+                        case FormatErrorStatus.NotSupported:
                             return NormalFormat(std, h, rate);
-                        case FormatErrorStatus.A_Pending:
-                        case FormatErrorStatus.B_Check:
-                        case FormatErrorStatus.B_Pending:
+                        case FormatErrorStatus.Unknown:
+                        case FormatErrorStatus.Loss:
+                        case FormatErrorStatus.Bypass:
                             return sts.GetEnumAlias();
                         default:
                             return "Undefined Status";
@@ -61,12 +61,12 @@ namespace FenveLia.TORRIZA.Core.Base
                     {
                         switch (sts)
                         {
-                            case FormatErrorStatus.A_Check:
-                            case FormatErrorStatus.Alarm:
+                            case FormatErrorStatus.Normal:
+                            case FormatErrorStatus.NotSupported:
                                 return NormalTransmission(level, div);
-                            case FormatErrorStatus.A_Pending:
-                            case FormatErrorStatus.B_Check:
-                            case FormatErrorStatus.B_Pending:
+                            case FormatErrorStatus.Unknown:
+                            case FormatErrorStatus.Loss:
+                            case FormatErrorStatus.Bypass:
                                 // For these statuses the format line already shows the status
                                 // alias, so no transmission line is added.
                                 return string.Empty;
@@ -81,9 +81,9 @@ namespace FenveLia.TORRIZA.Core.Base
                     // With no transmission text the format is shown alone, without a trailing line
                     // break.
                     var val = string.IsNullOrEmpty(trsm) ? fmt : fmt + " \n" + trsm;
-                    // On Alarm the text keeps its normal content but is wrapped as the status
-                    // alias followed by that content in parentheses.
-                    return sts == FormatErrorStatus.Alarm ? sts.GetEnumAlias() + "(" + val + ")" : val;
+                    // On NotSupported the text keeps its normal content but is wrapped as the
+                    // status alias followed by that content in parentheses.
+                    return sts == FormatErrorStatus.NotSupported ? sts.GetEnumAlias() + "(" + val + ")" : val;
                 }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // SimpleFormat reads Format525 until CombineLatest has a value from all four sources;
             // the sources push their current values at once, so this seed is replaced during
@@ -100,16 +100,16 @@ namespace FenveLia.TORRIZA.Core.Base
         }
 
         /// <summary>
-        /// Off for both gives empty text, one non-Off value gives its alias, and both non-Off give
+        /// Unused for both gives empty text, one used value gives its alias, and both used give
         /// "division level". The null checks on the single-value branches keep a missing alias from
         /// appearing as null; the interpolated branch turns a null alias into empty text.
         /// </summary>
         private static string NormalTransmission(FormatLevelStatus level, FormatDivisionStatus division)
-            => level == FormatLevelStatus.Off && division == FormatDivisionStatus.Off
+            => level == FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused
                 ? string.Empty
-                : level != FormatLevelStatus.Off && division == FormatDivisionStatus.Off
+                : level != FormatLevelStatus.Unused && division == FormatDivisionStatus.Unused
                     ? level.GetEnumAlias() ?? ""
-                    : level == FormatLevelStatus.Off && division != FormatDivisionStatus.Off
+                    : level == FormatLevelStatus.Unused && division != FormatDivisionStatus.Unused
                         ? division.GetEnumAlias() ?? ""
                         : $"{division.GetEnumAlias()} {level.GetEnumAlias()}";
 
@@ -118,15 +118,15 @@ namespace FenveLia.TORRIZA.Core.Base
         {
             switch (standard)
             {
-                case FormatStandardStatus.Format525I:
-                case FormatStandardStatus.Format625I:
+                case FormatStandardStatus.Std525:
+                case FormatStandardStatus.Std625:
                     return standard.GetEnumAlias();
-                case FormatStandardStatus.Format720P:
+                case FormatStandardStatus.Std720:
                     return Hd720FormatCreate(standard, rate);
-                case FormatStandardStatus.Format1080I:
+                case FormatStandardStatus.Std1080:
                     return Hd1080FormatCreate(standard, size, rate);
-                case FormatStandardStatus.Format1080P:
-                    // 1080p is shown as size * standard / rate, the same layout as 1080i.
+                case FormatStandardStatus.Std2160:
+                    // 2160 is shown as size * standard / rate, the same layout as 1080.
                     return $"{size.GetEnumAlias()} * {standard.GetEnumAlias()} / {rate.GetEnumAlias()}";
                 default:
                     return "Undefined Standard";
@@ -146,53 +146,52 @@ namespace FenveLia.TORRIZA.Core.Base
         private static FrameRateFormat FrameRateFormatCrate(FormatStandardStatus standard,
             FormatRateStatus rate, FormatLevelStatus mapping, FormatErrorStatus status)
         {
-            // Alarm overrides the category whatever the standard or rate; every other status,
-            // including the pending ones, is still classified.
+            // NotSupported overrides the category whatever the standard or rate; every other
+            // status is still classified.
             switch (status)
             {
-                case FormatErrorStatus.Alarm:
+                case FormatErrorStatus.NotSupported:
                     return FrameRateFormat.NotSupported;
             }
 
             switch (standard)
             {
-                case FormatStandardStatus.Format525I:
+                case FormatStandardStatus.Std525:
                     return FrameRateFormat.Format525;
-                case FormatStandardStatus.Format625I:
+                case FormatStandardStatus.Std625:
                     return FrameRateFormat.Format625;
-                case FormatStandardStatus.Format720P:
+                case FormatStandardStatus.Std720:
                     return FrameRateFormat.Format720p;
-                case FormatStandardStatus.Format1080P:
-                // Format1080I and any unlisted standard share this branch with Format1080P, so the
-                // rate decides between 1080p and 1080i regardless of which of these standards was
-                // reported.
+                case FormatStandardStatus.Std1080:
+                // Any unlisted standard shares this branch with Std1080, so the rate decides
+                // between 1080p and 1080i.
                 default:
                     switch (rate)
                     {
-                        case FormatRateStatus._1080P23_98:
-                        case FormatRateStatus._1080P24_0:
-                        case FormatRateStatus._1080P25_0:
-                        case FormatRateStatus._1080P29_97:
-                        case FormatRateStatus._1080P30_0:
+                        case FormatRateStatus.Rate23P:
+                        case FormatRateStatus.Rate24P:
+                        case FormatRateStatus.Rate25P:
+                        case FormatRateStatus.Rate29P:
+                        case FormatRateStatus.Rate30P:
                             return FrameRateFormat.Format1080p;
-                        case FormatRateStatus._1080I47_95:
-                        case FormatRateStatus._1080I47_96:
-                        case FormatRateStatus._1080I48:
-                        case FormatRateStatus._1080I50:
-                        case FormatRateStatus._1080I50_51:
-                        case FormatRateStatus._1080I59_94:
-                        case FormatRateStatus._1080I60:
-                        case FormatRateStatus._1080I23_98:
+                        case FormatRateStatus.Rate47I:
+                        case FormatRateStatus.Rate24Psf:
+                        case FormatRateStatus.Rate48I:
+                        case FormatRateStatus.Rate50I:
+                        case FormatRateStatus.Rate25Psf:
+                        case FormatRateStatus.Rate59I:
+                        case FormatRateStatus.Rate60I:
+                        case FormatRateStatus.Rate23Psf:
                             return FrameRateFormat.Format1080i;
                     }
                     // Only rates not listed above reach this point; the mapping level then picks
                     // the 1080p variant, and anything else is Unknown.
                     switch (mapping)
                     {
-                        case FormatLevelStatus.Level_A:
+                        case FormatLevelStatus.LevelA:
                             return FrameRateFormat.Format1080pA;
-                        case FormatLevelStatus.Level_B:
-                        case FormatLevelStatus.Segmented:
+                        case FormatLevelStatus.LevelBDl:
+                        case FormatLevelStatus.LevelBDs:
                             return FrameRateFormat.Format1080pB;
                     }
 

@@ -117,7 +117,7 @@ namespace FenveLia.TORRIZA.Core.Models
         {
             this.ObservableControler = new ObservableControler( StartUpArguments.Instance );
             this.UnitControl = new UnitControl( this.ObservableControler.Control );
-            this.Parameter = new FAParameterModel( this.UnitControl.Parameter );
+            this.Parameter = new FAParameterModel( this.UnitControl.Parameter, unitControl: this.UnitControl );
             this.Local = new LocalSettings( this.UnitControl );
             this.LauncherName = StartUpArguments.Instance.LauncherName;
             this.ShowDummy = Visibility.Visible;

@@ -11,10 +11,14 @@ namespace FenveLia.TORRIZA.Core.Models
     /// </summary>
     public class FAParameterModel : ModelBase<Parameter>
     {
-        public FAParameterModel(Parameter control, ProcessorLines? index = null) 
+        /// <summary>
+        /// unitControl is the unit that control belongs to; the event memory loads and saves
+        /// through it.
+        /// </summary>
+        public FAParameterModel(Parameter control, ProcessorLines? index = null, UnitControl unitControl = null) 
             : base(control, index)
         {
-            Setting = new SettingParameterModel(control);
+            Setting = new SettingParameterModel(control, unitControl: unitControl);
             Status = new StatusParameterModel(control);
         }
 

@@ -76,7 +76,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Slot
         
         private SFPC4OutputSource InitializeSource(OutputPorts port)
         {
-            return SFPC4OutputSource.CLEAN_OUTPUT_1;
+            return SFPC4OutputSource.Source1;
         }
         #endregion
 

@@ -21,10 +21,10 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Video
 			{
 				{ InputSources.Sdi1,   new BypassSettingModel	(control?.Bypass [ 0], InputSources.Sdi1) },
 				{ InputSources.Sdi2,   new BypassSettingModel	(control?.Bypass [ 1], InputSources.Sdi2) },
-				{ InputSources.Ex3G1,  new BypassSettingModel	(control?.Bypass [ 3], InputSources.Ex3G1) },
-				{ InputSources.Ex3G2,  new BypassSettingModel	(control?.Bypass [ 4], InputSources.Ex3G2) },
-				{ InputSources.Ex12G1, new BypassSettingModel	(control?.Bypass [ 5], InputSources.Ex12G1) },
-				{ InputSources.Ex12G2, new BypassSettingModel	(control?.Bypass [ 6], InputSources.Ex12G2) },
+				{ InputSources.SlotA1,  new BypassSettingModel	(control?.Bypass [ 3], InputSources.SlotA1) },
+				{ InputSources.SlotA2,  new BypassSettingModel	(control?.Bypass [ 4], InputSources.SlotA2) },
+				{ InputSources.SlotA3, new BypassSettingModel	(control?.Bypass [ 5], InputSources.SlotA3) },
+				{ InputSources.SlotA4, new BypassSettingModel	(control?.Bypass [ 6], InputSources.SlotA4) },
 			};
 			// Output ports map to device slots 0 to 8 in enum order, so slot 2 belongs to HDMI.
 			OutputSource = new Dictionary<OutputPorts, OutputSourceSettingModel>

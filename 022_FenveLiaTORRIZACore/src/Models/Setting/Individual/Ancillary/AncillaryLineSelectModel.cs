@@ -1,6 +1,5 @@
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;
-using FenveLia.TORRIZA.Core.Models.Gpio;
 using FenveLia.TORRIZA.Enums.Ancillary;
 using Prism.Mvvm;
 

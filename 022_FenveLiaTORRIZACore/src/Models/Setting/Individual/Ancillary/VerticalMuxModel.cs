@@ -42,10 +42,10 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Individual.Ancillary
         }
 
         /// <summary>
-        /// Ssr is only the initial value before the first Refresh. After that, the mode read from
+        /// Pass is only the initial value before the first Refresh. After that, the mode read from
         /// the device replaces it.
         /// </summary>
-        private VerticalMuxMode _mode = VerticalMuxMode.Ssr;
+        private VerticalMuxMode _mode = VerticalMuxMode.Pass;
 
         public VerticalMuxMode Mode
         {

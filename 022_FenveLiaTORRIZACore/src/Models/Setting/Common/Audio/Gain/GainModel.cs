@@ -33,7 +33,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Gain
             Dante2.PropertyChanged += Dante2_PropertyChanged;
         }
 
-        private void Madi1_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void Madi1_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(GainGroupModel.Master))
             {
@@ -43,7 +43,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Gain
             }
         }
 
-        private void Madi2_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void Madi2_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(GainGroupModel.Master))
             {
@@ -51,7 +51,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Gain
             }
         }
 
-        private void Dante1_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void Dante1_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(GainGroupModel.Master))
             {
@@ -59,7 +59,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Gain
             }
         }
 
-        private void Dante2_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void Dante2_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(GainGroupModel.Master))
             {

@@ -27,7 +27,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Input
         {
             // Level names are numbered from one, so device level 0 is shown as "In Level1".
             this.Levels = new List<AnalogLevelItemModel>(Enumerable.Range(0, control.Levels.Count)
-                .Select<int, AnalogLevelItemModel>(i => new AnalogLevelItemModel(control.Levels[i], index: null, itemName: $"In Level{i + 1}")));
+                .Select<int, AnalogLevelItemModel>(i => new AnalogLevelItemModel(control.Levels[i], index: null, dbgMsg: $"In Level{i + 1}")));
             this.Polarities =new List<AudioPolarityModel>(Enumerable.Range(0, control.Polarities.Count)
                 .Select<int, AudioPolarityModel>(i => new AudioPolarityModel(control.Polarities[i], i, "Option")));
 

@@ -77,7 +77,7 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Output
             : base(control, index)
         {
             this.Levels = new List<AnalogLevelItemModel>(Enumerable.Range(0, control.Levels.Count)
-                .Select<int, AnalogLevelItemModel>(i => new AnalogLevelItemModel(control.Levels[i], index: null, itemName: $"Out Level{i + 1}")));
+                .Select<int, AnalogLevelItemModel>(i => new AnalogLevelItemModel(control.Levels[i], index: null, dbgMsg: $"Out Level{i + 1}")));
         }
 
         /// <summary>

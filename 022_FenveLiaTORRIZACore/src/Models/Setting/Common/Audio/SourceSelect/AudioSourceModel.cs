@@ -30,36 +30,37 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.SourceSelect
         }
 
         /// <summary>
-        /// Positions 0 to 7 each get a fixed start source. Any other position keeps EMBEDDED1.
+        /// Positions 0 to 7 start on input groups 1 to 8 (FS 1 then FS 2). Any other position
+        /// keeps the first FS 1 group.
         /// </summary>
         private AudioSource Initialize(int init)
         {
-            var ret = AudioSource.EMBEDDED1;
+            var ret = AudioSource.Fs1Group01;
             switch (init)
             {
                 case 0:
-                    ret = AudioSource.EMBEDDED1;
+                    ret = AudioSource.Fs1Group01;
                     break;
                 case 1:
-                    ret = AudioSource.EMBEDDED2;
+                    ret = AudioSource.Fs1Group02;
                     break;
                 case 2:
-                    ret = AudioSource.AES_AUDIO_3_4;
+                    ret = AudioSource.Fs1Group03;
                     break;
                 case 3:
-                    ret = AudioSource.AES_AUDIO_5_6;
+                    ret = AudioSource.Fs1Group04;
                     break;
                 case 4:
-                    ret = AudioSource.OPTION_EMBEDDED1;
+                    ret = AudioSource.Fs2Group01;
                     break;
                 case 5:
-                    ret = AudioSource.OPTION_EMBEDDED2;
+                    ret = AudioSource.Fs2Group02;
                     break;
                 case 6:
-                    ret = AudioSource.OPTION_AES_AUDIO_3_4;
+                    ret = AudioSource.Fs2Group03;
                     break;
                 case 7:
-                    ret = AudioSource.OPTION_AES_AUDIO_5_6;
+                    ret = AudioSource.Fs2Group04;
                     break;
             }
             return ret;
@@ -130,51 +131,17 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.SourceSelect
         {
             switch (source)
             {
-                case AudioSource.EMBEDDED1:
-                case AudioSource.EMBEDDED2:
-                case AudioSource.AES_AUDIO_3_4:
-                case AudioSource.AES_AUDIO_5_6:
+                case AudioSource other when other <= AudioSource.Fs1Group04:
                     // The index is value * 4 + val. For example, value 3 with val 2 gives slot 14.
                     return SourceDetailedNames[source.GetHashCode() * 4+ val];
-                case AudioSource.OPTION_ANALOG_1_8:
-                case AudioSource.OPTION_DANTE_1_32:
-                case AudioSource.OPTION_EMBEDDED1:
-                case AudioSource.OPTION_EMBEDDED2:
-                case AudioSource.OPTION_MADI_1_32:
-                case AudioSource.OPTION_MADI_33_64:
-                case AudioSource.OPTION_AES_AUDIO_3_4:
-                case AudioSource.OPTION_AES_AUDIO_5_6:
-                case AudioSource.UPSTREAM:
-                    // Subtracting 4 moves the index back by four blocks, which is 16 slots. For
-                    // example, value 6 with val 1 gives (6 - 4) * 4 + 1 = 9.
+                case AudioSource other when other <= AudioSource.Option03:
+                    // Values 4 to 7 are unused, so subtracting 4 moves the index back by four
+                    // blocks, which is 16 slots. For example, value 8 with val 1 gives
+                    // (8 - 4) * 4 + 1 = 17.
                     return SourceDetailedNames[(source.GetHashCode() - 4) * 4 + val];
-                case AudioSource.OPTION_DANTE_33_64:
-                case AudioSource.OPTION_DANTE_65_96:
-                case AudioSource.OPTION_DANTE_97_128:
-                case AudioSource.OPTION_MADI_65_96:
-                case AudioSource.OPTION_MADI_97_128:
-                case AudioSource.OPTION_SDI_1_16_H1H2:
-                case AudioSource.OPTION_SDI_1_16_H3H4:
-                case AudioSource.OPTION_SDI_17_32_H1H2:
-                case AudioSource.OPTION_SDI_17_32_H3H4:
-                case AudioSource.OPTION_SDI_33_48_H1H2:
-                case AudioSource.OPTION_SDI_33_48_H3H4:
-                case AudioSource.OPTION_SDI_49_64_H1H2:
-                case AudioSource.OPTION_SDI_49_64_H3H4:
-                // Any value between OPTION_DANTE_33_64 and CARD_VIDEO_F1_EMBEDDED_1_4 is also
-                // handled by the offset-5 rule.
-                case AudioSource other when other > AudioSource.OPTION_DANTE_33_64 && other < AudioSource.CARD_VIDEO_F1_EMBEDDED_1_4:
-                    // Offset 5 moves the index back by 20 slots. For example, value 10 with val 0
-                    // gives (10 - 5) * 4 = 20.
-                    return SourceDetailedNames[(source.GetHashCode() - 5) * 4 + val];
-                case AudioSource.CARD_VIDEO_F1_EMBEDDED_1_4:
-                case AudioSource.CARD_VIDEO_F1_EMBEDDED_5_8:
-                case AudioSource.CARD_VIDEO_F1_EMBEDDED_9_12:
-                case AudioSource.CARD_VIDEO_F1_EMBEDDED_13_16:
-                case AudioSource.CARD_VIDEO_F2_EMBEDDED_1_4:
-                case AudioSource.CARD_VIDEO_F2_EMBEDDED_5_8:
-                case AudioSource.CARD_VIDEO_F2_EMBEDDED_9_12:
-                case AudioSource.CARD_VIDEO_F2_EMBEDDED_13_16:
+                case AudioSource other when other >= AudioSource.Madi01:
+                    // Value 17 is unused as well, so offset 5 moves the index back by 20 slots.
+                    // For example, value 18 with val 0 gives (18 - 5) * 4 = 52.
                     return SourceDetailedNames[(source.GetHashCode() - 5) * 4 + val];
                 default:
                     // Any value not listed above falls back to the first name in the table.

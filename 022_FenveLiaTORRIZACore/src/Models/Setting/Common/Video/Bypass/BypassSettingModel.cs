@@ -18,10 +18,10 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Common.Video.Bypass
 		}
 
 		/// <summary>
-		/// Mode starts as Thru before the first Refresh, so an unrefreshed model reports Thru
+		/// Mode starts as Bypass before the first Refresh, so an unrefreshed model reports Bypass
 		/// whatever the device holds.
 		/// </summary>
-		private VideoOperateModes _mode = VideoOperateModes.Thru;
+		private VideoOperateModes _mode = VideoOperateModes.Bypass;
 		public VideoOperateModes Mode
 		{
 			get => _mode;

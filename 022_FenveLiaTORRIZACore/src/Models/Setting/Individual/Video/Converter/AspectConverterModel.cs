@@ -19,10 +19,10 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.Converter
         }
 
         /// <summary>
-        /// Until the first refresh, SD output starts at Masking. The other aspect fields start at
+        /// Until the first refresh, SD output starts at a 16:9 protected letterbox. The other aspect fields start at
         /// their enum defaults.
         /// </summary>
-        private HdToSdAspect _sdOutput = HdToSdAspect.Masking;
+        private HdToSdAspect _sdOutput = HdToSdAspect.StdLetterbox16To9Protected;
 
         /// <summary>
         /// The parent aspect values are read first, then the child models.

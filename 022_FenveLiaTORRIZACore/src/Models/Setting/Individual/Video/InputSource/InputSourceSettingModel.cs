@@ -10,9 +10,9 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.InputSource
     /// Mirrors one processor line's input source, signal-loss handling and format, pushing each
     /// changed value to the synchronizer control.
     /// </summary>
-    public class InputSourceSettingModel : ModelBase<Synchronizer>
+    public class InputSourceSettingModel : ModelBase<Processor.Torriza.Synchronizer>
     {
-        public InputSourceSettingModel(Synchronizer control, ProcessorLines? index = null) : base(control, index)
+        public InputSourceSettingModel(Processor.Torriza.Synchronizer control, ProcessorLines? index = null) : base(control, index)
         {
             // Seeds the source from the line so an unset or unknown index fails here; a null index
             // becomes the enum default, which is rejected unless it is FS1 or FS2.
@@ -38,9 +38,9 @@ namespace FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.InputSource
             switch (index)
             {
                 case ProcessorLines.FS1:
-                    return InputSources.Torriza_Fs1;
+                    return InputSources.Sdi1;
                 case ProcessorLines.FS2:
-                    return InputSources.Torriza_Fs2;
+                    return InputSources.Sdi2;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(index), index, null);
             }

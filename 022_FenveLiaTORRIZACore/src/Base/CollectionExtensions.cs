@@ -1,0 +1,54 @@
+using Reactive.Bindings;
+using System;
+using System.Collections.Generic;
+
+namespace FenveLia.TORRIZA.Core.Base
+{
+    /// <summary>
+    /// Extension helpers the models and view models call on sequences, collections and observables.
+    /// </summary>
+    public static class CollectionExtensions
+    {
+        /// <summary>
+        /// Runs the action on each item in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on each item in order, with the item's position.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T, int> action)
+        {
+            var index = 0;
+            foreach (var item in source)
+            {
+                action(item, index++);
+            }
+        }
+
+        /// <summary>
+        /// Adds the items at the end, in order.
+        /// </summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// A reactive property that follows the observed value.
+        /// </summary>
+        public static ReactiveProperty<T> ToReactivePropertyAsSynchronized<T>(this IObservable<T> source)
+        {
+            return source.ToReactiveProperty();
+        }
+    }
+}
