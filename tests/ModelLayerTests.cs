@@ -58,7 +58,11 @@ namespace FenveLia.TORRIZA.Tests
                 throw new InvalidOperationException("no word found");
             }
 
-            /// <summary>The words a change on a model writes, once the unit holds them.</summary>
+            /// <summary>
+            /// The words a change on a model writes, once the unit holds them. The pause lets the
+            /// reply to the last word be read before the next change: RemoteControlTcp parks a word
+            /// sent while it reads a reply until a later reply comes.
+            /// </summary>
             public List<int> WordsWritten(Action change)
             {
                 var words = new List<int>();
@@ -67,6 +71,7 @@ namespace FenveLia.TORRIZA.Tests
                 change();
                 UnitControl.Parameter.CollectionChanged -= Record;
                 Assert.True(UnitHolds(words));
+                System.Threading.Thread.Sleep(100);
                 return words;
             }
 
