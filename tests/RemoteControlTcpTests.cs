@@ -63,6 +63,28 @@ namespace FenveLia.TORRIZA.Tests
         }
 
         [Fact]
+        public void ChangesSentWhileAReplyIsRead_AllReachTheUnit_TheLatestValueWinning()
+        {
+            using (var c = new UnitConnection(x => x.Control.KeepAliveTimespan = 10000))
+            {
+                c.WaitInitialized();
+                // A handler of a received word runs while the reply is read, as a model refresh does.
+                c.Control.ParameterChanged += (s, e) =>
+                {
+                    if (e.Parameter.Key != 300)
+                    {
+                        return;
+                    }
+                    c.Control.SendParameters(new List<KeyValuePair<int, short>> { new(401, 1), new(402, 2), new(403, 3) });
+                    c.Control.SendParameters(new List<KeyValuePair<int, short>> { new(401, 5) });
+                };
+                c.Unit.Push(300, 9);
+                Assert.True(UnitConnection.Eventually(() => c.Unit.Block[402] == 2 && c.Unit.Block[403] == 3));
+                Assert.Equal(5, c.Unit.Block[401]);
+            }
+        }
+
+        [Fact]
         public void EventMemories_SaveLoad_AndRawRoundTrip()
         {
             using (var c = new UnitConnection())

@@ -155,7 +155,6 @@ namespace FenveLia.TORRIZA.Tests
                 var written = new List<int>();
                 p.CollectionChanged += (s, e) => written.Add(e.NewStartingIndex);
                 var writers = new Dictionary<int, List<string>>();
-                var failed = new List<string>();
                 var setters = 0;
 
                 void Write(string path, Action write)
@@ -174,57 +173,7 @@ namespace FenveLia.TORRIZA.Tests
                     }
                 }
 
-                var seen = new HashSet<object>(ReferenceEqualityComparer.Instance);
-                void Walk(object o, string path)
-                {
-                    if (o == null || !seen.Add(o))
-                    {
-                        return;
-                    }
-                    if (o is StringArray names)
-                    {
-                        for (var i = 0; i < names.Count && !names.IsReadOnly; i++)
-                        {
-                            Write($"{path}[{i}]", () => names[i] = "A");
-                        }
-                        return;
-                    }
-                    foreach (var prop in o.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-                    {
-                        if (prop.GetIndexParameters().Length > 0)
-                        {
-                            continue;
-                        }
-                        var name = path + "." + prop.Name;
-                        if (prop.SetMethod?.IsPublic == true)
-                        {
-                            var value = Values(prop.PropertyType).FirstOrDefault(v => TrySet(() => Write(name, () => prop.SetValue(o, v))));
-                            if (value == null)
-                            {
-                                failed.Add(name);
-                            }
-                            continue;
-                        }
-                        var child = prop.GetValue(o);
-                        if (child is StringArray || child?.GetType().Namespace == typeof(Parameter).Namespace && !(child is IEnumerable))
-                        {
-                            Walk(child, name);
-                        }
-                        else if (child is IEnumerable items && !(child is string))
-                        {
-                            var i = 0;
-                            foreach (var item in items)
-                            {
-                                if (item?.GetType().Namespace == typeof(Parameter).Namespace)
-                                {
-                                    Walk(item, $"{name}[{i}]");
-                                }
-                                i++;
-                            }
-                        }
-                    }
-                }
-                Walk(p, "Parameter");
+                var failed = ParameterWalker.SetEvery(p, Write);
 
                 Assert.Empty(failed);
                 Assert.True(setters > 1000, $"only {setters} setters reached");
@@ -238,40 +187,5 @@ namespace FenveLia.TORRIZA.Tests
 
         private static string Normalize(string path) =>
             Sharing.Aggregate(path, (s, r) => s.Replace(r.Item1, r.Item2));
-
-        private static bool TrySet(Action set)
-        {
-            try
-            {
-                set();
-                return true;
-            }
-            catch (TargetInvocationException)
-            {
-                return false;
-            }
-        }
-
-        /// <summary>Candidate values for a setter, tried in order until one is accepted.</summary>
-        private static IEnumerable<object> Values(Type type)
-        {
-            if (type.IsEnum)
-            {
-                return Enum.GetValues(type).Cast<object>().Take(1);
-            }
-            if (type == typeof(bool))
-            {
-                return new object[] { false };
-            }
-            if (type == typeof(string))
-            {
-                return new object[] { "A" };
-            }
-            if (type == typeof(uint))
-            {
-                return new object[] { 1u };
-            }
-            return new[] { 0, 1, 5, 10, 80, 100, 500, 1000 }.Select(v => Convert.ChangeType(v, type));
-        }
     }
 }

@@ -572,16 +572,14 @@ namespace FenveLia.Processor.Core
                         // blocks until the unit replies, and that reply can only arrive through a
                         // receive that is already pending.
                         _iarTcpReceive = _socket.BeginReceive(_abyTcpRcvBuffer, 0, _abyTcpRcvBuffer.Length, SocketFlags.None, TcpAsyncReceiveCallback, null);
-                        // After each receive, the oldest queued parameter is sent, one at a time.
-                        // _sendedFlag keeps a second callback from starting another send before
+                        // After a receive, the queued parameters are sent, oldest first, one at a
+                        // time until the queue is empty. _sendedFlag keeps a second callback (such
+                        // as the reply to the send in progress) from starting another send before
                         // SendParameters has finished.
-                        if (_receivedFlag && (_sendCommandTmp != null))
+                        while (_receivedFlag && (_sendCommandTmp != null) && _sendedFlag)
                         {
-                            if (_sendedFlag)
-                            {
-                                _sendedFlag = false;
-                                SendParameters(new List<KeyValuePair<int, short>> { _sendCommandTmp.ElementAt(0) });
-                            }
+                            _sendedFlag = false;
+                            SendParameters(new List<KeyValuePair<int, short>> { _sendCommandTmp.ElementAt(0) });
                         }
                     }
                     catch (Exception)
@@ -1311,8 +1309,8 @@ namespace FenveLia.Processor.Core
                     //今回送信したい命令と2周目以降の命令を分割
                     if (_sendCommandTmp != null)
                     {
-                        // The entry being sent now is removed from the cache by exact key and
-                        // value. The cache is cleared when nothing else is left.
+                        // The entry being sent now is removed from the cache by key, so an older
+                        // value of it cannot follow. The cache is cleared when nothing else is left.
                         var temp = DifferentCommand(firstCommand);
                         if (temp.Count == 0)
                         {
@@ -1323,9 +1321,8 @@ namespace FenveLia.Processor.Core
                             _sendCommandTmp = temp;
                         }
 
-                        // New entries are added only when their key is not already cached. A
-                        // second value fenvelia queued key is not added, and the earlier cached
-                        // value stays.
+                        // New entries are added when their key is not already cached; a newer
+                        // value of a queued key replaces the cached one.
                         if (nextCommands.Count() > 0)
                         {
                             var newCache = DifferentCommand(nextCommands);
@@ -1381,8 +1378,7 @@ namespace FenveLia.Processor.Core
         }
 
         /// <summary>
-        /// Returns the cached entries that do not equal sendCommand. Both key and value must match
-        /// for an entry to be dropped.
+        /// Returns the cached entries whose key is not the key of sendCommand.
         /// </summary>
         private List<KeyValuePair<int, short>> DifferentCommand(KeyValuePair<int, short> sendCommand)
         {
@@ -1390,7 +1386,7 @@ namespace FenveLia.Processor.Core
 
             foreach (var s in _sendCommandTmp)
             {
-                if (!s.Equals(sendCommand))
+                if (s.Key != sendCommand.Key)
                 {
                     temp.Add(s);
                 }
@@ -1399,19 +1395,27 @@ namespace FenveLia.Processor.Core
         }
 
         /// <summary>
-        /// Returns the entries whose key is not in the cache at all. Values are not compared.
+        /// Returns the entries whose key is not in the cache at all; an entry whose key is cached
+        /// replaces the cached value.
         /// </summary>
         private List<KeyValuePair<int, short>> DifferentCommand(IEnumerable<KeyValuePair<int, short>> sendCommands)
         {
             var temp = new List<KeyValuePair<int, short>>();
+            var cache = _sendCommandTmp?.ToList() ?? new List<KeyValuePair<int, short>>();
 
             foreach (var command in sendCommands)
             {
-                if (!_sendCommandTmp.Any(value => value.Key == command.Key))
+                var index = cache.FindIndex(value => value.Key == command.Key);
+                if (index < 0)
                 {
                     temp.Add(command);
                 }
+                else
+                {
+                    cache[index] = command;
+                }
             }
+            _sendCommandTmp = cache;
             return temp;
         }
 
