@@ -1,5 +1,5 @@
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 

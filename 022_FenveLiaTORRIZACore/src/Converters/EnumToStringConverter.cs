@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace FenveLia.TORRIZA.Core.Converters
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Modularity;
 
 namespace FenveLia.TORRIZA.Core.Helpers

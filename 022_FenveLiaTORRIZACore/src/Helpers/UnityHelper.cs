@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace FenveLia.TORRIZA.Core.Helpers
 {

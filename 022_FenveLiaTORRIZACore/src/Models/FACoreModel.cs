@@ -8,7 +8,6 @@ using FenveLia.TORRIZA.Core.Constants;
 using FenveLia.TORRIZA.Core.Models.Local;
 using FenveLia.Processor.Core;
 using FenveLia.Processor.Torriza;
-using Prism.Commands;
 using Prism.Mvvm;
 
 namespace FenveLia.TORRIZA.Core.Models
@@ -145,6 +144,7 @@ namespace FenveLia.TORRIZA.Core.Models
             this.ConnectionLosted.Subscribe( _ =>
             {
                 this.Connected = false;
+                this.Local.Connected = false;
                 this.TabVisibility = Visibility.Collapsed;
             } );
 
@@ -154,6 +154,7 @@ namespace FenveLia.TORRIZA.Core.Models
             this.ConnectionInitialized.Subscribe( _ => 
             { 
                 this.Connected = true; 
+                this.Local.Connected = true;
                 this.TabVisibility = Visibility.Visible;
             } );
 

@@ -1,0 +1,10 @@
+namespace FenveLia.TORRIZA.ViewBase.Views
+{
+    public partial class ConfirmationBaseView
+    {
+        public ConfirmationBaseView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace FenveLia.TORRIZA.ViewBase.Views
+{
+    public partial class NotificationBaseView
+    {
+        public NotificationBaseView()
+        {
+            InitializeComponent();
+        }
+    }
+}
