@@ -1,0 +1,54 @@
+using System;
+using System.Windows;
+using CommonServiceLocator;
+using FenveLia.TORRIZA.Core.Behaviors;
+using FenveLia.TORRIZA.ViewBase;
+using Prism.Modularity;
+using Prism.Mvvm;
+using Prism.Regions;
+using Unity;
+
+namespace FenveLia.TORRIZA
+{
+    /// <summary>
+    /// Sets up the container, the service locator, the region manager and the module catalog, loads
+    /// the modules the shell shows at once, and shows the shell.
+    /// </summary>
+    internal sealed class Bootstrapper
+    {
+        /// <summary>
+        /// Every module by its class name: those the shell shows at once load at start, the pop-ups
+        /// on demand.
+        /// </summary>
+        private static readonly (Type Module, InitializationMode Mode)[] Modules =
+        {
+            (typeof(ViewBaseModule), InitializationMode.WhenAvailable),
+        };
+
+        public void Run()
+        {
+            IUnityContainer container = new UnityContainer();
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
+
+            container.RegisterInstance<IRegionManager>(RegionManager.Global);
+            RegionManager.DefaultRegionBehaviors[RegionManagerAwareBehavior.Key] = typeof(RegionManagerAwareBehavior);
+            // Unity gives a plain object for a name it does not know, so the name is checked first.
+            RegionManager.ViewFactory = name => container.IsRegistered(typeof(object), name) ? container.Resolve<object>(name) : null;
+            ViewModelLocator.ViewModelFactory = type => container.Resolve(type);
+
+            var catalog = new ModuleCatalog();
+            foreach (var (module, mode) in Modules)
+            {
+                catalog.AddModule(module, mode);
+            }
+            container.RegisterInstance<IModuleCatalog>(catalog);
+            var moduleManager = new ModuleManager(catalog, type => container.Resolve(type));
+            container.RegisterInstance<IModuleManager>(moduleManager);
+            moduleManager.Run();
+
+            var shell = new Shell();
+            Application.Current.MainWindow = shell;
+            shell.Show();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+using FenveLia.TORRIZA.Core.Models;
+
+namespace FenveLia.TORRIZA
+{
+    public partial class Shell : Window
+    {
+        public Shell()
+        {
+            InitializeComponent();
+            // FACoreModel starts with the dummy shown; it covers the shell until its content is drawn.
+            ContentRendered += (sender, e) => FACoreModel.Instance.ShowDummy = Visibility.Collapsed;
+        }
+    }
+}
