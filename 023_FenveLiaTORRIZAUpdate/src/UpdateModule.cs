@@ -1,8 +1,7 @@
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
-using Microsoft.Practices.Unity.RegistrationByConvention;
 using FenveLia.TORRIZA.Core.Helpers;
 
 namespace FenveLia.TORRIZA.Update
