@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using CommonServiceLocator;
 using FenveLia.TORRIZA.Core.Behaviors;
+using FenveLia.TORRIZA.Update;
 using FenveLia.TORRIZA.ViewBase;
 using Prism.Modularity;
 using Prism.Mvvm;
@@ -23,6 +24,7 @@ namespace FenveLia.TORRIZA
         private static readonly (Type Module, InitializationMode Mode)[] Modules =
         {
             (typeof(ViewBaseModule), InitializationMode.WhenAvailable),
+            (typeof(UpdateModule), InitializationMode.WhenAvailable),
         };
 
         public void Run()
