@@ -1,6 +1,5 @@
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;
-using FenveLia.TORRIZA.Core.Delegates;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.UserControl.Video;
 using FenveLia.TORRIZA.Enums.Status;
@@ -31,7 +30,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // another line; the name reads inverted against the value it holds.
             var simulDisabled = this.SettingModel.Common.Video.Simul
                 .ObserveProperty(m => m.Mode)
-                .Select(val => line != ProcessorLines.FS_1 && val)
+                .Select(val => line != ProcessorLines.FS1 && val)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             var model = this.SettingModel.Individuals[line].Video.ColorProcessor.DynamicRangeConverter;
@@ -82,14 +81,14 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 Reset = model.SdrGainReset,
             });
 
-            var simulDrc = this.SettingModel.Individuals[ProcessorLines.FS_1].Video.ColorProcessor.DynamicRangeConverter
+            var simulDrc = this.SettingModel.Individuals[ProcessorLines.FS1].Video.ColorProcessor.DynamicRangeConverter
                 .ObserveProperty(m => m.DrcGain)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
 
             // For other lines, show FS_1's converter gain while simul mode is on and this line's
             // own gain otherwise; FS_1 always shows its own gain.
-            var drcCombine = line != ProcessorLines.FS_1 
+            var drcCombine = line != ProcessorLines.FS1 
                 ? Observable.CombineLatest(simulDisabled, drcGain, simulDrc, (s, d1, d2) => s ? d2 : d1)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(this.Disposable)
@@ -99,7 +98,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // Input gain counts only when the input status is DynamicRange; any other status shows
             // 0.
             var inputGain = Observable.CombineLatest(inputStatus, sdrGain, 
-                (stat, val) => stat == DynamicRangeType.DynamicRange ? val : 0)
+                (stat, val) => stat == DynamicRangeType.Sdr ? val : 0)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             this.Input = new GainToPercent(inputGain);
@@ -110,7 +109,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             var outputGain = Observable.CombineLatest(outputStatus, setGain, 
-                (stat, val) => stat == DynamicRangeType.DynamicRange ? val : 0)
+                (stat, val) => stat == DynamicRangeType.Sdr ? val : 0)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             this.Output = new GainToPercent(outputGain);
@@ -123,7 +122,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 .AddTo(this.Disposable);
             this.Total = new GainToPercent(total);
             // Any line other than FS_1 is labelled "FS 2 Gain".
-            this.Header = new ReactivePropertySlim<string>(line == ProcessorLines.FS_1 ? "FS 1 Gain" : "FS 2 Gain");
+            this.Header = new ReactivePropertySlim<string>(line == ProcessorLines.FS1 ? "FS 1 Gain" : "FS 2 Gain");
         }
     }
 }

@@ -1,6 +1,5 @@
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;
-using FenveLia.TORRIZA.Core.Delegates;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.UserControl.Video;
 using FenveLia.TORRIZA.Enums.Status;
@@ -16,7 +15,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
         /// Design-time instance for the designer; it uses FS_1, so the simul-mode following never
         /// applies to it.
         /// </summary>
-        public AdvancedGainViewModelDesignTime() : base(ProcessorLines.FS_1)
+        public AdvancedGainViewModelDesignTime() : base(ProcessorLines.FS1)
         {
         }
     }

@@ -44,7 +44,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             OutputGammaActive = dynamicRange.ObserveProperty(m => m.Bypass).CombineLatest(dynamicRange.ObserveProperty(m => m.OutputGammaCurve), GammaActive).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // The LUT block is active only for Bypass ON; every other mode, including OFF, gives
             // false.
-            LutDynamicRangeActive = dynamicRange.ObserveProperty(m => m.Bypass).Select(val => val == VideoOperateModes.ON).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            LutDynamicRangeActive = dynamicRange.ObserveProperty(m => m.Bypass).Select(val => val == VideoOperateModes.Operate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
         /// </summary>
         private bool GammaActive(VideoOperateModes mode,GammaCurveIO gamma)
         {
-            if (mode == VideoOperateModes.OFF)
+            if (mode == VideoOperateModes.Bypass)
                 return false;
 
             return gamma != GammaCurveIO.Linear;

@@ -86,7 +86,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // Passing true makes the first value come out at once, so the visibility properties
             // are right from the start and not only after the first mode change.
             var is3DLutMode = st.ObserveProperty(m => m.SystemMode, true)
-                .Select(val => (val == SystemMode.ThreeDLUT))
+                .Select(val => (val == SystemMode.Lut3D))
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(base.Disposable);
 
@@ -154,7 +154,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                             new NavigationParameters
                             {
                                 { "id", this.Index.Value },
-                                { "amp", ProcessAmpOrders.PreAmp },
+                                { "amp", ProcessAmpOrders.Pre },
                             });
                         break;
 
@@ -165,7 +165,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                                 new NavigationParameters
                                 {
                                     { "id", this.Index.Value },
-                                    { "amp", ProcessAmpOrders.PostAmp },
+                                    { "amp", ProcessAmpOrders.Post },
                                 });
                         break;
 
@@ -208,7 +208,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                                 new NavigationParameters
                                 {
                                     { "id", this.Index.Value },
-                                    { "mode", ColorCorrectionMode.PreBalance },
+                                    { "mode", ColorCorrectionMode.PreBalanced },
                                 });
                         break;
 
@@ -219,7 +219,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                                 new NavigationParameters
                                 {
                                     { "id", this.Index.Value },
-                                    { "mode", ColorCorrectionMode.PostBalance },
+                                    { "mode", ColorCorrectionMode.PostBalanced },
                                 });
                         break;
 

@@ -108,7 +108,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // raises nothing, so no rebuild happens.
             this.Content = this.Index
                 .Select(x => new DifferentialContentViewModel(
-                    SettingModel.Individuals[x].Video.ColorProcessor.ColorCorrector.ColorCorrector[ColorCorrectionMode.Initial]))
+                    SettingModel.Individuals[x].Video.ColorProcessor.ColorCorrector.ColorCorrector[ColorCorrectionMode.Differential]))
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

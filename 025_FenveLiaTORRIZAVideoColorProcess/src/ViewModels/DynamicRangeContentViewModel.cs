@@ -175,10 +175,10 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels {
 				drc.ObserveProperty(m => m.Bypass, isPushCurrentValueAtFirst: true),
 				value => drc.Bypass = value
 			);
-			// Input and output settings can be edited only while the converter operation is Stop.
+			// Input and output settings can be edited only while the converter operates.
 			// This also controls the conversion mode and the 3D LUT apply command.
 			IOSettingEnabled = drc.ObserveProperty(m => m.Bypass)
-				.Select(bypass => bypass == VideoOperateModes.Stop)
+				.Select(bypass => bypass == VideoOperateModes.Operate)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 
@@ -357,13 +357,13 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels {
 				val => drc.OotfAdjust = val
 			);
 			// OOTF / inverseOOTF 操作
-			var inputOotfMode = drc.Ootf[HdrGammaFunction.INPUT]
+			var inputOotfMode = drc.Ootf[HdrGammaFunction.Eotf]
 				.ObserveProperty(m => m.Mode, isPushCurrentValueAtFirst: true)
-				.ToReadOnlyReactivePropertySlim(OotfMode.HLGforY)
+				.ToReadOnlyReactivePropertySlim(OotfMode.Disable)
 				.AddTo(Disposable);
-			var outputOotfMode = drc.Ootf[HdrGammaFunction.OUTPUT]
+			var outputOotfMode = drc.Ootf[HdrGammaFunction.Oetf]
 				.ObserveProperty(m => m.Mode, isPushCurrentValueAtFirst: true)
-				.ToReadOnlyReactivePropertySlim(OotfMode.HLGforY)
+				.ToReadOnlyReactivePropertySlim(OotfMode.Disable)
 				.AddTo(Disposable);
 
 			// Lut3DCurrent
@@ -390,7 +390,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels {
 				.CombineLatest(
 					outputOotfMode,
 					ConversionModeEnabled,
-					(i, o, enabled) => enabled && (i == OotfMode.HLGforY || o == OotfMode.HLGforY))
+					(i, o, enabled) => enabled && (i == OotfMode.Disable || o == OotfMode.Disable))
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 
@@ -421,10 +421,10 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels {
 				.CombineLatest(
 					outputOotfMode,
 					ootfAdjustOperation,
-					(input, output, operation) => (input == OotfMode.BypassHDRforYGAMMA && output
-						== OotfMode.SDRforVideo) ? OotfControlId.DisabledOotfRGB :
-							(input == OotfMode.BypassHDRforYGAMMA & operation) ? OotfControlId.DisabledInverseOotf :
-								(output == OotfMode.SDRforVideo & operation) ? OotfControlId.DisabledOotf : OotfControlId.EnbaledAll)
+					(input, output, operation) => (input == OotfMode.Ootf && output
+						== OotfMode.InverseOotf) ? OotfControlId.DisabledOotfRGB :
+							(input == OotfMode.Ootf & operation) ? OotfControlId.DisabledInverseOotf :
+								(output == OotfMode.InverseOotf & operation) ? OotfControlId.DisabledOotf : OotfControlId.EnbaledAll)
 				.ToReadOnlyReactivePropertySlim(OotfControlId.DisabledOotf)
 				.AddTo(Disposable);
 
@@ -436,26 +436,26 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels {
 			);
 			// OOTF操作
 			OotfOperation = new StatefulButtonViewModel<OotfMode>(
-				drc.Ootf[HdrGammaFunction.INPUT].ObserveProperty(m => m.Mode, true),
-				val => drc.Ootf[HdrGammaFunction.INPUT].Mode = val
+				drc.Ootf[HdrGammaFunction.Eotf].ObserveProperty(m => m.Mode, true),
+				val => drc.Ootf[HdrGammaFunction.Eotf].Mode = val
 			);
 
 			// inverse OOTF操作
 			InverseOotfOperation = new StatefulButtonViewModel<OotfMode>(
-				drc.Ootf[HdrGammaFunction.OUTPUT].ObserveProperty(m => m.Mode, true),
-				val => drc.Ootf[HdrGammaFunction.OUTPUT].Mode = val
+				drc.Ootf[HdrGammaFunction.Oetf].ObserveProperty(m => m.Mode, true),
+				val => drc.Ootf[HdrGammaFunction.Oetf].Mode = val
 			);
 
 			// These streams have no starting value, so IsEnabledOotfHlgDetail stays at its default
 			// until either mode changes.
-			var ootfMode = drc.Ootf[HdrGammaFunction.INPUT]
+			var ootfMode = drc.Ootf[HdrGammaFunction.Eotf]
 				.ObserveProperty(m => m.Mode)
-				.Select(val => val != OotfMode.HLGforY)
+				.Select(val => val != OotfMode.Disable)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
-			var inverseOotfMode = drc.Ootf[HdrGammaFunction.OUTPUT]
+			var inverseOotfMode = drc.Ootf[HdrGammaFunction.Oetf]
 				.ObserveProperty(m => m.Mode)
-				.Select(val => val != OotfMode.HLGforY)
+				.Select(val => val != OotfMode.Disable)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 

@@ -35,8 +35,8 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 
             // Both lines get their own gain view model here, so line 1 and line 2 are always
             // built, whichever line was navigated to.
-            NewGain1 = new AdvancedGainViewModel(ProcessorLines.Line1);
-            NewGain2 = new AdvancedGainViewModel(ProcessorLines.Line2);
+            NewGain1 = new AdvancedGainViewModel(ProcessorLines.FS1);
+            NewGain2 = new AdvancedGainViewModel(ProcessorLines.FS2);
         }
 
         /// <summary>

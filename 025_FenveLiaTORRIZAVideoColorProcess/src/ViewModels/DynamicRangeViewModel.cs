@@ -10,7 +10,6 @@ using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.ColorProcessor;
-using FenveLia.TORRIZA.Core.Models.Status.Video.ColorProcessor;
 
 using FenveLia.TORRIZA.ViewBase.Models;
 
@@ -102,12 +101,12 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 
             this.Lut1DVisibility = mv.Select(val =>
             {
-                // The 1D LUT controls show only in HD and FA2160P50DCI modes; every other mode,
+                // The 1D LUT controls show only in Hdx2 and Default modes; every other mode,
                 // including any added later, collapses them.
                 switch (val)
                 {
-                    case Enums.Common.SystemMode.HD:
-                    case Enums.Common.SystemMode.FA2160P50DCI:
+                    case Enums.Common.SystemMode.Hdx2:
+                    case Enums.Common.SystemMode.Default:
                         return System.Windows.Visibility.Visible;
                     default:
                         return System.Windows.Visibility.Collapsed;
@@ -116,11 +115,11 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 
             this.Lut3DVisibility = mv.Select(val =>
             {
-                // The 3D LUT controls show only in FA2160P50, so the two LUT groups are never
+                // The 3D LUT controls show only in Lut3D, so the two LUT groups are never
                 // visible together.
                 switch (val)
                 {
-                    case Enums.Common.SystemMode.FA2160P50:
+                    case Enums.Common.SystemMode.Lut3D:
                         return System.Windows.Visibility.Visible;
                     default:
                         return System.Windows.Visibility.Collapsed;

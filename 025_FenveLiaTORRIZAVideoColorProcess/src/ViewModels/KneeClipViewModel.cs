@@ -37,12 +37,12 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 
             var isLut1d = this.StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SystemMode)
-                .Select(val => val == SystemMode.Blt || val == SystemMode.License)
+                .Select(val => val == SystemMode.Default || val == SystemMode.Hdx2)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
 
             // The Sony knee section is visible only when the unit has the AHDR2 option and the
-            // system mode is Blt or License. Any other mode, or a missing option, collapses it.
+            // system mode is Default or Hdx2. Any other mode, or a missing option, collapses it.
             this.ShowSonyKnee = hasAhdr2.CombineLatest(isLut1d, (ahdr2, lut1d) => ahdr2 && lut1d ? Visibility.Visible : Visibility.Collapsed)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);

@@ -55,7 +55,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                     // that does not parse as an integer does nothing.
                     if (int.TryParse(str, out int result))
                     {
-                        eventModel.LoadEventWithNumber(props[result].Number, EventLoadMode.EventMemory, FACoreModel.Instance.Local.ConfirmPresetPanel);
+                        eventModel.LoadEventWithNumber(props[result].Number, EventLoadMode.All, FACoreModel.Instance.Local.ConfirmPresetPanel);
                         return;
                     }
                 });

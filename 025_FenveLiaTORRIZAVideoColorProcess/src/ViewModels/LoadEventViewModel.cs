@@ -18,7 +18,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
         IRegionManagerAware,
         INavigationAware
     {
-        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactiveState(ProcessorLines.In1);
+        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactiveState(ProcessorLines.FS1);
 
         public LoadEventViewModel()
         {
@@ -26,8 +26,8 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // and the shared event names.
             Content = Index
                 .Select(item => new LoadEventContentViewModel(
-                    loads: SettingModel.Individuals[item].Video.EventLoad.Loads,
-                    names: SettingModel.Event)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                    props: SettingModel.Individuals[item].Video.EventLoad.Loads,
+                    eventModel: SettingModel.Event)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // The popup carries the current line as its "id" parameter, so the edit view opens on
             // the same line as this screen.

@@ -23,8 +23,8 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // entry shows in every combo; each combo's selection is kept in step with that load's
             // Number.
             EventNumbers = model.Loads.Select((val) => new ComboBoxViewModel<int>(
-                items: items,
-                distinct: val.ToReactivePropertyAsSynchronized(m => m.Number).AddTo(Disposable)
+                collection: items,
+                source: val.ToReactivePropertyAsSynchronized(m => m.Number).AddTo(Disposable)
             )).ToList();
 
             //event number

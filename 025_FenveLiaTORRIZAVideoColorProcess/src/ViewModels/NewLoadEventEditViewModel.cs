@@ -11,7 +11,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 {
     public class NewLoadEventEditViewModel : ViewModelBase, INavigationAware
     {
-        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactiveState(ProcessorLines.In1);
+        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactiveState(ProcessorLines.FS1);
 
         public NewLoadEventEditViewModel()
         {

@@ -53,15 +53,15 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             Mode = new StatefulButtonViewModel<OotfMode>(model.ObserveProperty(m => m.Mode), (val) => model.Mode = val);
 
             // Normal gives the "OOTF" header; every other function value gives "Inverse OOTF".
-            OotfHeader = primary.Select(val => val == HdrGammaFunction.Normal ? "OOTF" : "Inverse OOTF").ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            OotfHeader = primary.Select(val => val == HdrGammaFunction.Eotf ? "OOTF" : "Inverse OOTF").ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // ShowOotf and ShowInvOotf test different values, so a function that is neither Normal
             // nor Inverse hides both panels.
-            ShowOotf = primary.Select(val => val == HdrGammaFunction.Normal ? Visibility.Visible : Visibility.Collapsed).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            ShowInvOotf = primary.Select(val => val == HdrGammaFunction.Inverse ? Visibility.Visible : Visibility.Collapsed).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            ShowOotf = primary.Select(val => val == HdrGammaFunction.Eotf ? Visibility.Visible : Visibility.Collapsed).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            ShowInvOotf = primary.Select(val => val == HdrGammaFunction.Oetf ? Visibility.Visible : Visibility.Collapsed).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // Controls are enabled unless the mode is Bypass.
-            IsEnabled = model.ObserveProperty(m=>m.Mode, true).Select(val=>val!=OotfMode.Bypass).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsEnabled = model.ObserveProperty(m=>m.Mode, true).Select(val=>val!=OotfMode.Disable).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // OOTF settings apply only while the dynamic range converter is in CONV mode.
-            OotfEnable = drc.ObserveProperty(m => m.Bypass).Select(val => val == VideoOperateModes.CONV).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            OotfEnable = drc.ObserveProperty(m => m.Bypass).Select(val => val == VideoOperateModes.Operate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
         public VideoSliderViewModel DisplayPeak { get; }

@@ -55,11 +55,11 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 .AddTo(this.Disposable);
             // Input OOTF is the HLG entry and output OOTF is the PQ entry, matching the regions
             // filled in Initialize.
-            var inputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.HLG]
+            var inputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Eotf]
                 .ObserveProperty(m => m.Mode, true)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
-            var outputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.PQ]
+            var outputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Oetf]
                 .ObserveProperty(m => m.Mode, true)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
@@ -69,13 +69,13 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             {
                 // Example: adjust on with output InverseOotf gives false; adjust Off gives true
                 // whatever the output mode is.
-                return mode == OotfAdjustment.Off || outMode != OotfMode.InverseOotf;
+                return mode == OotfAdjustment.Disable || outMode != OotfMode.InverseOotf;
             }).ToReadOnlyReactivePropertySlim().AddTo(this.Disposable);
             // This mirrors the input rule: output is locked only while adjust is on and input is
             // set to Ootf.
             this.IsEnbaledOutput = Observable.CombineLatest(inputOotfAdjust, inputOotfMode, (mode, inMode) =>
             {
-                return mode == OotfAdjustment.Off || inMode != OotfMode.Ootf;
+                return mode == OotfAdjustment.Disable || inMode != OotfMode.Ootf;
             }).ToReadOnlyReactivePropertySlim().AddTo(this.Disposable);
         }
         #endregion Constructors
@@ -97,7 +97,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 new NavigationParameters()
                 {
                     {"id", this.Index.Value },
-                    {"gamma", HdrGammaFunction.HLG }
+                    {"gamma", HdrGammaFunction.Eotf }
                 });
             this.RegionManager?.RequestNavigate(
                 "OutputOOTF",
@@ -105,7 +105,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 new NavigationParameters()
                 {
                     {"id", this.Index.Value},
-                    {"gamma", HdrGammaFunction.PQ }
+                    {"gamma", HdrGammaFunction.Oetf }
                 });
         }
         #endregion リージョン

@@ -44,9 +44,9 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 model.ToReactivePropertyAsSynchronized(m => m.OotfGamma));
 
             // HLG is the input OOTF entry and PQ is the output entry.
-            var hdrMode = model.Ootf[HdrGammaFunction.HLG]
+            var hdrMode = model.Ootf[HdrGammaFunction.Eotf]
                 .ObserveProperty(m => m.Mode, true);
-            var sdrMode = model.Ootf[HdrGammaFunction.PQ]
+            var sdrMode = model.Ootf[HdrGammaFunction.Oetf]
                 .ObserveProperty(m => m.Mode, true);
             // True only when Bypass is ON and at least one side's OOTF is Off or the converter
             // mode is SDR.
@@ -55,15 +55,15 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                     sdrMode,
                     model.ObserveProperty(m => m.Mode, true),
                     model.ObserveProperty(m => m.Bypass, true)
-                        .Select(bypass => bypass == VideoOperateModes.ON),
+                        .Select(bypass => bypass == VideoOperateModes.Operate),
                     (i, o, mode, enabled) =>
                     {
                         // Example: Bypass ON with input and output both active under a non-SDR
                         // mode gives false.
                         return enabled == true &&
                         (
-                            i == OotfMode.Off ||
-                            o == OotfMode.Off ||
+                            i == OotfMode.Disable ||
+                            o == OotfMode.Disable ||
                             mode == DynamicRangeMode.SDR
                         );
                     })
@@ -73,12 +73,12 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // and OOTF adjust not Off.
             this.IsEnabledAdjustmentDetail = Observable.CombineLatest(
                     model.ObserveProperty(m => m.OotfRGBMode, true)
-                        .Select(val => val == OotfRGB.OFF),
+                        .Select(val => val == OotfRGB.Adjustment),
                     model.ObserveProperty(m => m.Bypass, true)
-                        .Select(bypass => bypass == VideoOperateModes.ON),
+                        .Select(bypass => bypass == VideoOperateModes.Operate),
                     enbaled,
                     model.ObserveProperty(m => m.OotfAdjust, true)
-                        .Select(val => val != OotfAdjustment.Off),
+                        .Select(val => val != OotfAdjustment.Disable),
                     (modeAdjustment, conversion, srLive, operation) =>
                     {
                         // The lambda names differ from what they test; the arguments follow the

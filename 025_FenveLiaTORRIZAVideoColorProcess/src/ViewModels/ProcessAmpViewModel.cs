@@ -8,7 +8,6 @@ using Reactive.Bindings.Extensions;
 using Prism.Regions;
 using Prism.Mvvm;
 
-using FenveLia.TORRIZA.Core.Common;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;

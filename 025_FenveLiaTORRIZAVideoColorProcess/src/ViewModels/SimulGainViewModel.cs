@@ -3,7 +3,6 @@ using Reactive.Bindings.Extensions;
 
 using Prism.Regions;
 using Prism.Mvvm;
-using Prism.Commands;
 
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Constants;
@@ -11,7 +10,6 @@ using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Video;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.ColorProcessor;
-using FenveLia.TORRIZA.Core.Models.Status.Video.ColorProcessor;
 
 using FenveLia.TORRIZA.Enums.Video;
 

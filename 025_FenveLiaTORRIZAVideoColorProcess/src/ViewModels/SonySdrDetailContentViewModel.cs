@@ -7,7 +7,6 @@ using Reactive.Bindings.Extensions;
 
 using Prism.Regions;
 using Prism.Mvvm;
-using Prism.Commands;
 
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Base;
@@ -31,9 +30,9 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 EnumHelper.GetCollection<SrLiveGamma>().Select(elem => new ComboBoxItemViewModel<SrLiveGamma> { Index = elem, Display = elem.GetEnumAlias() })
                 , model.ToReactivePropertyAsSynchronized(m => m.InputSrLiveGammaCurve));
 
-            // Enabled only while Bypass is ManualInput; starts false until the model reports a
+            // Enabled only while Bypass is Operate; starts false until the model reports a
             // value.
-            this.ConversionModeEnabled = model.ObserveProperty(m => m.Bypass).Select(bypass => bypass == VideoOperateModes.ManualInput).ToReadOnlyReactivePropertySlim(false).AddTo(base.Disposable);
+            this.ConversionModeEnabled = model.ObserveProperty(m => m.Bypass).Select(bypass => bypass == VideoOperateModes.Operate).ToReadOnlyReactivePropertySlim(false).AddTo(base.Disposable);
 
         }
 

@@ -7,7 +7,6 @@ using Reactive.Bindings.Extensions;
 
 using Prism.Regions;
 using Prism.Mvvm;
-using Prism.Commands;
 
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Base;

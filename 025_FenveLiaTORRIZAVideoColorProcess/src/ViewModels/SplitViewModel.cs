@@ -36,15 +36,15 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 var status = StatusModel.Common.UnitStatus;
                 var hasAhdr  = status.ObserveProperty(m => m.HasAhdrOption).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
                 var hasAhdr2 = status.ObserveProperty(m => m.HasAhdr2Option).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
-                // SystemMode L6 is the only value treated as 3D LUT mode.
+                // SystemMode Lut3D is the only value treated as 3D LUT mode.
                 Is3DLutMode = status.ObserveProperty(m => m.SystemMode)
-                    .Select(val => val == L6)
+                    .Select(val => val == Lut3D)
                     .ToReadOnlyReactivePropertySlim(false)
                     .AddTo(Disposable);
 
                 var is3DLUt = Is3DLutMode;
                 // Shown only when either AHDR option is fitted and not in 3D LUT mode; e.g.
-                // HasAhdr2Option true with mode L6 gives Collapsed. Visible holds only until all
+                // HasAhdr2Option true with mode Lut3D gives Collapsed. Visible holds only until all
                 // three sources have a value.
                 IsShowAreaMarker = hasAhdr.CombineLatest(hasAhdr2, is3DLUt, (ahdr, ahdr2, lut) => (ahdr || ahdr2) && !lut ? Visibility.Visible : Visibility.Collapsed)
                     .ToReadOnlyReactivePropertySlim(Visibility.Visible)
