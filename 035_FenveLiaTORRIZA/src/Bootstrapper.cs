@@ -3,6 +3,8 @@ using System.Windows;
 using CommonServiceLocator;
 using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Update;
+using FenveLia.TORRIZA.Video.ColorProcessor;
+using FenveLia.TORRIZA.Video.ColorProcessorSource;
 using FenveLia.TORRIZA.ViewBase;
 using Prism.Modularity;
 using Prism.Mvvm;
@@ -25,6 +27,8 @@ namespace FenveLia.TORRIZA
         {
             (typeof(ViewBaseModule), InitializationMode.WhenAvailable),
             (typeof(UpdateModule), InitializationMode.WhenAvailable),
+            (typeof(ColorProcessorModule), InitializationMode.OnDemand),
+            (typeof(VideoColorProcessorSourceModule), InitializationMode.OnDemand),
         };
 
         public void Run()
