@@ -39,7 +39,7 @@ namespace FenveLia.TORRIZA.Event.UserControls
           .ObserveProperty(m => m.SystemMode, true)
           .ToReadOnlyReactivePropertySlim()
           .AddTo(Disposable);
-      // ARIB B39 shows only with the 4K option, in HD mode, or in UHD mode on Processor1; Audio
+      // ARIB B39 shows only with the 4K option, in HD mode, or in UHD mode on FS1; Audio
       // mode hides it.
       ShowAribB39 = lineProperty.CombineLatest(
           has4KOption,
@@ -51,12 +51,12 @@ namespace FenveLia.TORRIZA.Event.UserControls
 
             switch (s)
             {
-              case SystemMode.HD:
+              case SystemMode.Hdx2:
                 return Visibility.Visible;
               case SystemMode.Audio:
                 return Visibility.Collapsed;
-              case SystemMode.UHD:
-                if (l != ProcessorLines.Processor1)
+              case SystemMode.Default:
+                if (l != ProcessorLines.FS1)
                   return Visibility.Collapsed;
 
                 return Visibility.Visible;

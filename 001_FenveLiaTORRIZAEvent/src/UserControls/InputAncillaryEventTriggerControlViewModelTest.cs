@@ -5,7 +5,7 @@ namespace FenveLia.TORRIZA.Event.UserControls
   public class InputAncillaryEventTriggerControlViewModelTest : InputAncillaryEventTriggerControlViewModel
   {
     public InputAncillaryEventTriggerControlViewModelTest()
-        : base(ProcessorLines.Processor1)
+        : base(ProcessorLines.FS1)
     {
     }
   }

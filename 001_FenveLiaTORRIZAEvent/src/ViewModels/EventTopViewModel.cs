@@ -156,33 +156,33 @@ namespace FenveLia.TORRIZA.Event.ViewModels
 
       InputFormatTriggers = new List<InputFormatEventTriggerControlViewModel>
                             {
-                                new InputFormatEventTriggerControlViewModel(ProcessorLines.Processor1),
-                                new InputFormatEventTriggerControlViewModel(ProcessorLines.Processor2)
+                                new InputFormatEventTriggerControlViewModel(ProcessorLines.FS1),
+                                new InputFormatEventTriggerControlViewModel(ProcessorLines.FS2)
                             };
 
       InputAudioTriggers = new List<InputAudioEventTriggerControlViewModel>
                            {
-                               new InputAudioEventTriggerControlViewModel(ProcessorLines.Processor1),
-                               new InputAudioEventTriggerControlViewModel(ProcessorLines.Processor2)
+                               new InputAudioEventTriggerControlViewModel(ProcessorLines.FS1),
+                               new InputAudioEventTriggerControlViewModel(ProcessorLines.FS2)
                            };
 
       InputAncillaryTriggers = new List<InputAncillaryEventTriggerControlViewModel>
                                {
                                    new InputAncillaryEventTriggerControlViewModel(
-                                       ProcessorLines.Processor1),
+                                       ProcessorLines.FS1),
                                    new InputAncillaryEventTriggerControlViewModel(
-                                       ProcessorLines.Processor2)
+                                       ProcessorLines.FS2)
                                };
 
       var sys = StatusModel.Common.UnitStatus
           .ObserveProperty(m => m.SystemMode, true)
-          .ToReadOnlyReactivePropertySlim(SystemMode.HD)
+          .ToReadOnlyReactivePropertySlim(SystemMode.Hdx2)
           .AddTo(Disposable);
 
       // FS2 trigger options are hidden in UHD mode; the system mode starts as HD until status
       // arrives.
       Fs2EventTriggerVisibility = sys.Select(
-              val => val == SystemMode.UHD
+              val => val == SystemMode.Default
                   ? Visibility.Collapsed
                   : Visibility.Visible)
           .ToReadOnlyReactivePropertySlim()

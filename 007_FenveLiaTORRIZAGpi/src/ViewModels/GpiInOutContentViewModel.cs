@@ -91,18 +91,18 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                         case GpiInputFunction.None:
                             InputLevel2.ChangeCollection(noneCollection);
                             break;
-                        case GpiInputFunction.Save:
+                        case GpiInputFunction.EventSave:
                             InputLevel2.ChangeCollection(saveCollection);
                             break;
-                        case GpiInputFunction.Load:
+                        case GpiInputFunction.EventLoad:
                             InputLevel2.ChangeCollection(loadCollection);
                             break;
-                        case GpiInputFunction.Auto:
-                        case GpiInputFunction.Insert:
-                        case GpiInputFunction.Oritori:
-                        case GpiInputFunction.Superimpose:
-                        case GpiInputFunction.Freeze:
-                        case GpiInputFunction.Store:
+                        case GpiInputFunction.VideoFreeze:
+                        case GpiInputFunction.SdiBypass:
+                        case GpiInputFunction.TimeCode:
+                        case GpiInputFunction.InputSourceSlect:
+                        case GpiInputFunction.AudioTestSignal:
+                        case GpiInputFunction.Other:
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
@@ -129,7 +129,7 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
             OutputLevel2 = new ComboBoxViewModel<int>(noneCollection, outputModel.ToReactivePropertyAsSynchronized(m => m.Level2));
 
             // The output target list follows the output function the same way the input one does.
-            // Normal keeps the previous list, and an unlisted value throws.
+            // Other Input Function keeps the previous list, and an unlisted value throws.
             outputModel.ObserveProperty(m => m.Level1, true).ToReadOnlyReactivePropertySlim().AddTo(Disposable)
                 .Subscribe(gpi =>
                 {
@@ -138,7 +138,7 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                         case GpiOutputFunction.None:
                             OutputLevel2.ChangeCollection(noneCollection);
                             break;
-                        case GpiOutputFunction.Alarm:
+                        case GpiOutputFunction.UnitAlarm:
                             OutputLevel2.ChangeCollection(alarmCollection);
                             break;
                         case GpiOutputFunction.VideoIn:
@@ -147,12 +147,12 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                         case GpiOutputFunction.AudioIn:
                             OutputLevel2.ChangeCollection(audioCollection);
                             break;
-                        case GpiOutputFunction.Store:
-                            // Store uses the load list, so the output target can also be "Default"
-                            // at index 0, with event N at index N + 1.
+                        case GpiOutputFunction.EventTally:
+                            // Event tally uses the load list, so the output target can also be
+                            // "Default" at index 0, with event N at index N + 1.
                             OutputLevel2.ChangeCollection(loadCollection);
                             break;
-                        case GpiOutputFunction.Normal:
+                        case GpiOutputFunction.OtherInputFunction:
                             break;
                         default:
                             throw new ArgumentOutOfRangeException(nameof(gpi), gpi, null);

@@ -115,20 +115,20 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                     case GpiInputFunction.None:
                         Level2.ChangeCollection(noneCollection);
                         break;
-                    case GpiInputFunction.Save:
+                    case GpiInputFunction.EventSave:
                         Level2.ChangeCollection(saveCollection);
                         break;
-                    case GpiInputFunction.Load:
+                    case GpiInputFunction.EventLoad:
                         Level2.ChangeCollection(loadCollection);
                         break;
                     // These functions take no second choice, so Level2 keeps whatever list it
                     // already had.
-                    case GpiInputFunction.Disable:
-                    case GpiInputFunction.Alarm1Reset:
-                    case GpiInputFunction.Alarm2Reset:
-                    case GpiInputFunction.Alarm3Reset:
-                    case GpiInputFunction.AllAlarmReset:
-                    case GpiInputFunction.Freeze:
+                    case GpiInputFunction.VideoFreeze:
+                    case GpiInputFunction.SdiBypass:
+                    case GpiInputFunction.TimeCode:
+                    case GpiInputFunction.InputSourceSlect:
+                    case GpiInputFunction.AudioTestSignal:
+                    case GpiInputFunction.Other:
                         break;
                     default:
                         // A function added to the enum without a case here fails when selected,

@@ -137,20 +137,21 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                         case GpiOutputFunction.None:
                             Level2.ChangeCollection(noneCollection);
                             break;
-                        case GpiOutputFunction.AlarmOut:
+                        case GpiOutputFunction.UnitAlarm:
                             Level2.ChangeCollection(alarmCollection);
                             break;
-                        case GpiOutputFunction.VideoInMonitor:
+                        case GpiOutputFunction.VideoIn:
                             Level2.ChangeCollection(videoInCollection);
                             break;
-                        case GpiOutputFunction.AudioInMonitor:
+                        case GpiOutputFunction.AudioIn:
                             Level2.ChangeCollection(audioInCollection);
                             break;
-                        case GpiOutputFunction.ETally:
+                        case GpiOutputFunction.EventTally:
                             Level2.ChangeCollection(eTallyCollection);
                             break;
-                        // Idle takes no second choice, so the current list is left as it is.
-                        case GpiOutputFunction.Idle:
+                        // Other Input Function takes no second choice, so the current list is left
+                        // as it is.
+                        case GpiOutputFunction.OtherInputFunction:
                             break;
                         default:
                             // A new output function without a case here throws when selected.

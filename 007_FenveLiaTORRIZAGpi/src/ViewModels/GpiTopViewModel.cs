@@ -80,7 +80,7 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                                   .AddTo(Disposable);
 
             IsSlotEEnable = status.ObserveProperty(m => m.SlotEOption, true)
-                                  .Select(v => v == SlotEOption.Gpi)
+                                  .Select(v => v == SlotEOption.Db9Cbl)
                                   .ToReadOnlyReactivePropertySlim()
                                   .AddTo(Disposable);
 

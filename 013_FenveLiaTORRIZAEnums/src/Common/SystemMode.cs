@@ -22,5 +22,11 @@ namespace FenveLia.TORRIZA.Enums.Common
         /// </summary>
         [Alias("3D-LUT")]
         Lut3D = 2,
+
+        /// <summary>
+        /// Audio
+        /// </summary>
+        [Alias("Audio")]
+        Audio = 3,
     }
 }

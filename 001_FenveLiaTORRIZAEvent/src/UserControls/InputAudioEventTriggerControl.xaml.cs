@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace FenveLia.TORRIZA.Event.UserControls
+{
+  public partial class InputAudioEventTriggerControl : UserControl
+  {
+    public InputAudioEventTriggerControl()
+    {
+      InitializeComponent();
+    }
+  }
+}
