@@ -2,6 +2,8 @@ using System;
 using System.Windows;
 using CommonServiceLocator;
 using FenveLia.TORRIZA.Core.Behaviors;
+using FenveLia.TORRIZA.Event;
+using FenveLia.TORRIZA.Gpi;
 using FenveLia.TORRIZA.Update;
 using FenveLia.TORRIZA.Video.ColorProcessor;
 using FenveLia.TORRIZA.Video.ColorProcessorSource;
@@ -29,6 +31,8 @@ namespace FenveLia.TORRIZA
             (typeof(UpdateModule), InitializationMode.WhenAvailable),
             (typeof(ColorProcessorModule), InitializationMode.OnDemand),
             (typeof(VideoColorProcessorSourceModule), InitializationMode.OnDemand),
+            (typeof(EventModule), InitializationMode.WhenAvailable),
+            (typeof(GpiModule), InitializationMode.WhenAvailable),
         };
 
         public void Run()

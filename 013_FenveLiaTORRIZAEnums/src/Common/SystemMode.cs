@@ -28,5 +28,11 @@ namespace FenveLia.TORRIZA.Enums.Common
         /// </summary>
         [Alias("Config")]
         Config = 3,
+
+        /// <summary>
+        /// Audio
+        /// </summary>
+        [Alias("Audio")]
+        Audio = 4,
     }
 }
