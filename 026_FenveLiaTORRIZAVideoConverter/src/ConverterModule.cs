@@ -3,7 +3,7 @@ using System;
 using Prism.Modularity;
 using Prism.Regions;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using FenveLia.TORRIZA.Core.Helpers;
 
@@ -23,7 +23,7 @@ namespace FenveLia.TORRIZA.Video.Converter
         public void Initialize()
         {
             // Viewsの登録
-            _container.RegisterTypes(UnityHelper.GetClasses(this.GetType(), ".Views"), _ => new[] { typeof(Object) }, Microsoft.Practices.Unity.WithName.TypeName, null, null);
+            _container.RegisterTypes(UnityHelper.GetClasses(this.GetType(), ".Views"), _ => new[] { typeof(Object) }, Unity.WithName.TypeName, null, null);
         }
     }
 }

@@ -22,5 +22,11 @@ namespace FenveLia.TORRIZA.Enums.Common
         /// </summary>
         [Alias("3D-LUT")]
         Lut3D = 2,
+
+        /// <summary>
+        /// Pattern generate
+        /// </summary>
+        [Alias("Pattern Generate")]
+        PatternGenerate = 3,
     }
 }

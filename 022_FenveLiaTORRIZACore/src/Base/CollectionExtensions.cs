@@ -1,11 +1,10 @@
-using Reactive.Bindings;
 using System;
 using System.Collections.Generic;
 
 namespace FenveLia.TORRIZA.Core.Base
 {
     /// <summary>
-    /// Extension helpers the models and view models call on sequences, collections and observables.
+    /// Extension helpers the models and view models call on sequences and collections.
     /// </summary>
     public static class CollectionExtensions
     {
@@ -41,14 +40,6 @@ namespace FenveLia.TORRIZA.Core.Base
             {
                 collection.Add(item);
             }
-        }
-
-        /// <summary>
-        /// A reactive property that follows the observed value.
-        /// </summary>
-        public static ReactiveProperty<T> ToReactivePropertyAsSynchronized<T>(this IObservable<T> source)
-        {
-            return source.ToReactiveProperty();
         }
     }
 }

@@ -23,10 +23,10 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             DelayTimeSpanModel delay)
         {
             FormatConvertEnabled= model.ConverterFormat.ObserveProperty(m => m.Mode)
-                .Select(v=> v== VideoOperateModes.CONVERT)
+                .Select(v=> v== VideoOperateModes.Operate)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             ResizeActivated = model.Aspect.ObserveProperty(m => m.Scaling)
-                .Select(val => val == ScalingEnable.ON)
+                .Select(val => val == ScalingEnable.Enable)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // The delay is already a string in the model and is shown as is.
             DelayTime = delay.ObserveProperty(m => m.TotalDelayTime)

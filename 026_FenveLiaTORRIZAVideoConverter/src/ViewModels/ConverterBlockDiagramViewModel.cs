@@ -63,7 +63,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                     {
                         // Resize can be used on the main line in any mode, and on other lines only
                         // in pattern-generate mode.
-                        if (i == ProcessorLines.MainLine ||
+                        if (i == ProcessorLines.FS1 ||
                             s == SystemMode.PatternGenerate)
                         {
                             return true;
@@ -79,7 +79,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                     mode,
                     (i, s) =>
                     {
-                        if (i == ProcessorLines.MainLine)
+                        if (i == ProcessorLines.FS1)
                         {
                             return Visibility.Visible;
                         }
@@ -106,7 +106,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
         /// </summary>
         private Visibility ShowOtherMethod(ProcessorLines index, SystemMode mode)
         {
-            if (index == ProcessorLines.MainLine)
+            if (index == ProcessorLines.FS1)
             {
                 return Visibility.Visible;
             }

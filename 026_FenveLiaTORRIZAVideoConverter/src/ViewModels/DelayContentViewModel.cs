@@ -41,7 +41,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // Shared by both timing sliders so they unlock together only while ConverterDelay is
             // Fade; subscriptions end when Disposable is disposed.
             var fade = dModel.ObserveProperty(m => m.ConverterDelay)
-                    .Select(value => value == ConverterDelay.Fade)
+                    .Select(value => value == Enums.Video.ConverterDelay.Fade)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
             ConverterDelay = new StatefulButtonViewModel<ConverterDelay>(
@@ -67,7 +67,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // The timing sliders are shown only when the unit's frame delay mode is None; any
             // other mode collapses them.
             IsVisibileDelay=unit.ObserveProperty(m=>m.DelayMode)
-                    .Select(val => val == FrameDelayMode.None ? Visibility.Visible : Visibility.Collapsed)
+                    .Select(val => val == FrameDelayMode.Legacy ? Visibility.Visible : Visibility.Collapsed)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
             // The warning text appears only while the frame delay status is Enable; otherwise it

@@ -53,7 +53,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // True only while the converter format mode is CONVERT; every other mode disables the
             // interpolation controls.
             IsOperate = v.ObserveProperty(m => m.Mode)
-                .Select(val => val == VideoOperateModes.CONVERT)
+                .Select(val => val == VideoOperateModes.Operate)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -106,7 +106,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // Interpolation is controllable only when all three hold: CONVERT mode, the 4K option
             // installed, and system mode not UHD. For example, UHD with the option turns it off.
             CanControlDirectInterpolation= IsOperate.CombineLatest(has4kOption, mode
-                , (ce, oe, sm) => ce && oe && sm != SystemMode.UHD).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                , (ce, oe, sm) => ce && oe && sm != SystemMode.Default).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var directInterpolationEnabled= model.ImageImprove.ObserveProperty(m => m.DirectionalEnable)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             DirectionInterpolation=new StatefulButtonViewModel<bool>(directInterpolationEnabled, val => { model.ImageImprove.DirectionalEnable = val; });
@@ -130,8 +130,8 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // Shown only on LINE_1, only with the 4K option, and only outside UHD mode. Every
             // other line stays collapsed whatever the option and mode.
             ShowUhdOnlyFunction = mode.CombineLatest(has4kOption, (sm, opt) => 
-            (sm==SystemMode.UHD||!opt)? Visibility.Collapsed
-                : line == ProcessorLines.LINE_1 ? Visibility.Visible : Visibility.Collapsed)
+            (sm==SystemMode.Default||!opt)? Visibility.Collapsed
+                : line == ProcessorLines.FS1 ? Visibility.Visible : Visibility.Collapsed)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
     }

@@ -23,7 +23,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 model.ConverterFormat.ObserveProperty(m => m.Mode),
                 val => model.ConverterFormat.Mode = val);
             // True only while the convert mode is Convert; DivisionEnable depends on this value.
-            ConverterEnable = ConvertMode.Property.Select(val => val == VideoOperateModes.Convert).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            ConverterEnable = ConvertMode.Property.Select(val => val == VideoOperateModes.Operate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // Kept as read-only properties so CombineLatest has a current value and the
             // subscriptions end with this view model's disposal.
@@ -51,7 +51,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // both option values arrive.
             this.Standard = new ComboBoxViewModel<FormatStandard>(
                 standardCollection,
-                format.ObserveProperty(m => m.Standard).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                format.ToReactivePropertyAsSynchronized(m => m.Standard).AddTo(Disposable));
 
             // The Alpha line only: the standard list widens to include UHD_60 when the unit has
             // the 4K option and is not in Dual system mode, and narrows back when either changes.
@@ -59,10 +59,10 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // SystemMode value itself, not a bool.
             has4KOption.CombineLatest(systemMode, (hasUhd, isDualHd) => (hasUhd, isDualHd)).Subscribe(val =>
             {
-                if (line == ProcessorLines.Alpha)
+                if (line == ProcessorLines.FS1)
                 {
                     // Example: 4K option present and mode Dual gives false, so UHD_60 is hidden.
-                    var isStandardSelectable = val.hasUhd && (val.isDualHd != SystemMode.Dual);
+                    var isStandardSelectable = val.hasUhd && (val.isDualHd != SystemMode.Hdx2);
                     this.Standard.ChangeCollection(isStandardSelectable ? standardWith4KCollection : standardCollection);
                 }
             });
@@ -72,7 +72,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 .Select(element => new ComboBoxItemViewModel<FormatFrameRate>() { Index = element, Display = element.GetEnumAlias() });
             this.FrameRate = new ComboBoxViewModel<FormatFrameRate>(
                 frameRate,
-                format.ObserveProperty(m => m.FrameRate).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                format.ToReactivePropertyAsSynchronized(m => m.FrameRate).AddTo(Disposable));
 
             var division = EnumHelper.GetCollection<FormatDivision>()
                 .Where(val => !val.GetEnumFilters().Contains("NotImpl"))
@@ -83,7 +83,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             this.DivisionEnable = ConverterEnable.CombineLatest(has4KOption, (e1, e2) => e1 && e2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             this.Division = new ComboBoxViewModel<FormatDivision>(
                 division,
-                format.ObserveProperty(m => m.Division).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                format.ToReactivePropertyAsSynchronized(m => m.Division).AddTo(Disposable));
 
             var structure = EnumHelper.GetCollection<FormatMappingStructure>()
                 .Where(val => !val.GetEnumFilters().Contains("NotImpl"))
@@ -91,14 +91,14 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 .Select(element => new ComboBoxItemViewModel<FormatMappingStructure>() { Index = element, Display = element.GetEnumAlias() });
             this.MappingStructure = new ComboBoxViewModel<FormatMappingStructure>(
                 structure,
-                format.ObserveProperty(m => m.MappingStructure).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                format.ToReactivePropertyAsSynchronized(m => m.MappingStructure).AddTo(Disposable));
 
             var horizontal = EnumHelper.GetCollection<FormatHorizontalSize>()
                 .Where(val => !val.GetEnumFilters().Contains("NotImpl"))
                 .Select(element => new ComboBoxItemViewModel<FormatHorizontalSize>() { Index = element, Display = element.GetEnumAlias() });
             this.HorizontalSize = new ComboBoxViewModel<FormatHorizontalSize>(
                 horizontal,
-                format.ObserveProperty(m => m.HorizontalSize).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                format.ToReactivePropertyAsSynchronized(m => m.HorizontalSize).AddTo(Disposable));
 
             // IMAGE_IMPROVE
             var improve = model.ImageImprove;
@@ -108,7 +108,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 .Select(element => new ComboBoxItemViewModel<MotionSense>() { Index = element, Display = element.GetEnumAlias() });
             this.MotionSense = new ComboBoxViewModel<MotionSense>(
                 motionSense,
-                improve.ObserveProperty(m => m.MotionSense).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                improve.ToReactivePropertyAsSynchronized(m => m.MotionSense).AddTo(Disposable));
 
             // エイリアス低減
             var antiAlias = improve.AntiAlias;
@@ -118,22 +118,22 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 .ToList();
             // Anti-aliasing is controllable on the Alpha line in any mode, and on other lines only
             // in Dual mode.
-            this.CanControlAntiAlias = systemMode.Select(sm => line == ProcessorLines.Alpha || sm == SystemMode.Dual).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            this.CanControlAntiAlias = systemMode.Select(sm => line == ProcessorLines.FS1 || sm == SystemMode.Hdx2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // エイリアス低減(水平)
             this.AntiAliasH = new ComboBoxViewModel<AntiAlias>(
                 antiAliasCollection,
-                antiAlias.ObserveProperty(m => m.Horizontal).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                antiAlias.ToReactivePropertyAsSynchronized(m => m.Horizontal).AddTo(Disposable));
 
             // エイリアス低減(垂直)
             this.AntiAliasV = new ComboBoxViewModel<AntiAlias>(
                 antiAliasCollection,
-                antiAlias.ObserveProperty(m => m.Vertical).ToReactivePropertyAsSynchronized().AddTo(Disposable));
+                antiAlias.ToReactivePropertyAsSynchronized(m => m.Vertical).AddTo(Disposable));
 
             // UHD-SDP 変換
 
-            this.ShowUhdOnlyFunction = systemMode.CombineLatest(has4KOption, (mode, opt) => (mode == SystemMode.Dual || !opt) ? Visibility.Collapsed :
-                    (line == ProcessorLines.Alpha ? Visibility.Visible : Visibility.Collapsed))
+            this.ShowUhdOnlyFunction = systemMode.CombineLatest(has4KOption, (mode, opt) => (mode == SystemMode.Hdx2 || !opt) ? Visibility.Collapsed :
+                    (line == ProcessorLines.FS1 ? Visibility.Visible : Visibility.Collapsed))
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // 変換先

@@ -6,7 +6,6 @@ using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.Converter;
 using FenveLia.TORRIZA.Core.Models.Status.Common;
 using FenveLia.TORRIZA.Core.Models.Status.Individual;
-using FenveLia.TORRIZA.Core.ViewModels;
 using FenveLia.TORRIZA.Enums.Common;
 using Prism.Regions;
 using Reactive.Bindings;
@@ -14,16 +13,6 @@ using Reactive.Bindings.Extensions;
 
 namespace FenveLia.TORRIZA.Video.Converter.ViewModels
 {
-    /// <summary>
-    /// OperationDataSettingContentViewModelを区別するための空クラスです。
-    /// </summary>
-    public class FormatConvertSettingContentViewModel : OperationDataSettingContentViewModel
-    {
-        public FormatConvertSettingContentViewModel(ConverterModel model, UnitStatusModel unitStatus, ProcessorLines index)
-            : base(model, unitStatus, index)
-        { }
-    }
-
     /// <summary>
     /// Status panel for one processor line; it only wraps the converter status model's format in a
     /// display item.
@@ -101,8 +90,8 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                     mode,
                     (i, s) =>
                     {
-                        if (i == ProcessorLines.MainLine &&
-                            s == SystemMode.Normal)
+                        if (i == ProcessorLines.FS1 &&
+                            s == SystemMode.Default)
                         {
                             return Visibility.Visible;
                         }

@@ -18,7 +18,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
         ///     プロセッサID
         /// </summary>
         private IReactiveProperty<ProcessorLines> Index { get; } =
-            new ReactivePropertySlim<ProcessorLines>(ProcessorLines.A);
+            new ReactivePropertySlim<ProcessorLines>(ProcessorLines.FS1);
 
         /// <summary>
         ///     コンストラクタ
