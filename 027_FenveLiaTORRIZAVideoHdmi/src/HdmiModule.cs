@@ -1,8 +1,7 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity.RegistrationByConvention;
 
 namespace FenveLia.TORRIZA.Video.Hdmi
 {

@@ -16,5 +16,8 @@ namespace FenveLia.TORRIZA.Core.Constants {
 
         [Alias("White Point")]
         WhitePoint,
+
+        [Alias("None")]
+        None,
     }
 }

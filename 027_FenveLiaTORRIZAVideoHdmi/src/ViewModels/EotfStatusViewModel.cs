@@ -82,7 +82,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                     }
                     else
                     {
-                        if(mode == HdmiMetadataOutput.AutoMode)
+                        if(mode == HdmiMetadataOutput.Pass)
                         {
                             return false;
                         }

@@ -24,19 +24,19 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
 
 			var isOut = model
 				.ObserveProperty(m => m.Out)
-				.Select(val => val == HdmiMetadataOutput.On)
+				.Select(val => val == HdmiMetadataOutput.Overwrite)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 
 			var isOverwrite = model
 				.ObserveProperty(m => m.Overwrite)
-				.Select(val => val == HdmiMetadataOverwrite.On)
+				.Select(val => val == HdmiMetadataOverwrite.Manual)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 			
 			var isGamut = model
 				.ObserveProperty(m => m.Gamut)
-				.Select(val => val == HdmiMetadataGamut.On)
+				.Select(val => val == HdmiMetadataGamut.Manual)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 

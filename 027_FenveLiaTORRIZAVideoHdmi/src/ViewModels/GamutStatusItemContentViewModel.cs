@@ -63,7 +63,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
             var enabled =
                 inModel
                     .ObserveProperty(m => m.Status)
-                    .Select(val => val == Enable)
+                    .Select(val => val == DetectedAndReceiving)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
 
@@ -87,7 +87,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                                 return det;
                             }
                             // Output 側で Bypass なら、常に無効。
-                            if(mode == Bypass)
+                            if(mode == Pass)
                             {
                                 return false;
                             }
@@ -101,7 +101,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
             Header =
                 model
                     .ObserveProperty(m => m.Factor)
-                    .Select(val => val == Reserved ? "" : $@"{val}")
+                    .Select(val => val == None ? "" : $@"{val}")
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
 

@@ -40,7 +40,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                                         .AddTo(Disposable);
 
             var Mode = outputStatus.ObserveProperty(m => m.Out)
-                                   .ToReadOnlyReactivePropertySlim(HdmiMetadataOutput.Hdr)
+                                   .ToReadOnlyReactivePropertySlim(HdmiMetadataOutput.Overwrite)
                                    .AddTo(Disposable);
 
             // The colour-space panel is collapsed for the input and shown for the output. It is

@@ -7,7 +7,6 @@ using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Common.Video.Hdmi;
 using FenveLia.TORRIZA.Core.Models.Status.Common;
 using FenveLia.TORRIZA.Enums;
-using FenveLia.TORRIZA.Enums.Setting;
 using FenveLia.TORRIZA.Enums.Status;
 using FenveLia.TORRIZA.Enums.Video;
 using FenveLia.TORRIZA.Video.Hdmi.Constants;
@@ -55,7 +54,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                     // Reflects whether metadata output is switched On.
                     IsOverwrite = model.ObserveProperty(m => m.Out)
                         .Select(val =>
-                            val == HdmiMetadataOutput.On)
+                            val == HdmiMetadataOutput.Overwrite)
                         .ToReadOnlyReactivePropertySlim()
                         .AddTo(Disposable);
 

@@ -55,7 +55,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels {
             // Colorimetry is disabled only for the two SD standards (525 at 29.97 and 625 at 25).
             // Every other standard, including unknown ones, leaves it enabled.
             IsEnabledColorimetry = status.ObserveProperty(m => m.Standard)
-                .Select(val => val != FormatStandardStatus.Common525_2997_1_1 && val != FormatStandardStatus.Common625_25_1_1)
+                .Select(val => val != FormatStandardStatus.Std525 && val != FormatStandardStatus.Std625)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 

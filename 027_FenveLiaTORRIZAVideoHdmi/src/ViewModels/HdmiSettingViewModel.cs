@@ -34,8 +34,8 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels {
 
             // Each change of Id builds a fresh content view model for that side's model and
             // status.
-            Content = Id.Select(val => val == SelectId.Input ? new HdmiSettingContentViewModel(SettingModel.Common.Video.InputHdmi, sts.Input[InTerminal.VideoHdmi], sts.InHdmi)
-                                                             : new HdmiSettingContentViewModel(SettingModel.Common.Video.OutputHdmi, sts.Output[OutTerminal.VideoHdmi], sts.OutHdmi))
+            Content = Id.Select(val => val == SelectId.Input ? new HdmiSettingContentViewModel(SettingModel.Common.Video.InputHdmi, sts.Input[InTerminal.Hdmi], sts.InHdmi)
+                                                             : new HdmiSettingContentViewModel(SettingModel.Common.Video.OutputHdmi, sts.Output[OutTerminal.Hdmi], sts.OutHdmi))
                             .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // The RGB range row is shown only for the input side.

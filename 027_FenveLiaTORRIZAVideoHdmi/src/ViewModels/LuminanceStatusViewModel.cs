@@ -53,7 +53,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                                         .AddTo(Disposable);
 
             var Mode = outputStatus.ObserveProperty(m => m.Out)
-                                   .ToReadOnlyReactivePropertySlim(HdmiMetadataOutput.Hdr)
+                                   .ToReadOnlyReactivePropertySlim(HdmiMetadataOutput.Overwrite)
                                    .AddTo(Disposable);
             
             var IsSupported = IsEmbedded.CombineLatest(IsInput, Mode, (det, input, mode) =>
@@ -62,7 +62,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
                 // detected. For the output, it counts as present in every mode except Sdr. Until
                 // the output model reports a mode, Mode falls back to Hdr, so the output is
                 // treated as supported.
-                return ((input) ? det : (mode != HdmiMetadataOutput.Sdr));
+                return ((input) ? det : (mode != HdmiMetadataOutput.Disable));
             })
                                            .ToReadOnlyReactivePropertySlim()
                                            .AddTo(Disposable);

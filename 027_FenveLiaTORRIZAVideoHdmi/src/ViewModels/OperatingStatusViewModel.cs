@@ -82,7 +82,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
             // Overwrite only has meaning while the output is in Preview mode, so this flag gates
             // whether its value is shown.
             var isOutPreview = outModel.ObserveProperty(m => m.Out)
-                .Select(val => val == HdmiMetadataOutput.Preview)
+                .Select(val => val == HdmiMetadataOutput.Overwrite)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             // Kept as a separate property so CombineLatest below has a current overwrite value as
