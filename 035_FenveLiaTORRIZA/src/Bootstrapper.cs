@@ -7,6 +7,8 @@ using FenveLia.TORRIZA.Gpi;
 using FenveLia.TORRIZA.Update;
 using FenveLia.TORRIZA.Video.ColorProcessor;
 using FenveLia.TORRIZA.Video.ColorProcessorSource;
+using FenveLia.TORRIZA.Video.Converter;
+using FenveLia.TORRIZA.Video.Hdmi;
 using FenveLia.TORRIZA.ViewBase;
 using Prism.Modularity;
 using Prism.Mvvm;
@@ -33,6 +35,8 @@ namespace FenveLia.TORRIZA
             (typeof(VideoColorProcessorSourceModule), InitializationMode.OnDemand),
             (typeof(EventModule), InitializationMode.WhenAvailable),
             (typeof(GpiModule), InitializationMode.WhenAvailable),
+            (typeof(ConverterModule), InitializationMode.OnDemand),
+            (typeof(HdmiModule), InitializationMode.OnDemand),
         };
 
         public void Run()

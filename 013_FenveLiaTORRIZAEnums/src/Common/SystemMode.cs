@@ -34,5 +34,11 @@ namespace FenveLia.TORRIZA.Enums.Common
         /// </summary>
         [Alias("Audio")]
         Audio = 4,
+
+        /// <summary>
+        /// Pattern generate
+        /// </summary>
+        [Alias("Pattern Generate")]
+        PatternGenerate = 5,
     }
 }
