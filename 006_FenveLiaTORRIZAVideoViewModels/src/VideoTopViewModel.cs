@@ -50,16 +50,16 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             {
                 ModuleName = "ColorProcessorModule",
                 ViewName = "ColorProcessorBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line1)} Color Processor",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line1 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS1)} Color Processor",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS1 } },
             });
 
             ColorProcessor2 = new PopupWindowController(new NotificationContent
             {
                 ModuleName = "ColorProcessorModule",
                 ViewName = "ColorProcessorBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line2)} Color Processor",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line2 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS2)} Color Processor",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS2 } },
             });
 
             // Converter1 and Converter2 share ConverterModule and its view. The "id" parameter
@@ -68,31 +68,31 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             {
                 ModuleName = "ConverterModule",
                 ViewName = "ConverterContentBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line1)} Converter",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line1 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS1)} Converter",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS1 } },
             });
             
             Converter2 = new PopupWindowController(new NotificationContent
             {
                 ModuleName = "ConverterModule",
                 ViewName = "ConverterContentBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line2)} Converter",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line2 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS2)} Converter",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS2 } },
             });
             // The two synchronizer popups differ only by the "id" line parameter and their title.
             Synchronizer1 = new PopupWindowController(new NotificationContent
             {
                 ModuleName = "SynchronizerModule",
                 ViewName = "SynchronizerBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line1)} Synchronizer",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line1 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS1)} Synchronizer",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS1 } },
             });
             Synchronizer2 = new PopupWindowController(new NotificationContent
             {
                 ModuleName = "SynchronizerModule",
                 ViewName = "SynchronizerBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line2)} Synchronizer",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line2 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS2)} Synchronizer",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS2 } },
             });
 
             // Both ancillary popups use the view name "AncirallyContentBaseView" exactly as it is
@@ -102,15 +102,15 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             {
                 ModuleName = "AncillaryModule",
                 ViewName = "AncirallyContentBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line1)} Ancillary Processor",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line1 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS1)} Ancillary Processor",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS1 } },
             });
             Ancillary2 = new PopupWindowController(new NotificationContent
             {
                 ModuleName = "AncillaryModule",
                 ViewName = "AncirallyContentBaseView",
-                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.Line2)} Ancillary",
-                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.Line2 } },
+                Title = $"{EnumHelper.GetEnumAlias(ProcessorLines.FS2)} Ancillary",
+                NavigationParameters = new NavigationParameters { { "id", ProcessorLines.FS2 } },
             });
 
             SourceSelect = new PopupWindowController(new NotificationContent
@@ -188,21 +188,21 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             // Converter1の表示可能状態取得
             Fs1Editable = Local
                 .ObserveProperty(settings => settings.Editable, true)
-                .Select(editables => editables == Editable.Fs1 || editables == Editable.Both)
+                .Select(editables => editables == Editable.FS1 || editables == Editable.Both)
                 .ToReadOnlyReactivePropertySlim(false)
                 .AddTo(Disposable);
 
             // Converter2の表示可能状態取得
             Fs2Editable = Local
                 .ObserveProperty(settings => settings.Editable, true)
-                .Select(editables => editables == Editable.Fs2 || editables == Editable.Both)
+                .Select(editables => editables == Editable.FS2 || editables == Editable.Both)
                 .ToReadOnlyReactivePropertySlim(false)
                 .AddTo(Disposable);
 
             // SynchronizerとAncillaryの表示可能状態取得
             BothEditable =Local
                 .ObserveProperty(settings => settings.Editable, true)
-                .Select(editables => editables != Editable.None)
+                .Select(editables => editables != Editable.Inhibit)
                 .ToReadOnlyReactivePropertySlim(false)
                 .AddTo(Disposable);
 
@@ -223,7 +223,7 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             // LTC Outタブ使用可能状態
             var slotDObserver = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotDOption, true)
-                .Select(m => m == SlotDOption.RP450)
+                .Select(m => m == SlotDOption.DIn4Cbl)
                 .ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
             // LTC output needs at least one editable line and an RP450 card in slot D. If either
             // is missing, the popup is disabled.
@@ -233,33 +233,33 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             // Reference Select ボタンの有効状態
             Ex3GEnable = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotAOption, true)
-                .Select(val => val == SlotAOption.EX3G
-                    ? ProcessSelectStatuses.Active
-                    : ProcessSelectStatuses.Inactive).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotAOption.Ex3G44R
+                    ? ProcessSelectStatuses.Activate
+                    : ProcessSelectStatuses.Deactivate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // Unlike Ex3GEnable, this is Active for any installed slot A card, not only EX3G. So
             // the only case it rejects is SlotAOption.None.
             Ex3GOrEx12GEnable = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotAOption, true)
                 .Select(val => val != SlotAOption.None
-                    ? ProcessSelectStatuses.Active
-                    : ProcessSelectStatuses.Inactive).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                    ? ProcessSelectStatuses.Activate
+                    : ProcessSelectStatuses.Deactivate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // This is Active for any installed slot A card except InputOutput. It is the same test
             // as IsOptionIn, but gives a ProcessSelectStatuses value instead of a bool.
             Ex3GOrSfpcEnable = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotAOption, true)
-                .Select(val => val != SlotAOption.None && val != SlotAOption.InputOutput
-                    ? ProcessSelectStatuses.Active
-                    : ProcessSelectStatuses.Inactive).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val != SlotAOption.None && val != SlotAOption.Ex12G06
+                    ? ProcessSelectStatuses.Activate
+                    : ProcessSelectStatuses.Deactivate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // This tests the same RP450 condition that feeds LtcOutputEnabled. Here it is given as
             // a ProcessSelectStatuses value for button state.
             Din4Enable = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotDOption, true)
-                .Select(val => val == SlotDOption.RP450
-                    ? ProcessSelectStatuses.Active
-                    : ProcessSelectStatuses.Inactive).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotDOption.DIn4Cbl
+                    ? ProcessSelectStatuses.Activate
+                    : ProcessSelectStatuses.Deactivate).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // Tabs stay visible until CoreModel reports otherwise.
             TabVisibility = CoreModel.ObserveProperty(m => m.TabVisibility, true)
@@ -269,14 +269,14 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             // including Simul4K_3DLUT.
             IsSimul4K = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SystemMode, true)
-                .Select(val => val == SystemMode.Simul4K ? Visibility.Visible : Visibility.Collapsed)
+                .Select(val => val == SystemMode.Default ? Visibility.Visible : Visibility.Collapsed)
                 .ToReadOnlyReactivePropertySlim(Visibility.Visible).AddTo(Disposable);
 
             // Every mode except Simul4K_3DLUT shows these parts. That includes Simul4K and any
             // non-4K mode.
             IsNot3DLut = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SystemMode, true)
-                .Select(val => val != SystemMode.Simul4K_3DLUT ? Visibility.Visible : Visibility.Collapsed)
+                .Select(val => val != SystemMode.Lut3D ? Visibility.Visible : Visibility.Collapsed)
                 .ToReadOnlyReactivePropertySlim(Visibility.Visible).AddTo(Disposable);
             // This is true for any slot A card other than None. Until the first status arrives it
             // holds default(bool), which is false, because no initial value is given here.
@@ -287,7 +287,7 @@ namespace FenveLia.TORRIZA.Video.ViewModels
             // type. None and InputOutput both give false.
             IsOptionIn = StatusModel.Common.UnitStatus.ObserveProperty(
                     m => m.SlotAOption, true)
-                .Select(val => val != SlotAOption.None && val != SlotAOption.InputOutput).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val != SlotAOption.None && val != SlotAOption.Ex12G06).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // This shows the user-editable card name as reported by the unit. It is null until the
             // first value arrives.
             SlotAName = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotAName, true).ToReadOnlyReactivePropertySlim().AddTo(Disposable);

@@ -27,7 +27,7 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
             // The 4K option and the system mode together decide which standard and loss lists the
             // UHD line offers.
             HasUhdOpt = optionModel.ObserveProperty(m=>m.Has4KOption).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            IsDualHdMode = optionModel.ObserveProperty(m => m.SystemMode).Select(val => val == SystemMode.DualHD).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsDualHdMode = optionModel.ObserveProperty(m => m.SystemMode).Select(val => val == SystemMode.Hdx2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             //Input Source
             var unitModel = FACoreModel.Instance.Parameter.Setting.Individuals[line].Video;
@@ -46,11 +46,11 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
                 Index = element,
                 Display = EnumHelper.GetEnumAlias(element)
             }).ToArray();
-            // UHD loss modes leave out the two down-convert modes.
-            var lossCollectionUhd = lossSelection.Where(val => val.Index != LossModes.DownConvertLeft && val.Index != LossModes.DownConvertRight).ToArray();
-            // HD loss modes leave out internal black, auto, freeze and dual freeze. The two lists
-            // overlap only in whatever modes are left.
-            var lossCollecitonHd = lossSelection.Where(val => val.Index != LossModes.InternalBlack && val.Index != LossModes.Auto && val.Index != LossModes.FreezeDual && val.Index != LossModes.Freeze).ToArray();
+            // UHD loss modes: every mode (LossModes holds no down-convert mode to leave out).
+            var lossCollectionUhd = lossSelection;
+            // HD loss modes leave out the back colour and auto freeze. The two lists overlap only
+            // in whatever modes are left.
+            var lossCollecitonHd = lossSelection.Where(val => val.Index != LossModes.Color && val.Index != LossModes.AutoFreeze).ToArray();
             // Starts on the HD list for every line. The UHD line is switched later by the
             // HasUhdOpt/IsDualHdMode subscription once those values are seen.
             LossMode = new ComboBoxViewModel<LossModes>(lossCollecitonHd, sourceModel.ToReactivePropertyAsSynchronized(m => m.LossMode).AddTo(Disposable));
@@ -68,7 +68,7 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
             var detectionMode = formatModel.ObserveProperty(m => m.DetectionMode).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // Manual format fields are editable only while detection is Manual. Auto or any other
             // mode disables them.
-            ManualEnabled = detectionMode.Select(val => val == VideoOperateModes.Manual).ToReactiveProperty().AddTo(Disposable);
+            ManualEnabled = detectionMode.Select(val => val == VideoOperateModes.Operate).ToReactiveProperty().AddTo(Disposable);
             // Pressing the button writes the chosen mode into the format model. The button's state
             // follows DetectionMode as it changes.
             Detection = new StatefulButtonViewModel<VideoOperateModes>(detectionMode, val => { formatModel.DetectionMode = val; });
@@ -83,7 +83,7 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
             var standard = formatModel.ToReactivePropertyAsSynchronized(m => m.Standard).AddTo(Disposable);
             // The initial list is chosen by line alone. On the UHD line it may later be narrowed
             // to the HD list by the option and mode subscription.
-            Standard = new ComboBoxViewModel<FormatStandard>(line == ProcessorLines.Uhd ? standardCollectionUhd : standardCollectionHd ,standard);
+            Standard = new ComboBoxViewModel<FormatStandard>(line == ProcessorLines.FS1 ? standardCollectionUhd : standardCollectionHd ,standard);
             //Horizontal Size
             var horzSizeCollection = EnumHelper.GetCollection<FormatHorizontalSize>().Where(val => !EnumHelper.GetEnumFilters(val).Contains("NotImpl")).Select(element => new ComboBoxItemViewModel<FormatHorizontalSize>
             {
@@ -146,19 +146,19 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
                 // Sources whose enum filters carry the Ex3GQuad alias are offered only when slot A
                 // holds Ex3GQuad or SfpC4. With any other option they are dropped from the combo
                 // box.
-                var cblink = val == SlotAOption.Ex3GQuad || val == SlotAOption.SfpC4 ? sources : sources.Where(value=>!EnumHelper.GetEnumFilters(value.Index).Contains(EnumHelper.GetEnumAlias(SlotAOption.Ex3GQuad)));
+                var cblink = val == SlotAOption.Ex3G44R || val == SlotAOption.Sfpc4 ? sources : sources.Where(value=>!EnumHelper.GetEnumFilters(value.Index).Contains(EnumHelper.GetEnumAlias(SlotAOption.Ex3G44R)));
 
                 Source.ChangeCollection(cblink);
 
                 //UHD Link
-                InputUhdLink.ChangeCollection(val == SlotAOption.Ex3GQuad || val == SlotAOption.SfpC4 ? linkCollection : linkCollection.Where(item => item.Index != global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.QuadLink).ToArray());
+                InputUhdLink.ChangeCollection(val == SlotAOption.Ex3G44R || val == SlotAOption.Sfpc4 ? linkCollection : linkCollection.Where(item => item.Index != global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.Quad).ToArray());
             });
             //Standard Collection
             HasUhdOpt.CombineLatest(IsDualHdMode, (hasUhd, isDualHd) => (hasUhd, isDualHd)).Subscribe(param =>
             {
                 // Only the UHD line switches its lists. Other lines keep the HD standard list
                 // passed in the constructor and the HD loss list set at line 52.
-                if (line == ProcessorLines.Uhd)
+                if (line == ProcessorLines.FS1)
                 {
                     // The UHD lists apply only when the 4K option is installed and the unit is not
                     // in dual HD mode. Any other combination falls back to the HD lists, including
@@ -184,9 +184,9 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
              {
                  switch (uhd)
                  {
-                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.SingleLink: return GetSourceTitle(source, optionModel);
-                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.DualLink: return DualLinkTerminalAssign(source, optionModel);
-                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.QuadLink: return QuadLinkTerminalAssign(source, optionModel);
+                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.Single: return GetSourceTitle(source, optionModel);
+                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.Dual: return DualLinkTerminalAssign(source, optionModel);
+                     case global::FenveLia.TORRIZA.Enums.Video.InputUhdLink.Quad: return QuadLinkTerminalAssign(source, optionModel);
                      // Any link value outside single, dual and quad shows "Unknown".
                      default: return "Unknown";
                  }
@@ -201,22 +201,22 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
         {
             switch (source)
             {
-                case InputSources.Ch12Sdi1:
-                case InputSources.Sdi12:
+                case InputSources.Sdi2:
+                case InputSources.Sdi1:
                     return "L1:IN 1 / L2:IN 2";
-                case InputSources.Sdi1Channel12:
+                case InputSources.Hdmi:
                     return "Unsupported";
-                case InputSources.Ch12Ex3g12:
-                case InputSources.Ex3G12:
+                case InputSources.SlotA2:
+                case InputSources.SlotA1:
                     // EX3G sources can be fed by either the EX3G quad board or the SFP board in
                     // slot A. With any other board they are unsupported.
-                    if (unit.SlotAOption == SlotAOption.Ex3GQuad) return "L1:EX3G IN 1 / L2:EX3G IN 2";
-                    if (unit.SlotAOption == SlotAOption.SfpC4) return "L1:SFP RX 1 / L2:SFP RX 2";
+                    if (unit.SlotAOption == SlotAOption.Ex3G44R) return "L1:EX3G IN 1 / L2:EX3G IN 2";
+                    if (unit.SlotAOption == SlotAOption.Sfpc4) return "L1:SFP RX 1 / L2:SFP RX 2";
                     return "Unsupported";
-                case InputSources.Ch12Ex3g34:
-                case InputSources.Ex3G34:
-                    if (unit.SlotAOption == SlotAOption.Ex3GQuad) return "L1:EX3G IN 3 / L2:EX3G IN 4";
-                    if (unit.SlotAOption == SlotAOption.SfpC4) return "L1:SFP RX 3 / L2:SFP RX 4";
+                case InputSources.SlotA4:
+                case InputSources.SlotA3:
+                    if (unit.SlotAOption == SlotAOption.Ex3G44R) return "L1:EX3G IN 3 / L2:EX3G IN 4";
+                    if (unit.SlotAOption == SlotAOption.Sfpc4) return "L1:SFP RX 3 / L2:SFP RX 4";
                     return "Unsupported";
 
                 default:
@@ -231,23 +231,23 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
         {
             switch (source)
             {
-                case InputSources.Ch12Sdi1:
-                case InputSources.Sdi12:
+                case InputSources.Sdi2:
+                case InputSources.Sdi1:
                     // Quad link from the base SDI pair takes L3 and L4 from EX3G inputs 3 and 4,
                     // so it works only with the Ex3GQuad board.
-                    if (unit.SlotAOption == SlotAOption.Ex3GQuad) return "L1:IN 1 / L2:IN 2 / L3:EX3G IN 3 / L4:EX3G IN 4";
-                    if (unit.SlotAOption == SlotAOption.SfpC4) return "Unsupported";
+                    if (unit.SlotAOption == SlotAOption.Ex3G44R) return "L1:IN 1 / L2:IN 2 / L3:EX3G IN 3 / L4:EX3G IN 4";
+                    if (unit.SlotAOption == SlotAOption.Sfpc4) return "Unsupported";
                     return "Unsupported";
-                case InputSources.Sdi1Channel12:
+                case InputSources.Hdmi:
                     return "Unsupported";
-                case InputSources.Ch12Ex3g12:
-                case InputSources.Ex3G12:
-                case InputSources.Ch12Ex3g34:
-                case InputSources.Ex3G34:
+                case InputSources.SlotA2:
+                case InputSources.SlotA1:
+                case InputSources.SlotA4:
+                case InputSources.SlotA3:
                     // Both EX3G pairs give the same four-input assignment, because quad link uses
                     // all four terminals whichever pair is selected.
-                    if (unit.SlotAOption == SlotAOption.Ex3GQuad) return "L1:EX3G IN 1 / L2:EX3G IN 2 / L3:EX3G IN 3 / L4:EX3G IN 4";
-                    if (unit.SlotAOption == SlotAOption.SfpC4) return "L1:SFP RX 1 / L2:SFP RX 2 / L3:SFP RX 3 / L4:SFP RX 4";
+                    if (unit.SlotAOption == SlotAOption.Ex3G44R) return "L1:EX3G IN 1 / L2:EX3G IN 2 / L3:EX3G IN 3 / L4:EX3G IN 4";
+                    if (unit.SlotAOption == SlotAOption.Sfpc4) return "L1:SFP RX 1 / L2:SFP RX 2 / L3:SFP RX 3 / L4:SFP RX 4";
                     return "Unsupported";
                 default:
                     return "Unknown";
@@ -261,18 +261,18 @@ namespace FenveLia.TORRIZA.Video.SourceSelect.ViewModels
         {
             switch (source)
             {
-                case InputSources.Ch12Sdi1:
-                case InputSources.Sdi1Channel12:
-                case InputSources.Sdi12:
+                case InputSources.Sdi2:
+                case InputSources.Hdmi:
+                case InputSources.Sdi1:
                     return EnumHelper.GetEnumAlias(source);
-                case InputSources.Ch12Ex3g12:
-                case InputSources.Ch12Ex3g34:
-                case InputSources.Ex3G12:
-                case InputSources.Ex3G34:
+                case InputSources.SlotA2:
+                case InputSources.SlotA4:
+                case InputSources.SlotA1:
+                case InputSources.SlotA3:
                     // With the SfpC4 board, EX3G input names are relabelled for SFP. For example,
                     // an alias containing "EX3G IN" becomes "SFP RX". Every "IN" in the alias is
                     // replaced, not only the one after EX3G.
-                    return (unit.SlotAOption == SlotAOption.SfpC4) ? EnumHelper.GetEnumAlias(source).Replace("EX3G", "SFP").Replace("IN", "RX") : EnumHelper.GetEnumAlias(source);
+                    return (unit.SlotAOption == SlotAOption.Sfpc4) ? EnumHelper.GetEnumAlias(source).Replace("EX3G", "SFP").Replace("IN", "RX") : EnumHelper.GetEnumAlias(source);
                 default:
                     return EnumHelper.GetEnumAlias(source);
             }

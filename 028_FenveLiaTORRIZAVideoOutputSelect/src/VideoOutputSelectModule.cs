@@ -2,7 +2,7 @@ using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Video.OutputSelect.ViewModels;
 using FenveLia.TORRIZA.Video.OutputSelect.Views;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 

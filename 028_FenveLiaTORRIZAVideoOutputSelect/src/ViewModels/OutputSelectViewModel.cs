@@ -1,7 +1,6 @@
 using System.Linq;
 using FenveLia.TORRIZA.Core;
 using FenveLia.TORRIZA.Core.Base;
-using FenveLia.TORRIZA.Core.Logger;
 using FenveLia.TORRIZA.Enums.Common;
 using Reactive.Bindings;
 using Reactive.Bindings.Extensions;
@@ -63,7 +62,7 @@ namespace FenveLia.TORRIZA.Video.OutputSelect.ViewModels
             // before any change arrives; it is true only while slot A holds the SFPC4 card.
             HasSFPC4Option = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotAOption, true)
-                .Select(val => val == SlotAOption.SFPC4)
+                .Select(val => val == SlotAOption.Sfpc4)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }
