@@ -1,6 +1,5 @@
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Unity.RegistrationByConvention;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 

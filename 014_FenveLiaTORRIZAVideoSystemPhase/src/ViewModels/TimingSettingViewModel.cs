@@ -21,10 +21,10 @@ namespace FenveLia.TORRIZA.Video.SystemPhase.ViewModels
     {
         public TimingSettingViewModel()
         {
-            var unit = SettingModel.Individuals[ProcessorLines.Upper].Video;
-            var lower = SettingModel.Individuals[ProcessorLines.Lower].Video;
-            var proc1 = StatusModel.Individuals[ProcessorLines.Upper];
-            var proc2 = StatusModel.Individuals[ProcessorLines.Lower];
+            var unit = SettingModel.Individuals[ProcessorLines.FS1].Video;
+            var lower = SettingModel.Individuals[ProcessorLines.FS2].Video;
+            var proc1 = StatusModel.Individuals[ProcessorLines.FS1];
+            var proc2 = StatusModel.Individuals[ProcessorLines.FS2];
             // Each item is built with the upper settings and status first and the lower ones
             // second, matching the index order of the other lists.
             Synchronizer = new List<SynchronizerItemControlViewModel>
@@ -69,16 +69,16 @@ namespace FenveLia.TORRIZA.Video.SystemPhase.ViewModels
             IsEnabledLowerConverter = IsEnabledLowerConverter1.CombineLatest(IsEnabledLowerConverter2, (con1, con2) => con1 || con2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // Upper
-            IsEnabledUpperDelay1 = delayMode.CombineLatest(sele1, (mode, select) => mode == FrameDelayMode.ProcAmount || select == ColorProcessorSources.InputMemory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            IsEnabledUpperDelay2 = delayMode.CombineLatest(sele1, (mode, select) => mode == FrameDelayMode.EachDelay && select == ColorProcessorSources.Input1Memory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsEnabledUpperDelay1 = delayMode.CombineLatest(sele1, (mode, select) => mode == FrameDelayMode.Normal || select == ColorProcessorSources.InputMemory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsEnabledUpperDelay2 = delayMode.CombineLatest(sele1, (mode, select) => mode == FrameDelayMode.Legacy && select == ColorProcessorSources.Input1Memory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             IsEnabledUpperDelay = IsEnabledUpperDelay1.CombineLatest(IsEnabledUpperDelay2, (delay1, delay2) => delay1 || delay2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // Lower
-            IsEnabledLowerDelay1 = delayMode.CombineLatest(sele2, (mode, select) => mode == FrameDelayMode.EachDelay && select == ColorProcessorSources.InputMemory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            IsEnabledLowerDelay2 = delayMode.CombineLatest(sele2, (mode, select) => mode == FrameDelayMode.ProcAmount || select == ColorProcessorSources.Input1Memory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsEnabledLowerDelay1 = delayMode.CombineLatest(sele2, (mode, select) => mode == FrameDelayMode.Legacy && select == ColorProcessorSources.InputMemory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsEnabledLowerDelay2 = delayMode.CombineLatest(sele2, (mode, select) => mode == FrameDelayMode.Normal || select == ColorProcessorSources.Input1Memory).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             IsEnabledLowerDelay = IsEnabledLowerDelay1.CombineLatest(IsEnabledLowerDelay2, (delay1, delay2) => delay1 || delay2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // Fs2 controls are hidden only in Input2 system mode.
-            IsVisibleFs2 = status.Select(val => val != SystemMode.Input2).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            IsVisibleFs2 = status.Select(val => val != SystemMode.Lut3D).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace FenveLia.TORRIZA.Video.SystemPhase.ViewModels
                     return FsId.Fs1;
 
                 case ColorProcessorSources.InputMemory:
-                    return conv == ConverterSource.Fs2 && mode == SystemMode.Single ? FsId.Fs2 : FsId.Fs1;
+                    return conv == ConverterSource.Fs2 && mode == SystemMode.Default ? FsId.Fs2 : FsId.Fs1;
 
                 case ColorProcessorSources.Input2:
                 case ColorProcessorSources.Input1Memory:

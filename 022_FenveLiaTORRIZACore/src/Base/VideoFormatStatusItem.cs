@@ -16,7 +16,7 @@ namespace FenveLia.TORRIZA.Core.Base
     /// </summary>
     public class VideoFormatStatusItem : IDisposable
     {
-        private CompositeDisposable Disposable { get; } = new CompositeDisposable();
+        protected CompositeDisposable Disposable { get; } = new CompositeDisposable();
 
         public VideoFormatStatusItem(
              VideoFormatStatusModel model

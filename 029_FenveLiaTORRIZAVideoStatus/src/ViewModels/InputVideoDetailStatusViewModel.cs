@@ -40,12 +40,12 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
 		{
 			var status = StatusModel.Common.VideoTerminalsStatus.Input;
 			var sfpc4 = StatusModel.Common.OptionSlot.SlotA.SFPC4.Rxs;
-			Sdi1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.SDI1]);
-			Sdi2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.SDI2]);
-			Ex03G1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex3GSDI1]);
-			Ex03G2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex3GSDI2]);
-			Ex03G3 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex3GSDI3]);
-			Ex03G4 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex3GSDI4]);
+			Sdi1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi1]);
+			Sdi2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi2]);
+			Ex03G1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44A]);
+			Ex03G2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44B]);
+			Ex03G3 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44C]);
+			Ex03G4 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44D]);
 			// Rx 0 feeds Sfp41 and Sfp42 and Rx 1 feeds Sfp43 and Sfp44; the indexes assume the
 			// slot A SFP-C4 model always holds two Rx entries with two inputs each.
 			Sfp41 = new InputVideoDetailStatusItemViewModel(sfpc4[0].Inputs[0]);
@@ -74,10 +74,10 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
 
 			// EXP-03G 第4系 or SFP4のどちらかが接続されているかどうか
 			var bi = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotAOption).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-			Ex3G44Enable = bi.Select(val => val == SlotAOption.Exp3G)
+			Ex3G44Enable = bi.Select(val => val == SlotAOption.Ex3G44R)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
-			Sfp4Enable = bi.Select(val => val == SlotAOption.Sfp4)
+			Sfp4Enable = bi.Select(val => val == SlotAOption.Sfpc4)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 		}

@@ -18,20 +18,20 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
             // Every indexer lookup below runs once at construction, so the status model must
             // already hold an entry for each terminal used here before this view model is created.
             var list = StatusModel.Common.VideoTerminalsStatus.Output;
-            Out1A = new(list[OutTerminal.SdiOut1A]);
-            Out1B = new(list[OutTerminal.SdiOut1B]);
-            Out2A = new(list[OutTerminal.SdiOut2A]);
-            Out2B = new(list[OutTerminal.SdiOut2B]);
+            Out1A = new(list[OutTerminal.Sdi1A]);
+            Out1B = new(list[OutTerminal.Sdi1B]);
+            Out2A = new(list[OutTerminal.Sdi2A]);
+            Out2B = new(list[OutTerminal.Sdi2B]);
 
-            Ex03A = new(list[OutTerminal.Ex03G1]);
-            Ex03B = new(list[OutTerminal.Ex03G2]);
-            Ex03C = new(list[OutTerminal.Ex03G3]);
-            Ex03D = new(list[OutTerminal.Ex03G4]);
+            Ex03A = new(list[OutTerminal.Ex03G44A]);
+            Ex03B = new(list[OutTerminal.Ex03G44B]);
+            Ex03C = new(list[OutTerminal.Ex03G44C]);
+            Ex03D = new(list[OutTerminal.Ex03G44D]);
 
-            Ex12A = new(list[OutTerminal.Ex12G1]);
-            Ex12B = new(list[OutTerminal.Ex12G2]);
-            Ex12C = new(list[OutTerminal.Ex12G3]);
-            Ex12D = new(list[OutTerminal.Ex12G4]);
+            Ex12A = new(list[OutTerminal.Ex12G06A]);
+            Ex12B = new(list[OutTerminal.Ex12G06B]);
+            Ex12C = new(list[OutTerminal.Ex12G06C]);
+            Ex12D = new(list[OutTerminal.Ex12G06D]);
 
             // Indexes 0 and 1 of Txs and of each Outputs list are read directly, so SFPC4 must
             // always expose at least two transmitter modules with two outputs each, even when no
@@ -55,12 +55,12 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
             // Only one of the three card flags is true at a time, because each compares the single
             // slot A option against a different value.
             Ex03GEnabled = slotAOption
-                .Select(val => val == SlotAOption.Ex03G)
+                .Select(val => val == SlotAOption.Ex3G44R)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
             Ex12GEnabled = slotAOption
-                .Select(val => val == SlotAOption.Ex12G)
+                .Select(val => val == SlotAOption.Ex12G06)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 

@@ -13,13 +13,13 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
 {
     public class VideoStatusTopViewModel : ViewModelBase
     {
-        public PopupWindowController InputDetail { get; } = new(new()
+        public PopupWindowController InputDetail { get; } = new(new NotificationContent
         {
             ModuleName = "VideoStatusModule",
             Title = "Input Video Detail Status",
             ViewName = "InputVideoDetailStatusView"
         });
-        public PopupWindowController OutputDetail { get; } = new(new()
+        public PopupWindowController OutputDetail { get; } = new(new NotificationContent
         {
             ModuleName = "VideoStatusModule",
             Title = "Output Video Detail Status",
@@ -33,36 +33,36 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
         public VideoStatusTopViewModel()
         {
             var videoStatus = StatusModel.Common.VideoTerminalsStatus;
-            Sdi1In = new(videoStatus.Input[InTerminal.SdiIn1]);
-            Sdi1AOut = new(videoStatus.Output[OutTerminal.SdiOut1A]);
-            Sdi1BOut = new(videoStatus.Output[OutTerminal.SdiOut1B]);
+            Sdi1In = new(videoStatus.Input[InTerminal.Sdi1]);
+            Sdi1AOut = new(videoStatus.Output[OutTerminal.Sdi1A]);
+            Sdi1BOut = new(videoStatus.Output[OutTerminal.Sdi1B]);
 
-            Sdi2In = new(videoStatus.Input[InTerminal.SdiIn2]);
-            Sdi2AOut = new(videoStatus.Output[OutTerminal.SdiOut2A]);
-            Sdi2BOut = new(videoStatus.Output[OutTerminal.SdiOut2B]);
+            Sdi2In = new(videoStatus.Input[InTerminal.Sdi2]);
+            Sdi2AOut = new(videoStatus.Output[OutTerminal.Sdi2A]);
+            Sdi2BOut = new(videoStatus.Output[OutTerminal.Sdi2B]);
 
             // The HDMI items also take the HDMI-specific status object, unlike the SDI and
             // option-card items, which take only the terminal entry.
-            HdmiIn = new(videoStatus.Input[InTerminal.HdmiIn], videoStatus.InHdmi);
-            HdmiOut = new(videoStatus.Output[OutTerminal.HdmiOut], videoStatus.OutHdmi);
+            HdmiIn = new(videoStatus.Input[InTerminal.Hdmi], videoStatus.InHdmi);
+            HdmiOut = new(videoStatus.Output[OutTerminal.Hdmi], videoStatus.OutHdmi);
 
 
             // Inputs exist only for the 3G card; the 12G card contributes outputs only, so no
             // Ex12G input items are built.
-            Ex03G1In = new(videoStatus.Input[InTerminal.Ex03GIn1]);
-            Ex03G2In = new(videoStatus.Input[InTerminal.Ex03GIn2]);
-            Ex03G3In = new(videoStatus.Input[InTerminal.Ex03GIn3]);
-            Ex03G4In = new(videoStatus.Input[InTerminal.Ex03GIn4]);
+            Ex03G1In = new(videoStatus.Input[InTerminal.Ex03G44A]);
+            Ex03G2In = new(videoStatus.Input[InTerminal.Ex03G44B]);
+            Ex03G3In = new(videoStatus.Input[InTerminal.Ex03G44C]);
+            Ex03G4In = new(videoStatus.Input[InTerminal.Ex03G44D]);
 
-            Ex03G1Out = new(videoStatus.Output[OutTerminal.Ex03G1]);
-            Ex03G2Out = new(videoStatus.Output[OutTerminal.Ex03G2]);
-            Ex03G3Out = new(videoStatus.Output[OutTerminal.Ex03G3]);
-            Ex03G4Out = new(videoStatus.Output[OutTerminal.Ex03G4]);
+            Ex03G1Out = new(videoStatus.Output[OutTerminal.Ex03G44A]);
+            Ex03G2Out = new(videoStatus.Output[OutTerminal.Ex03G44B]);
+            Ex03G3Out = new(videoStatus.Output[OutTerminal.Ex03G44C]);
+            Ex03G4Out = new(videoStatus.Output[OutTerminal.Ex03G44D]);
 
-            Ex12G1Out = new(videoStatus.Output[OutTerminal.Ex12G1]);
-            Ex12G2Out = new(videoStatus.Output[OutTerminal.Ex12G2]);
-            Ex12G3Out = new(videoStatus.Output[OutTerminal.Ex12G3]);
-            Ex12G4Out = new(videoStatus.Output[OutTerminal.Ex12G4]);
+            Ex12G1Out = new(videoStatus.Output[OutTerminal.Ex12G06A]);
+            Ex12G2Out = new(videoStatus.Output[OutTerminal.Ex12G06B]);
+            Ex12G3Out = new(videoStatus.Output[OutTerminal.Ex12G06C]);
+            Ex12G4Out = new(videoStatus.Output[OutTerminal.Ex12G06D]);
 
 
             // Fixed indexes assume at least two receiver and two transmitter modules with two
@@ -89,12 +89,12 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
             // Each card flag is true only when slot A reports that card type, so at most one
             // card's rows are enabled at a time.
             Ex3G44Enable = slotAOption
-                .Select(val => val == SlotAOption.Ex03G)
+                .Select(val => val == SlotAOption.Ex3G44R)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
             Ex12G06Enable = slotAOption
-                .Select(val => val == SlotAOption.Ex12G)
+                .Select(val => val == SlotAOption.Ex12G06)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
