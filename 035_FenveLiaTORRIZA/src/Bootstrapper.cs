@@ -5,10 +5,18 @@ using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Event;
 using FenveLia.TORRIZA.Gpi;
 using FenveLia.TORRIZA.Update;
+using FenveLia.TORRIZA.Video;
+using FenveLia.TORRIZA.Video.BypassSelect;
 using FenveLia.TORRIZA.Video.ColorProcessor;
 using FenveLia.TORRIZA.Video.ColorProcessorSource;
 using FenveLia.TORRIZA.Video.Converter;
 using FenveLia.TORRIZA.Video.Hdmi;
+using FenveLia.TORRIZA.Video.LtcOutput;
+using FenveLia.TORRIZA.Video.OutputSelect;
+using FenveLia.TORRIZA.Video.ReferenceSource;
+using FenveLia.TORRIZA.Video.SourceSelect;
+using FenveLia.TORRIZA.Video.Status;
+using FenveLia.TORRIZA.Video.SystemPhase;
 using FenveLia.TORRIZA.ViewBase;
 using Prism.Modularity;
 using Prism.Mvvm;
@@ -37,6 +45,14 @@ namespace FenveLia.TORRIZA
             (typeof(GpiModule), InitializationMode.WhenAvailable),
             (typeof(ConverterModule), InitializationMode.OnDemand),
             (typeof(HdmiModule), InitializationMode.OnDemand),
+            (typeof(VideoModule), InitializationMode.WhenAvailable),
+            (typeof(VideoSourceSelectModule), InitializationMode.OnDemand),
+            (typeof(VideoOutputSelectModule), InitializationMode.OnDemand),
+            (typeof(VideoBypassSelectModule), InitializationMode.OnDemand),
+            (typeof(ReferenceSourceModule), InitializationMode.OnDemand),
+            (typeof(LtcOutputModule), InitializationMode.OnDemand),
+            (typeof(SystemPhaseModule), InitializationMode.OnDemand),
+            (typeof(VideoStatusModule), InitializationMode.OnDemand),
         };
 
         public void Run()
