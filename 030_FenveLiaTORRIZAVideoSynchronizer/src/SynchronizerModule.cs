@@ -3,7 +3,7 @@ using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Video.Synchronizer.Views;
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace FenveLia.TORRIZA.Video.Synchronizer
 {

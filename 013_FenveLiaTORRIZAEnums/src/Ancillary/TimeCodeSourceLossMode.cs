@@ -10,5 +10,6 @@ namespace FenveLia.TORRIZA.Enums.Ancillary
         [Alias("Continue")]      Continue  = 1,
         [Alias("Output Disable")]Disable   = 2,
         [Alias("Generator")]     Generator = 3,
+        [Alias("Ext Ref")]       ExtRef    = 4,
     }
 }

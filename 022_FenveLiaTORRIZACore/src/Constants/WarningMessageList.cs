@@ -19,5 +19,8 @@ namespace FenveLia.TORRIZA.Core.Constants {
 
         [Alias("Cannot use with Generator2-1.")]
         Generator2,
+
+        [Alias("Frame overflow: the source time code cannot be used.")]
+        FrameOverflow,
     }
 }

@@ -7,7 +7,6 @@ using Reactive.Bindings;
 using Reactive.Bindings.Extensions;
 using FenveLia.TORRIZA.Enums.Ancillary;
 using FenveLia.TORRIZA.Core.Base;
-using FenveLia.TORRIZA.Core.Extensions;
 using FenveLia.TORRIZA.Core.Models.Setting;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Ancillary;
 using FenveLia.TORRIZA.Core.Models.Setting.Individual.Video.ColorProcessorSource;
@@ -76,18 +75,18 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                  vModel.ObserveProperty(m => m.PacketEnable),
                  value => vModel.PacketEnable = value);
 
-            // The ARIB B39 pass controls are usable only when the vertical mode is Rewrite and B39
-            // embedding is Enable. Both conditions must hold at once.
+            // The ARIB B39 pass controls are usable only when the vertical mode is ReWrite and B39
+            // embedding is Mode2 (Overwrite). Both conditions must hold at once.
             CanCtonrolAribB39PassMode = vModel.ObserveProperty(m => m.Mode).CombineLatest(arib.ObserveProperty(m => m.AribB39Embedded),
-                (vanc, b39) => vanc == VerticalMuxMode.Rewrite && b39 == AribB39Embedded.Enable)
+                (vanc, b39) => vanc == VerticalMuxMode.ReWrite && b39 == AribB39Embedded.Mode2)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             
 
             AribB39ModeEnable = new StatefulButtonViewModel<AribB39AudioModeEnabled>(
                 arib.ObserveProperty(m => m.AribB39AudioModeEnable),
                 val => arib.AribB39AudioModeEnable = val);
-            // The audio mode selection is usable only while AribB39AudioModeEnable is Enable.
-            CanControlAribB39Mode = arib.ObserveProperty(m => m.AribB39AudioModeEnable).Select(val => val == AribB39AudioModeEnabled.Enable)
+            // The audio mode selection is usable only while AribB39AudioModeEnable is Overwrite.
+            CanControlAribB39Mode = arib.ObserveProperty(m => m.AribB39AudioModeEnable).Select(val => val == AribB39AudioModeEnabled.Overwrite)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // The combo lists every AribB39AudioMode value with its alias. It is synchronized
@@ -121,7 +120,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                 hModel.ObserveProperty(m => m.IsEmbeddedVpidOnHd),
                 val => hModel.IsEmbeddedVpidOnHd = val);
 
-            IsVModeRewrite = vModel.ObserveProperty(m => m.Mode).Select(val => val == VerticalMuxMode.Rewrite)
+            IsVModeRewrite = vModel.ObserveProperty(m => m.Mode).Select(val => val == VerticalMuxMode.ReWrite)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // Despite the "Through" in its name, this is true only when PacketEnable is Enable. It
             // also gates EmbeddedLine.
@@ -155,7 +154,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
 
             // This always reads the Main line's converter, even when the synchronizer for SubMain
             // is chosen.
-            var source1 = setting.Individuals[ProcessorLines.Main].Video.Converter.ObserveProperty(m => m.ConvSource)
+            var source1 = setting.Individuals[ProcessorLines.FS1].Video.Converter.ObserveProperty(m => m.ConvSource)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var select1 = video.ObserveProperty(m => m.Source)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
@@ -165,10 +164,10 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                 .ToReadOnlyReactivePropertySlim(SynchronizerId.Synchronizer1).AddTo(Disposable);
             // Status values for the packet IDs detected by each line's vertical demux. These come
             // from the Main and SubMain lines respectively.
-            var fs1_did = setting.Individuals[ProcessorLines.Main].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            var fs2_did = setting.Individuals[ProcessorLines.SubMain].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            var fs1_sdid = setting.Individuals[ProcessorLines.Main].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusSDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            var fs2_sdid = setting.Individuals[ProcessorLines.SubMain].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusSDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var fs1_did = setting.Individuals[ProcessorLines.FS1].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var fs2_did = setting.Individuals[ProcessorLines.FS2].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var fs1_sdid = setting.Individuals[ProcessorLines.FS1].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusSDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var fs2_sdid = setting.Individuals[ProcessorLines.FS2].Ancillary.VerticalDemux.UserPacket.ObserveProperty(m => m.StatusSDID).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // DID and SDID always show the values of the synchronizer picked by id1. The Main line
             // supplies Synchronizer1 and the SubMain line supplies Synchronizer2, so changing
@@ -218,16 +217,16 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
         {
             switch (format)
             {
-                case FrameRateFormat.NTSC: return "Insertion : " + EnumHelper.GetEnumAlias(line525);
-                case FrameRateFormat.PAL: return "Insertion : " + EnumHelper.GetEnumAlias(line625);
-                case FrameRateFormat.HD59: return "Insertion : " + EnumHelper.GetEnumAlias(line720p);
-                case FrameRateFormat.HD60: return "Insertion : " + EnumHelper.GetEnumAlias(line1080i);
-                case FrameRateFormat.HD29: return "Insertion : " + EnumHelper.GetEnumAlias(line1080p);
-                case FrameRateFormat.HD30: return "Insertion : " + EnumHelper.GetEnumAlias(line1080pA);
-                case FrameRateFormat.HD25: return "Insertion : " + EnumHelper.GetEnumAlias(line1080pB);
+                case FrameRateFormat.Format525: return "Insertion : " + EnumHelper.GetEnumAlias(line525);
+                case FrameRateFormat.Format625: return "Insertion : " + EnumHelper.GetEnumAlias(line625);
+                case FrameRateFormat.Format720p: return "Insertion : " + EnumHelper.GetEnumAlias(line720p);
+                case FrameRateFormat.Format1080i: return "Insertion : " + EnumHelper.GetEnumAlias(line1080i);
+                case FrameRateFormat.Format1080p: return "Insertion : " + EnumHelper.GetEnumAlias(line1080p);
+                case FrameRateFormat.Format1080pA: return "Insertion : " + EnumHelper.GetEnumAlias(line1080pA);
+                case FrameRateFormat.Format1080pB: return "Insertion : " + EnumHelper.GetEnumAlias(line1080pB);
                 // This format has no single insertion line, so dashes are shown, just as when user
                 // packets are not enabled.
-                case FrameRateFormat.HD_Multi_48: return "Insertion : ---";
+                case FrameRateFormat.NotSupported: return "Insertion : ---";
 
                 // A format not listed here shows "Unknown" rather than an insertion line.
                 default: return "Unknown";

@@ -123,7 +123,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
         /// <summary>
         /// Starts at Line1 so Content has a value before any navigation sets the line.
         /// </summary>
-        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.Line1);
+        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.FS1);
 
         public InputTimeCodeStatusViewModel()
         {
@@ -137,7 +137,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
             // state, hides the dependent display.
             ExistDin4 = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotDOption)
-                .Select(val => val == SlotDOption.FileMedia)
+                .Select(val => val == SlotDOption.DIn4Cbl)
                 .ToReadOnlyReactivePropertySlim(false)
                 .AddTo(Disposable);
         }

@@ -22,13 +22,13 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels {
                                                  UnitStatusModel option) {
             ResetCommand     = new ReactiveCommand();
             PresetCommand    = new ReactiveCommand();
-            // True only while the slot option is Np; held as a property so the source list below
+            // True only while slot D is empty (None); held as a property so the source list below
             // can follow it.
             var isSyncRefNP  = option.ObserveProperty(m => m.SlotDOption)
-                                     .Select(val => val == SlotDOption.Np)
+                                     .Select(val => val == SlotDOption.None)
                                      .ToReadOnlyReactivePropertySlim()
                                      .AddTo(Disposable);
-            // This first list holds every source, LTC included, and stands until the option
+            // This first list holds every source, LtcIn included, and stands until the option
             // subscription below swaps in the filtered list.
             var srcCollection = EnumHelper.GetCollection<TimeCodeSource>()
                                           .Select(value
@@ -43,11 +43,11 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels {
             Source = new(srcCollection,
                          model.ToReactivePropertyAsSynchronized(m => m.Source).AddTo(Disposable)
             );
-            // Rebuilds the source list each time the slot option changes: LTC is offered only
-            // while the option is Np and is dropped from the list otherwise.
+            // Rebuilds the source list each time the slot option changes: LtcIn is offered only
+            // while slot D is empty and is dropped from the list otherwise.
             isSyncRefNP.Subscribe(opt => {
                 var collection = EnumHelper.GetCollection<TimeCodeSource>()
-                                           .Where(val => opt || val != TimeCodeSource.LTC)
+                                           .Where(val => opt || val != TimeCodeSource.LtcIn)
                                            .Select(val => new
                                                           ComboBoxItemViewModel<TimeCodeSource> {
                                                                                                     Index
@@ -79,15 +79,15 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels {
                                 .AddTo(Disposable)
             );
             // Manual entry of hour, minute, second and frame is enabled only while the source is
-            // Manual.
+            // TcgOut (the generator).
             ControlEnable = model.ObserveProperty(m => m.Source)
-                                 .Select(v => v == TimeCodeSource.Manual)
+                                 .Select(v => v == TimeCodeSource.TcgOut)
                                  .ToReadOnlyReactivePropertySlim()
                                  .AddTo(Disposable);
             // This is always the inverse of ControlEnable: the loss behaviour only matters when a
-            // source can be lost, so it is disabled under Manual.
+            // source can be lost, so it is disabled under TcgOut.
             LossModeEnabled = model.ObserveProperty(m => m.Source)
-                                   .Select(val => val != TimeCodeSource.Manual)
+                                   .Select(val => val != TimeCodeSource.TcgOut)
                                    .ToReadOnlyReactivePropertySlim()
                                    .AddTo(Disposable);
             Switch = new(model.ObserveProperty(m => m.Switch),
@@ -145,22 +145,22 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels {
         public ReactiveCommand PresetCommand { get; }
 
         /// <summary>
-        /// Returns an empty string when there is no warning; sources not listed here, Manual among
+        /// Returns an empty string when there is no warning; sources not listed here, TcgOut among
         /// them, never warn.
         /// </summary>
         private string GetWarningMessage(TimeCodeSource source, AvailableFlag delay,
                                          AvailableFlag ltc) {
             switch (source) {
-                case TimeCodeSource.External:
-                case TimeCodeSource.SDI:
-                case TimeCodeSource.ExtRef:
-                    // External, SDI and ExtRef warn on the processor's frame-delay status, not on
-                    // the LTC status.
+                case TimeCodeSource.Ltc:
+                case TimeCodeSource.Vitc:
+                case TimeCodeSource.DVitc:
+                    // The SDI time codes (Ltc, Vitc, DVitc) warn on the processor's frame-delay
+                    // status, not on the LTC status.
                     return delay == AvailableFlag.Enable
                                ? ""
                                : WarningMessageList.FrameOverflow.GetEnumAlias();
-                case TimeCodeSource.LTC:
-                    // LTC warns on the LTC source status and shows the same frame-overflow text as
+                case TimeCodeSource.LtcIn:
+                    // LtcIn warns on the LTC source status and shows the same frame-overflow text as
                     // the other sources.
                     return ltc == AvailableFlag.Enable
                                ? ""

@@ -15,7 +15,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
     public class TimeCodeGeneratorViewModel : ViewModelBase, INavigationAware
     {
         private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>();
-        private IReactiveProperty<TimeCodeType> Type { get; } = new ReactivePropertySlim<TimeCodeType>(TimeCodeType.External);
+        private IReactiveProperty<TimeCodeType> Type { get; } = new ReactivePropertySlim<TimeCodeType>(TimeCodeType.None);
 
         public IReadOnlyReactiveProperty<TimeCodeGeneratorContentViewModel> Content { get; }
         public IReadOnlyReactiveProperty<string> Header { get; }
@@ -25,12 +25,12 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
             var setting = SettingModel.Individuals;
             var status = StatusModel.Individuals;
             // CombineLatest emits on either change, so every new pair builds a fresh content
-            // model; External yields null, leaving no content.
+            // model; None yields null, leaving no content.
             Content =
                 Index
                     .CombineLatest(Type,
                         (index, type) =>
-                            type == TimeCodeType.External
+                            type == TimeCodeType.None
                                 ? null
                                 : new TimeCodeGeneratorContentViewModel(
                                     setting[index].Ancillary.HorizontalDemux.TimeCode.TcgIndividual[type],

@@ -37,14 +37,14 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                     {"id", Index.Value}
                 }
             );
-            // Both generator regions use one view; the type parameter tells them apart, V_ITC here
-            // and LTC below.
+            // Both generator regions use one view; the type parameter tells them apart, Type2 (VITC)
+            // here and Type1 (LTC) below.
             RegionManager.RequestNavigate(LocalRegionNames.TimeCodeGenerator1Region,
                 "TimeCodeGeneratorView",
                 new NavigationParameters
                 {
                     {"id", Index.Value},
-                    {"type", TimeCodeType.V_ITC},
+                    {"type", TimeCodeType.Type2},
                 }
             );
             RegionManager.RequestNavigate(LocalRegionNames.TimeCodeGenerator2Region,
@@ -52,7 +52,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                 new NavigationParameters
                 {
                     {"id", Index.Value},
-                    {"type", TimeCodeType.LTC},
+                    {"type", TimeCodeType.Type1},
                 }
             );
         }

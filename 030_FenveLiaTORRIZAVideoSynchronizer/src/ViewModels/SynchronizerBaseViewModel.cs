@@ -3,6 +3,7 @@ using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Core.Constants;
 using FenveLia.TORRIZA.Video.Synchronizer.Constants;
+using SynchronizerId = FenveLia.TORRIZA.Video.Ancillary.Constants.SynchronizerId;
 using Prism.Regions;
 using Reactive.Bindings;
 
