@@ -6,6 +6,8 @@ using FenveLia.TORRIZA.Event;
 using FenveLia.TORRIZA.Gpi;
 using FenveLia.TORRIZA.Update;
 using FenveLia.TORRIZA.Video;
+using FenveLia.TORRIZA.Video.Ancillary;
+using FenveLia.TORRIZA.Video.AncillaryStatus;
 using FenveLia.TORRIZA.Video.BypassSelect;
 using FenveLia.TORRIZA.Video.ColorProcessor;
 using FenveLia.TORRIZA.Video.ColorProcessorSource;
@@ -16,6 +18,7 @@ using FenveLia.TORRIZA.Video.OutputSelect;
 using FenveLia.TORRIZA.Video.ReferenceSource;
 using FenveLia.TORRIZA.Video.SourceSelect;
 using FenveLia.TORRIZA.Video.Status;
+using FenveLia.TORRIZA.Video.Synchronizer;
 using FenveLia.TORRIZA.Video.SystemPhase;
 using FenveLia.TORRIZA.ViewBase;
 using Prism.Modularity;
@@ -53,6 +56,9 @@ namespace FenveLia.TORRIZA
             (typeof(LtcOutputModule), InitializationMode.OnDemand),
             (typeof(SystemPhaseModule), InitializationMode.OnDemand),
             (typeof(VideoStatusModule), InitializationMode.OnDemand),
+            (typeof(SynchronizerModule), InitializationMode.OnDemand),
+            (typeof(AncillaryModule), InitializationMode.OnDemand),
+            (typeof(AncillaryStatusModule), InitializationMode.OnDemand),
         };
 
         public void Run()

@@ -22,5 +22,8 @@ namespace FenveLia.TORRIZA.Core.Constants {
 
         [Alias("Delay is not output.")]
         DelayNotOutput,
+
+        [Alias("Frame overflow: the source time code cannot be used.")]
+        FrameOverflow,
     }
 }
