@@ -1,6 +1,6 @@
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using FenveLia.TORRIZA.Debugger.Views;
 using FenveLia.TORRIZA.Core.Helpers;
 

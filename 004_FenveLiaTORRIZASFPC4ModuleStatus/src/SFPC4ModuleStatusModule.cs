@@ -1,10 +1,7 @@
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
-using FenveLia.TORRIZA.Core.Common;
-using FenveLia.TORRIZA.Core.Models.EventModels;
-using FenveLia.TORRIZA.Core.Models.GlobalModels;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Status;
 

@@ -1,6 +1,6 @@
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.SFPC4ModuleStatus;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Prism.Modularity;
 using Prism.Regions;

@@ -3,7 +3,6 @@ using System.Reactive;
 using System.Reactive.Linq;
 
 using FenveLia.TORRIZA.Core.Base;
-using FenveLia.TORRIZA.Core.Extensions;
 
 using Reactive.Bindings;
 using Reactive.Bindings.Extensions;

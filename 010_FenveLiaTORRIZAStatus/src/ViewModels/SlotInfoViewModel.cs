@@ -1,5 +1,4 @@
 using FenveLia.TORRIZA.Core.Base;
-using FenveLia.TORRIZA.Core.Extensions;
 using FenveLia.TORRIZA.Core.Models.Status.Common;
 
 using Reactive.Bindings;

@@ -192,7 +192,7 @@ namespace FenveLia.TORRIZA.Status.ViewModels
 
             ShowSFPC4Status = slotAOption
                 .Select(val =>
-                    val == SlotAOption.SFPC4)
+                    val == SlotAOption.Sfpc4)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 

@@ -47,5 +47,29 @@ namespace FenveLia.TORRIZA.Enums.Common
         [Alias("FA-96DNT")]
         Dante = 6,
 
+        // <summary>
+        // SFP光入出力（FPGA2あり）
+        // </summary>
+        [Alias("FA-96SFPC4")]
+        SFPC4_Fpga2 = 7,
+
+        // <summary>
+        // SFP光入出力
+        // </summary>
+        [Alias("FA-96SFPC4")]
+        SFPC4 = 8,
+
+        // <summary>
+        // SFPD1（FPGA1のみ）
+        // </summary>
+        [Alias("FA-96SFPD1")]
+        SFPD1_Fpga1 = 9,
+
+        // <summary>
+        // SFPD1
+        // </summary>
+        [Alias("FA-96SFPD1")]
+        SFPD1 = 10,
+
     }
 }

@@ -47,5 +47,11 @@ namespace FenveLia.TORRIZA.Enums.Common
         [Alias("FA-96DNT")]
         Dante = 6,
 
+        // <summary>
+        // SFP光入出力
+        // </summary>
+        [Alias("FA-96SFPC4")]
+        SFPC4 = 7,
+
     }
 }

@@ -20,18 +20,22 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
             Channel = channel;
         }
 
+        /// <summary>
+        /// The unit's words are judged against the thresholds as they are, then shown in ℃, V, mA
+        /// and mW (the words are in 1/100 ℃, 1/100 V, 2 μA and 1 μW).
+        /// </summary>
         public override void Refresh()
         {
-            Temperature = Control.Temperature;
-            TemperatureStatus = Judge(Temperature, _thresholds.Temperature);
-            SupplyVoltage = Control.SupplyVoltage;
-            SupplyVoltageStatus = Judge(SupplyVoltage, _thresholds.SupplyVoltage);
-            TxBiasCurrent = Control.TxBiasCurrent;
-            TxBiasCurrentStatus = Judge(TxBiasCurrent, _thresholds.TxBiasCurrent);
-            TxOutputPower = Control.TxOutputPower;
-            TxOutputPowerStatus = Judge(TxOutputPower, _thresholds.TxOutputPower);
-            RxOpticalPower = Control.RxOpticalPower;
-            RxOpticalPowerStatus = Judge(RxOpticalPower, _thresholds.RxOpticalPower);
+            Temperature = Control.Temperature / 100.0;
+            TemperatureStatus = Judge(Control.Temperature, _thresholds.Temperature);
+            SupplyVoltage = Control.SupplyVoltage / 100.0;
+            SupplyVoltageStatus = Judge(Control.SupplyVoltage, _thresholds.SupplyVoltage);
+            TxBiasCurrent = Control.TxBiasCurrent * 2 / 1000.0;
+            TxBiasCurrentStatus = Judge(Control.TxBiasCurrent, _thresholds.TxBiasCurrent);
+            TxOutputPower = Control.TxOutputPower / 1000.0;
+            TxOutputPowerStatus = Judge(Control.TxOutputPower, _thresholds.TxOutputPower);
+            RxOpticalPower = Control.RxOpticalPower / 1000.0;
+            RxOpticalPowerStatus = Judge(Control.RxOpticalPower, _thresholds.RxOpticalPower);
             Loss = Control.RxLoss;
             // The loss flag has no thresholds of its own: it has data when the optical power has.
             LossStatus = RxOpticalPowerStatus == SFPC4ThresholdStatus.NoData ? SFPC4ThresholdStatus.NoData : SFPC4ThresholdStatus.Normal;
@@ -55,8 +59,8 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
         /// <summary> チャンネル名 </summary>
         public string Channel { get; }
 
-        private int _temperature;
-        public int Temperature
+        private double _temperature;
+        public double Temperature
         {
             get => _temperature;
             private set => SetProperty(ref _temperature, value);
@@ -69,8 +73,8 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
             private set => SetProperty(ref _temperatureStatus, value);
         }
 
-        private int _supplyVoltage;
-        public int SupplyVoltage
+        private double _supplyVoltage;
+        public double SupplyVoltage
         {
             get => _supplyVoltage;
             private set => SetProperty(ref _supplyVoltage, value);
@@ -83,8 +87,8 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
             private set => SetProperty(ref _supplyVoltageStatus, value);
         }
 
-        private int _txBiasCurrent;
-        public int TxBiasCurrent
+        private double _txBiasCurrent;
+        public double TxBiasCurrent
         {
             get => _txBiasCurrent;
             private set => SetProperty(ref _txBiasCurrent, value);
@@ -97,8 +101,8 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
             private set => SetProperty(ref _txBiasCurrentStatus, value);
         }
 
-        private int _txOutputPower;
-        public int TxOutputPower
+        private double _txOutputPower;
+        public double TxOutputPower
         {
             get => _txOutputPower;
             private set => SetProperty(ref _txOutputPower, value);
@@ -111,8 +115,8 @@ namespace FenveLia.TORRIZA.Core.Models.Status.Common
             private set => SetProperty(ref _txOutputPowerStatus, value);
         }
 
-        private int _rxOpticalPower;
-        public int RxOpticalPower
+        private double _rxOpticalPower;
+        public double RxOpticalPower
         {
             get => _rxOpticalPower;
             private set => SetProperty(ref _rxOpticalPower, value);
