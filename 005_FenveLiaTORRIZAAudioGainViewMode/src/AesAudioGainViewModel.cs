@@ -14,7 +14,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
     /// </summary>
     public class AesAudioGainViewModel : ViewModelBase, IRegionManagerAware, INavigationAware
     {
-        private IReactiveProperty<AudioGainId> Index { get; } = new ReactivePropertySlim<AudioGainId>(AudioGainId.Embedded);
+        private IReactiveProperty<AudioGainId> Index { get; } = new ReactivePropertySlim<AudioGainId>(AudioGainId.Embedded1);
 
         public IRegionManager RegionManager { get; set; }
 
@@ -29,9 +29,9 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                     break;
 
                 // These ids fall through without navigating, so they never throw.
-                case AudioGainId.Embedded:
+                case AudioGainId.Embedded1:
                 case AudioGainId.Madi:
-                case AudioGainId.OptionAes:
+                case AudioGainId.Option:
                     break;
 
                 default:

@@ -56,7 +56,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
             var enableSD1 = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotCOption).Select(val => val == SlotCOption.Analog)
                                         .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // SD2 is enabled only when slot B holds a UBLC card.
-            var enableSD2 = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption).Select(val => val == SlotBOption.Ublc)
+            var enableSD2 = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption).Select(val => val == SlotBOption.AesUblc)
                                         .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // True when either condition holds, for example slot C analog with slot B empty gives

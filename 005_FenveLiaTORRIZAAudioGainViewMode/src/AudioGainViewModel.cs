@@ -19,7 +19,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
     public class AudioGainViewModel : ViewModelBase, IRegionManagerAware, INavigationAware
     {
         readonly IReactiveProperty<GainId> Id = new ReactivePropertySlim<GainId>(GainId.Emb1);
-        readonly IReactiveProperty<FenveLia.TORRIZA.Core.Constants.AudioGainId> Index = new ReactivePropertySlim<FenveLia.TORRIZA.Core.Constants.AudioGainId>(FenveLia.TORRIZA.Core.Constants.AudioGainId.Emb1);
+        readonly IReactiveProperty<FenveLia.TORRIZA.Core.Constants.AudioGainId> Index = new ReactivePropertySlim<FenveLia.TORRIZA.Core.Constants.AudioGainId>(FenveLia.TORRIZA.Core.Constants.AudioGainId.Embedded1);
 
         public AudioGainViewModel()
         {
@@ -27,13 +27,13 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
             // selected.
             SelectButton = new StatefulButtonViewModel<GainId>(Id, Navigate);
 
-            // The second embedded source is hidden only in Simple system mode; every other mode
+            // The second embedded source is hidden only in 3D-LUT system mode; every other mode
             // shows it.
             IsVisibilityEmb2 = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SystemMode)
                 .Select(val =>
                 {
-                    if (val == FenveLia.TORRIZA.Enums.Common.SystemMode.Simple)
+                    if (val == FenveLia.TORRIZA.Enums.Common.SystemMode.Lut3D)
                     {
                         return false;
                     }
@@ -51,8 +51,8 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                 {
                     switch (val)
                     {
-                        case FenveLia.TORRIZA.Enums.Common.SlotBOption.AesEbu:
-                        case FenveLia.TORRIZA.Enums.Common.SlotBOption.AnalogAudio:
+                        case FenveLia.TORRIZA.Enums.Common.SlotBOption.AesUbl:
+                        case FenveLia.TORRIZA.Enums.Common.SlotBOption.Analog:
                         case FenveLia.TORRIZA.Enums.Common.SlotBOption.Madi:
                         case FenveLia.TORRIZA.Enums.Common.SlotBOption.Dante:
                             return Visibility.Visible;
@@ -105,11 +105,11 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                 // uses the AES page with GainIndex.Option, and MADI and Dante share
                 // MadiTopGainView. For any other card nothing is navigated, but Id still changes.
                 case GainId.OptB:
-                    if (StatusModel.Common.UnitStatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.AesEbu)
+                    if (StatusModel.Common.UnitStatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.AesUbl)
                     {
                         RegionManager?.RequestNavigate("Gain1", "AesMasterSlaveGroupGainView", new NavigationParameters { { "gainIndex", GainIndex.Option } });
                     }
-                    else if (StatusModel.Common.UnitStatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.AnalogAudio)
+                    else if (StatusModel.Common.UnitStatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.Analog)
                     {
                         RegionManager?.RequestNavigate("Gain1", "AnalogMasterSlaveGroupGainView", new NavigationParameters { { "gainIndex", GainIndex.AnalogB } });
                     }

@@ -24,13 +24,13 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
             // A channel is enabled when its terminal is an input or optUblc is true. CombineLatest
             // emits nothing until both sources have produced a value.
             EnableControl1 = models[0].ObserveProperty(m => m.TerminalIO)
-                .Select(val => val == AesTerminalIO.INPUT)
+                .Select(val => val == AesTerminalIO.Input)
                 .CombineLatest(optUblc, (val, opt) => opt | val)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
             EnableControl2 = models[1].ObserveProperty(m => m.TerminalIO)
-                .Select(val => val == AesTerminalIO.INPUT)
+                .Select(val => val == AesTerminalIO.Input)
                 .CombineLatest(optUblc, (val, opt) => opt | val)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);

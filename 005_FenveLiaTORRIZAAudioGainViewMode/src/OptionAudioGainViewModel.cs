@@ -14,7 +14,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
     /// </summary>
     public class OptionAudioGainViewModel : ViewModelBase, IRegionManagerAware, INavigationAware
     {
-        private IReactiveProperty<AudioGainId> Index { get; } = new ReactivePropertySlim<AudioGainId>(AudioGainId.Embedded);
+        private IReactiveProperty<AudioGainId> Index { get; } = new ReactivePropertySlim<AudioGainId>(AudioGainId.Embedded1);
 
         public IRegionManager RegionManager { get; set; }
 
@@ -22,13 +22,13 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
         {
             switch (index)
             {
-                case AudioGainId.OptionAes:
+                case AudioGainId.Option:
                     {
                         RegionManager?.RequestNavigate("OptionGain", "AesMasterSlaveGroupGainView", new NavigationParameters { { "gainIndex", GainIndex.Option } });
                     }
                     break;
 
-                case AudioGainId.OptionAnalog:
+                case AudioGainId.AnalogB:
                     {
                         // The analog option card is shown through GainIndex.AnalogB, not
                         // GainIndex.Option.
@@ -50,11 +50,11 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
             // region keeps whatever it showed before.
             if (unitstatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.Analog)
             {
-                Navigate(AudioGainId.OptionAnalog);
+                Navigate(AudioGainId.AnalogB);
             }
-            else if (unitstatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.Aes)
+            else if (unitstatus.SlotBOption == FenveLia.TORRIZA.Enums.Common.SlotBOption.AesUbl)
             {
-                Navigate(AudioGainId.OptionAes);
+                Navigate(AudioGainId.Option);
             }
         }
 

@@ -10,5 +10,6 @@ namespace FenveLia.TORRIZA.Core.Constants {
         [Alias("AES")] Aes,
         [Alias("Option")] Option,
         [Alias("AnalogB")] AnalogB,
+        [Alias("MADI")] Madi,
     }
 }
