@@ -1,9 +1,12 @@
 using System;
 using System.Windows;
 using CommonServiceLocator;
+using FenveLia.TORRIZA.Audio.Gain;
 using FenveLia.TORRIZA.Core.Behaviors;
+using FenveLia.TORRIZA.Debugger;
 using FenveLia.TORRIZA.Event;
 using FenveLia.TORRIZA.Gpi;
+using FenveLia.TORRIZA.Status;
 using FenveLia.TORRIZA.Update;
 using FenveLia.TORRIZA.Video;
 using FenveLia.TORRIZA.Video.Ancillary;
@@ -59,6 +62,9 @@ namespace FenveLia.TORRIZA
             (typeof(SynchronizerModule), InitializationMode.OnDemand),
             (typeof(AncillaryModule), InitializationMode.OnDemand),
             (typeof(AncillaryStatusModule), InitializationMode.OnDemand),
+            (typeof(StatusModule), InitializationMode.WhenAvailable),
+            (typeof(DebuggerModule), InitializationMode.WhenAvailable),
+            (typeof(GainModule), InitializationMode.OnDemand),
         };
 
         public void Run()
