@@ -29,13 +29,13 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
 
             //Embedded mux(Embedded 2)の表示・非表示
             IsVisibilityEmb2 = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode, true)
-                                          .Select(val => val == SystemMode.Sdi ? false : true)
+                                          .Select(val => val == SystemMode.Lut3D ? false : true)
                                           .ToReadOnlyReactivePropertySlim()
                                           .AddTo(Disposable);
 
             //オプションBの表示・非表示
             VisibilityOptionB = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption, true)
-                                           .Select(val => (val == SlotBOption.MadiOption) || (val == SlotBOption.AnalogAudioOption)
+                                           .Select(val => (val == SlotBOption.Madi) || (val == SlotBOption.Analog)
                                                            ? Visibility.Visible
                                                            : Visibility.Collapsed)
                                            .ToReadOnlyReactivePropertySlim()
@@ -65,13 +65,13 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                     // that view which output it is showing.
                     RegionManager.RequestNavigate("ContentRegion", "EmbeddedMuxView", new NavigationParameters
                     {
-                        { "index", ProcessorLines.Line0 }
+                        { "index", ProcessorLines.FS1 }
                     });
                     break;
                 case AudioOutputId.Emb2:
                     RegionManager.RequestNavigate("ContentRegion", "EmbeddedMuxView", new NavigationParameters
                     {
-                        { "index", ProcessorLines.Line1 }
+                        { "index", ProcessorLines.FS2 }
                     });
                     break;
                 case AudioOutputId.Hdmi:
@@ -80,11 +80,11 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                 case AudioOutputId.OptB:
                     // The page depends on the fitted card. If neither card is fitted, no
                     // navigation happens.
-                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AnalogAudioOption)
+                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Analog)
                     {
                         RegionManager.RequestNavigate("ContentRegion", "AnalogOutputView");
                     }
-                    else if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.MadiOption)
+                    else if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Madi)
                     {
                         RegionManager.RequestNavigate("ContentRegion", "MadiOutputView");
                     }

@@ -31,10 +31,10 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                 value => model.Mode = value
                 );
 
-            // B39 controls are enabled only while the mux mode is DV625i; before the first value
+            // B39 controls are enabled only while the mux mode is ReWrite; before the first value
             // arrives they start disabled.
             CanCtonrolB39 = model.ObserveProperty(m => m.Mode, true)
-                .Select(val => val == VerticalMuxMode.DV625i)
+                .Select(val => val == VerticalMuxMode.ReWrite)
                 .ToReadOnlyReactivePropertySlim(false, mode: ReactivePropertyMode.Default)
                 .AddTo(Disposable);
 
@@ -43,8 +43,8 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                 value => arib.AribB39Embedded = value
                 );
             // Pass mode is editable only when B39 is controllable and B39 embedding is
-            // PassThrough, so both conditions must hold at once.
-            CanCtonrolAribB39PassMode = CanCtonrolB39.CombineLatest(arib.ObserveProperty(m => m.AribB39Embedded, true), (vanc, b39) => vanc && (b39 == AribB39Embedded.PassThrough))
+            // Mode1 (Through), so both conditions must hold at once.
+            CanCtonrolAribB39PassMode = CanCtonrolB39.CombineLatest(arib.ObserveProperty(m => m.AribB39Embedded, true), (vanc, b39) => vanc && (b39 == AribB39Embedded.Mode1))
                 .ToReadOnlyReactivePropertySlim(false, mode: ReactivePropertyMode.Default)
                 .AddTo(Disposable);
 
@@ -52,9 +52,9 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                 arib.ObserveProperty(m => m.AribB39AudioModeEnable, true),
                 val => arib.AribB39AudioModeEnable = val
                 );
-            // The audio mode combo box is enabled only when the mode enable is Manual.
+            // The audio mode combo box is enabled only when the mode enable is Overwrite.
             CanControlAribB39Mode = arib.ObserveProperty(m => m.AribB39AudioModeEnable, true)
-                .Select(val => val == AribB39AudioModeEnabled.Manual)
+                .Select(val => val == AribB39AudioModeEnabled.Overwrite)
                 .ToReadOnlyReactivePropertySlim(false, mode: ReactivePropertyMode.Default)
                 .AddTo(Disposable);
             // Two-way synchronized with the ARIB model, so a combo box selection writes straight
@@ -67,7 +67,7 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                         Index = val,
                         Display = EnumHelper.GetEnumAlias(val)
                     }),
-                reactiveProperty: arib.ToReactivePropertyAsSynchronized(m => m.AribB39AudioMode)
+                source: arib.ToReactivePropertyAsSynchronized(m => m.AribB39AudioMode)
             );
         }
         public StatefulButtonViewModel<AribB39AudioModeEnabled> AribB39ModeEnable { get; }

@@ -31,12 +31,12 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
             // The button caption depends on the group number, so each tile gets the alias of the
             // clock group option that fits its own group.
             ButtonText1 = _Group
-                .Select(val => EnumHelper.GetEnumAlias(MuxClockGroup.G3T4, (uint)val))
+                .Select(val => EnumHelper.GetEnumAlias(MuxClockGroup.Primary, (uint)val))
                 .ToReadOnlyReactivePropertySlim(mode: ReactivePropertyMode.Default)
                 .AddTo(Disposable);
 
             ButtonText2 = _Group
-                .Select(val => EnumHelper.GetEnumAlias(MuxClockGroup.G5T6, (uint)val))
+                .Select(val => EnumHelper.GetEnumAlias(MuxClockGroup.Secondary, (uint)val))
                 .ToReadOnlyReactivePropertySlim(mode: ReactivePropertyMode.Default)
                 .AddTo(Disposable);
 

@@ -21,7 +21,7 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
     {
         #region ReactiveProperty
         private IReactiveProperty<int> Channel { get; } = new ReactivePropertySlim<int>(-1);
-        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.Video);
+        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.FS1);
         #endregion
 
         public IReadOnlyReactiveProperty<EmbeddedMuxItemContentViewModel> Content { get; }
@@ -41,11 +41,11 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                 if (channel == -1) return null;
                 switch (index)
                 {
-                    case ProcessorLines.Video:
+                    case ProcessorLines.FS1:
                         return new EmbeddedMuxItemContentViewModel(model[index].Muxes[channel]);
-                    case ProcessorLines.Ancillary:
+                    case ProcessorLines.FS2:
                         return new EmbeddedMuxItemContentViewModel(model[index].Muxes[channel]);
-                    // Only the Video and Ancillary lines have embedded mux data here; any other
+                    // Only the FS1 and FS2 lines have embedded mux data here; any other
                     // line throws.
                     default:
                         throw new ArgumentOutOfRangeException(nameof(index), index, null);

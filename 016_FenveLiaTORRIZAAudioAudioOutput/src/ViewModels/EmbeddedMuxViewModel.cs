@@ -17,7 +17,7 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
     public class EmbeddedMuxViewModel : ViewModelBase, IRegionManagerAware, INavigationAware
     {
         #region ReactiveProperty
-        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.Video);
+        private IReactiveProperty<ProcessorLines> Index { get; } = new ReactivePropertySlim<ProcessorLines>(ProcessorLines.FS1);
         #endregion
 
         public IReadOnlyReactiveProperty<EmbeddedMuxContentViewModel> Content { get; }
@@ -38,9 +38,8 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
 
         private void Initialize()
         {
-            // The number of regions to fill follows the Ancillary line's mux count, whichever line
-            // is selected.
-            var count = SettingModel.Common.Audio.Output.Embeddeds[ProcessorLines.Ancillary].Muxes.Count;
+            // The number of regions to fill follows the selected line's mux count.
+            var count = SettingModel.Common.Audio.Output.Embeddeds[Index.Value].Muxes.Count;
             for (var i = 0; i < count; i++)
             {
                 // Without an injected region manager nothing is navigated and the group regions
