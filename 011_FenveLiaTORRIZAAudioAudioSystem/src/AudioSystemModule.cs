@@ -1,6 +1,6 @@
 using FenveLia.TORRIZA.Audio.AudioSystem.Views;
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 using System.Collections.Generic;

@@ -121,7 +121,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "FS 1 Audio Input",
                     NavigationParameters = new NavigationParameters()
                     {
-                                { "category", AudioCategory.FileServer1 },
+                                { "category", AudioCategory.Embedded1 },
                     },
                 });
             this.InputFS2 = new PopupWindowController(
@@ -132,7 +132,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "FS 2 Audio Input",
                     NavigationParameters = new NavigationParameters()
                     {
-                                { "category", AudioCategory.FileServer2 },
+                                { "category", AudioCategory.Embedded2 },
                     },
                 });
             this.InputAes = new PopupWindowController(
@@ -171,7 +171,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "FS 1 Audio Output",
                     NavigationParameters = new NavigationParameters()
                     {
-                        { "index", ProcessorLines.FileServer1 },
+                        { "index", ProcessorLines.FS1 },
                     },
                 });
             this.OutputFs2 = new PopupWindowController(
@@ -182,7 +182,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "FS 2 Audio Output",
                     NavigationParameters = new NavigationParameters()
                     {
-                        { "index", ProcessorLines.FileServer2 },
+                        { "index", ProcessorLines.FS2 },
                     },
                 });
             this.OutputOption = new PopupWindowController(
@@ -193,7 +193,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "Option Audio Output (Analog)",
                     NavigationParameters = new NavigationParameters()
                     {
-                            { "category", AudioCategory.Analog },
+                            { "category", AudioCategory.OptAnalog },
                     },
                 });
             this.AudioSystem = new PopupWindowController(
@@ -298,7 +298,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                     Title = "FS 2 Output Delay",
                     NavigationParameters = new NavigationParameters()
                     {
-                                { "category", AudioCategory.FileServer2 },
+                                { "category", AudioCategory.Embedded2 },
                     },
                 });
             // One delay popup serves both AES and option outputs; it is opened with the Aes
@@ -330,17 +330,17 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 });
 
             var unitStatusModel = StatusModel.Common.UnitStatus;
-            // True for any of the four option cards in slot B; every other value, including AES
-            // cards, disables option controls.
+            // True for the AesUbl, Analog, Dante and Madi cards in slot B; every other value,
+            // including the AesUblc card, disables option controls.
             OptionEnabled = unitStatusModel.ObserveProperty(m => m.SlotBOption, isPushCurrentValueAtFirst: true)
                 .Select(v =>
                 {
                     switch (v)
                     {
-                        case SlotBOption.OptionInput:
-                        case SlotBOption.OptionOutput:
-                        case SlotBOption.OptionIp:
-                        case SlotBOption.upGateway:
+                        case SlotBOption.AesUbl:
+                        case SlotBOption.Analog:
+                        case SlotBOption.Dante:
+                        case SlotBOption.Madi:
                             return true;
                         default:
                             return false;
@@ -348,22 +348,22 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 })
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // OptionInput and OptionOutput cards both enable the option input popup; OptionIp and
-            // upGateway do not.
+            // AesUbl and Analog cards both enable the option input popup; Dante and
+            // Madi do not.
             InputOptionEnabled = unitStatusModel.ObserveProperty(m => m.SlotBOption, isPushCurrentValueAtFirst: true)
-                .Select(v => v == SlotBOption.OptionInput || v == SlotBOption.OptionOutput)
+                .Select(v => v == SlotBOption.AesUbl || v == SlotBOption.Analog)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // OptionOutput and OptionIp enable the option output popup; OptionInput and upGateway
+            // Analog and Dante enable the option output popup; AesUbl and Madi
             // do not.
             OutputOptionEnabled = unitStatusModel.ObserveProperty(m => m.SlotBOption, isPushCurrentValueAtFirst: true)
-                .Select(v => v == SlotBOption.OptionOutput || v == SlotBOption.OptionIp)
+                .Select(v => v == SlotBOption.Analog || v == SlotBOption.Dante)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // Only the OptionInput card exposes switchable option terminals; the other option
+            // Only the AesUbl card exposes switchable option terminals; the other option
             // cards have fixed directions, as handled below.
             var isOptionTrue = unitStatusModel.ObserveProperty(m => m.SlotBOption, isPushCurrentValueAtFirst: true)
-                .Select(v => v == SlotBOption.OptionInput)
+                .Select(v => v == SlotBOption.AesUbl)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -376,19 +376,19 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
             var terminal2 = terminals[1].ObserveProperty(m => m.TerminalIO, isPushCurrentValueAtFirst: true)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // With OptionInput fitted, input is Select if either option AES terminal is set to
-            // INPUT; any other card yields Disable here, which the later reassignment then
+            // With AesUbl fitted, input is Activate if either option AES terminal is set to
+            // Input; any other card yields Disable here, which the later reassignment then
             // overrides.
             OptionTerminalInput = isOptionTrue
                 .CombineLatest(terminal1, terminal2, (op, t1, t2) =>
-                    op ? (t1 == AesTerminalIO.INPUT || t2 == AesTerminalIO.INPUT) ?
-                    ProcessSelectStatuses.Select : ProcessSelectStatuses.Disable : ProcessSelectStatuses.Disable)
+                    op ? (t1 == AesTerminalIO.Input || t2 == AesTerminalIO.Input) ?
+                    ProcessSelectStatuses.Activate : ProcessSelectStatuses.Disable : ProcessSelectStatuses.Disable)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             OptionTerminalOutput = isOptionTrue
                 .CombineLatest(terminal1, terminal2, (op, t1, t2) =>
-                    op ? (t1 == AesTerminalIO.OUTPUT || t2 == AesTerminalIO.OUTPUT) ?
-                    ProcessSelectStatuses.Select : ProcessSelectStatuses.Disable : ProcessSelectStatuses.Disable)
+                    op ? (t1 == AesTerminalIO.Output || t2 == AesTerminalIO.Output) ?
+                    ProcessSelectStatuses.Activate : ProcessSelectStatuses.Disable : ProcessSelectStatuses.Disable)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -399,10 +399,10 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 {
                     switch (v)
                     {
-                        case SlotBOption.OptionInput:
-                        case SlotBOption.OptionOutput:
-                        case SlotBOption.OptionIp:
-                        case SlotBOption.upGateway:
+                        case SlotBOption.AesUbl:
+                        case SlotBOption.Analog:
+                        case SlotBOption.Dante:
+                        case SlotBOption.Madi:
                             return true;
                         default:
                             return false;
@@ -412,19 +412,19 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 .AddTo(Disposable);
             // Reassigning OptionTerminalInput wraps the earlier stream: CombineLatest captured the
             // previous property before this assignment, so bindings only ever see this final one.
-            // Any option card other than OptionInput forces Select; only OptionInput falls through
+            // Any option card other than AesUbl forces Activate; only AesUbl falls through
             // to the terminal-based status.
             OptionTerminalInput = slotBOption.CombineLatest(isOptionTrue, OptionTerminalInput,
                     (op, aes, t) =>
-                    op && !aes ? ProcessSelectStatuses.Select : t
+                    op && !aes ? ProcessSelectStatuses.Activate : t
                     )
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // Same override for outputs: OptionOutput, OptionIp and upGateway are always shown as
-            // Select, and only OptionInput relies on terminal directions computed above.
+            // Same override for outputs: Analog, Dante and Madi are always shown as
+            // Activate, and only AesUbl relies on terminal directions computed above.
             OptionTerminalOutput = slotBOption.CombineLatest(isOptionTrue, OptionTerminalOutput,
                     (op, aes, t) =>
-                    op && !aes ? ProcessSelectStatuses.Select : t
+                    op && !aes ? ProcessSelectStatuses.Activate : t
                     )
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
@@ -448,29 +448,29 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             var slotC = unitStatusModel.ObserveProperty(m => m.SlotCOption, isPushCurrentValueAtFirst: true)
-                .Select(val => val == SlotCOption.SlotC)
+                .Select(val => val == SlotCOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             var aesIO = unitStatusModel.ObserveProperty(m => m.SlotBOption, isPushCurrentValueAtFirst: true)
-                .Select(v => v == SlotBOption.AesInput)
+                .Select(v => v == SlotBOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // True when slot C holds SlotC or slot B holds AesInput; in that case the AES outputs
+            // True when slot C holds AesUblc or slot B holds AesUblc; in that case the AES outputs
             // are treated as fully available regardless of terminal directions.
             var isUblc = slotC.CombineLatest(aesIO, (b, c) => b || c)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             AesTerminalInput = aesTerminal1.CombineLatest(aesTerminal2, (t1, t2) =>
-                    (t1 == AesTerminalIO.INPUT || t2 == AesTerminalIO.INPUT) ?
-                    ProcessSelectStatuses.Select : ProcessSelectStatuses.Disable)
+                    (t1 == AesTerminalIO.Input || t2 == AesTerminalIO.Input) ?
+                    ProcessSelectStatuses.Activate : ProcessSelectStatuses.Disable)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // Output status is Select when isUblc is true even if neither terminal is set to
-            // OUTPUT, while input status depends on the terminals alone.
+            // Output status is Activate when isUblc is true even if neither terminal is set to
+            // Output, while input status depends on the terminals alone.
             AesTerminalOutput = aesTerminal1.CombineLatest(aesTerminal2, isUblc,
                     (t1, t2, ublc) =>
-                        (ublc || t1 == AesTerminalIO.OUTPUT || t2 == AesTerminalIO.OUTPUT) ?
-                    ProcessSelectStatuses.Select : ProcessSelectStatuses.Disable)
+                        (ublc || t1 == AesTerminalIO.Output || t2 == AesTerminalIO.Output) ?
+                    ProcessSelectStatuses.Activate : ProcessSelectStatuses.Disable)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             // Subscribed only for its side effect: AesTerminalIO_PropertyChanged sets AesInChNum
@@ -486,13 +486,13 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
                 .AddTo(Disposable);
             // The result is neither stored nor used; only Hidden3dLutMode drives the view.
             StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode, isPushCurrentValueAtFirst: true)
-                .Select(val => val == SystemMode.HiddenHdr3DLUT)
+                .Select(val => val == SystemMode.Lut3D)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // Collapses the bound elements in the HiddenHdr3DLUT system mode and shows them in
+            // Collapses the bound elements in the Lut3D system mode and shows them in
             // every other mode.
             Hidden3dLutMode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode, isPushCurrentValueAtFirst: true)
-                .Select(val => val == SystemMode.HiddenHdr3DLUT ? Visibility.Collapsed : Visibility.Visible)
+                .Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -505,7 +505,7 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
 
         /// <summary>
         /// Sets the AES channel labels. When isUblc is true both directions show 8Ch; otherwise
-        /// each direction counts terminals set to it, e.g. one INPUT and one OUTPUT gives 4Ch each.
+        /// each direction counts terminals set to it, e.g. one Input and one Output gives 4Ch each.
         /// The return value exists only to satisfy CombineLatest's selector.
         /// </summary>
         private object AesTerminalIO_PropertyChanged(AesTerminalIO terminal1, AesTerminalIO terminal2, bool ublc)
@@ -516,29 +516,29 @@ namespace FenveLia.TORRIZA.Audio.ViewModels
             }
             else
             {
-                AesInChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.INPUT);
-                AesOutChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.OUTPUT);
+                AesInChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.Input);
+                AesOutChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.Output);
             }
             return true;
         }
 
         /// <summary>
-        /// Sets the option channel labels from the slot B card: OptionOutput gives 4Ch both ways,
-        /// OptionInput counts terminals, OptionIp and upGateway give 32Ch, and anything else clears
+        /// Sets the option channel labels from the slot B card: Analog gives 4Ch both ways,
+        /// AesUbl counts terminals, Dante and Madi give 32Ch, and anything else clears
         /// both to an empty string.
         /// </summary>
         private object OptionTerminalIO_PropertyChanged(AesTerminalIO terminal1, AesTerminalIO terminal2, SlotBOption optB)
         {
-            if (optB == SlotBOption.OptionOutput)
+            if (optB == SlotBOption.Analog)
             {
                 OptionInChNum = OptionOutChNum = "4Ch";
             }
-            else if (optB == SlotBOption.OptionInput)
+            else if (optB == SlotBOption.AesUbl)
             {
-                OptionInChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.INPUT);
-                OptionOutChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.OUTPUT);
+                OptionInChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.Input);
+                OptionOutChNum = GetIOChannelNum(terminal1, terminal2, AesTerminalIO.Output);
             }
-            else if (optB == SlotBOption.OptionIp || optB == SlotBOption.upGateway)
+            else if (optB == SlotBOption.Dante || optB == SlotBOption.Madi)
             {
                 OptionInChNum = OptionOutChNum = "32Ch";
             }

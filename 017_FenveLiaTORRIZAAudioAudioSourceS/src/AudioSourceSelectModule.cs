@@ -1,5 +1,4 @@
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Unity.RegistrationByConvention;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 using System;

@@ -30,13 +30,13 @@ namespace FenveLia.TORRIZA.Audio.AudioSystem.ViewModels
 			// false for any other card.
 			ShowAnalogOption = StatusModel.Common.UnitStatus
 				.ObserveProperty(m => m.SlotBOption)
-				.Select(val => val == SlotBOption.ANALOG)
+				.Select(val => val == SlotBOption.Analog)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 
 			ShowDanteOption = StatusModel.Common.UnitStatus
 				.ObserveProperty(m => m.SlotBOption)
-				.Select(val => val == SlotBOption.DANTE)
+				.Select(val => val == SlotBOption.Dante)
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 
@@ -54,9 +54,9 @@ namespace FenveLia.TORRIZA.Audio.AudioSystem.ViewModels
 				model.ObserveProperty(m => m.Resolution),
 				value => model.Resolution = value);
 
-			// Error sensing and fade are read and written only on the MAIN1 embedded input demux.
+			// Error sensing and fade are read and written only on the FS1 embedded input demux.
 			// Other processor lines are not changed from this screen.
-			var demux = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.MAIN1].Demux;
+			var demux = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.FS1].Demux;
 			ErrorSensing = new StatefulButtonViewModel<AudioErrorSensing>(
 				demux.ObserveProperty(m => m.ErrorSensing),
 				value => demux.ErrorSensing = value);

@@ -34,7 +34,7 @@ namespace FenveLia.TORRIZA.Audio.AudioSourceSelect.ViewModels
 
             ReadOnlyReactivePropertySlim<bool> isHdMode =
                 StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode)
-                .Select(val => val == SystemMode.Hd)
+                .Select(val => val == SystemMode.Lut3D)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var sourceModels = SettingModel.Common.Audio.Source.Sources;
@@ -56,7 +56,7 @@ namespace FenveLia.TORRIZA.Audio.AudioSourceSelect.ViewModels
             Action<ValueTuple<SlotBOption, bool>> execUpper;
             execUpper = tuple =>
             {
-                // HD mode drops the sources rejected by ExcludeFs2.
+                // Lut3D mode drops the sources rejected by ExcludeFs2.
                 var itemSource = tuple.Item2 ? 
                     upperSourceCollection.Where(v => ExcludeFs2(v.Index)) :
                     upperSourceCollection.Select(v => v);
@@ -144,85 +144,85 @@ namespace FenveLia.TORRIZA.Audio.AudioSourceSelect.ViewModels
         #region Filter
 
         /// <summary>
-        /// Called only in HD mode; it returns false for the four sources listed below.
+        /// Called only in Lut3D mode; it returns false for the four FS2 groups listed below.
         /// </summary>
         static bool ExcludeFs2(AudioSource source)
         {
-            if (source == AudioSource.Lb1)
+            if (source == AudioSource.Fs2Group01)
                 return false;
-            if (source == AudioSource.Lb2)
+            if (source == AudioSource.Fs2Group02)
                  return false;
 
-            if (source == AudioSource.AudioSync1)
+            if (source == AudioSource.Fs2Group03)
                 return false;
 
-            if (source == AudioSource.AudioSync2)
+            if (source == AudioSource.Fs2Group04)
                 return false;
             return true;
         }
         /// <summary>
-        /// With OptM every source passes; otherwise MadiFL1 to MadiFL16 are removed.
+        /// With Madi every source passes; otherwise Madi01 to Madi16 are removed.
         /// </summary>
         static bool ExcludeOptionMadi(SlotBOption slot, AudioSource source)
         {
-            if (slot == SlotBOption.OptM)
+            if (slot == SlotBOption.Madi)
                 return true;
-            if (source == AudioSource.MadiFL1)
+            if (source == AudioSource.Madi01)
                 return false;
-            if (source == AudioSource.MadiFL2)
+            if (source == AudioSource.Madi02)
                 return false;
-            if (source == AudioSource.MadiFL3)
+            if (source == AudioSource.Madi03)
                 return false;
-            if (source == AudioSource.MadiFL4)
+            if (source == AudioSource.Madi04)
                 return false;
-            if (source == AudioSource.MadiFL5)
+            if (source == AudioSource.Madi05)
                 return false;
-            if (source == AudioSource.MadiFL6)
+            if (source == AudioSource.Madi06)
                 return false;
-            if (source == AudioSource.MadiFL7)
+            if (source == AudioSource.Madi07)
                 return false;
-            if (source == AudioSource.MadiFL8)
+            if (source == AudioSource.Madi08)
                 return false;
-            if (source == AudioSource.MadiFL9)
+            if (source == AudioSource.Madi09)
                 return false;
-            if (source == AudioSource.MadiFL10)
+            if (source == AudioSource.Madi10)
                 return false;
-            if (source == AudioSource.MadiFL11)
+            if (source == AudioSource.Madi11)
                 return false;
-            if (source == AudioSource.MadiFL12)
+            if (source == AudioSource.Madi12)
                 return false;
-            if (source == AudioSource.MadiFL13)
+            if (source == AudioSource.Madi13)
                 return false;
-            if (source == AudioSource.MadiFL14)
+            if (source == AudioSource.Madi14)
                 return false;
-            if (source == AudioSource.MadiFL15)
+            if (source == AudioSource.Madi15)
                 return false;
-            if (source == AudioSource.MadiFL16)
+            if (source == AudioSource.Madi16)
                 return false;
             return true;
         }
         /// <summary>
-        /// DanteFL1 to DanteFL8 pass only with OptD.
+        /// Dante01 to Dante08 pass only with Dante.
         /// </summary>
         static bool ExcludeOptionDante(SlotBOption slot, AudioSource source)
         {
-            if (slot == SlotBOption.OptD)
+            if (slot == SlotBOption.Dante)
                 return true;
-            if (source == AudioSource.DanteFL1)
+            if (source == AudioSource.Dante01)
                 return false;
-            if (source == AudioSource.DanteFL2)
+            if (source == AudioSource.Dante02)
                 return false;
-            if (source == AudioSource.DanteFL3)
+            if (source == AudioSource.Dante03)
                 return false;
-            if (source == AudioSource.DanteFL4)
+            if (source == AudioSource.Dante04)
                 return false;
-            if (source == AudioSource.DanteFL5)
+            if (source == AudioSource.Dante05)
                 return false;
-            if (source == AudioSource.DanteFL6)
+            if (source == AudioSource.Dante06)
                 return false;
-            if (source == AudioSource.DanteFL7)
+            if (source == AudioSource.Dante07)
                 return false;
-            if (source == AudioSource.DanteFL8)
+            if (source == AudioSource.Dante08)
                 return false;
             return true;
         }
@@ -236,42 +236,42 @@ namespace FenveLia.TORRIZA.Audio.AudioSourceSelect.ViewModels
                 return false;
             if (ExcludeOptionDante(slot, source) == false)
                 return false;
-            // Asi1 and Asi2 stay only under Opt32G, and Tdm32G1_16 only under OptAe. Any other
-            // option, including values reaching default, removes all three.
+            // Option01 and Option02 stay only under AesUbl, and Option03 only under Analog. Any
+            // other option, including values reaching default, removes all three.
             switch (slot)
             {
-                case SlotBOption.Opt32G:
-                    if (source == AudioSource.Tdm32G1_16)
+                case SlotBOption.AesUbl:
+                    if (source == AudioSource.Option03)
                         return false;
                     break;
-                case SlotBOption.OptAe:
-                    if (source == AudioSource.Asi1)
+                case SlotBOption.Analog:
+                    if (source == AudioSource.Option01)
                         return false;
-                    if (source == AudioSource.Asi2)
-                        return false;
-                    break;
-                case SlotBOption.OptM:
-                    if (source == AudioSource.Asi1)
-                        return false;
-                    if (source == AudioSource.Asi2)
-                        return false;
-                    if (source == AudioSource.Tdm32G1_16)
+                    if (source == AudioSource.Option02)
                         return false;
                     break;
-                case SlotBOption.OptD:
-                    if (source == AudioSource.Asi1)
+                case SlotBOption.Madi:
+                    if (source == AudioSource.Option01)
                         return false;
-                    if (source == AudioSource.Asi2)
+                    if (source == AudioSource.Option02)
                         return false;
-                    if (source == AudioSource.Tdm32G1_16)
+                    if (source == AudioSource.Option03)
+                        return false;
+                    break;
+                case SlotBOption.Dante:
+                    if (source == AudioSource.Option01)
+                        return false;
+                    if (source == AudioSource.Option02)
+                        return false;
+                    if (source == AudioSource.Option03)
                         return false;
                     break;
                 default:
-                    if (source == AudioSource.Asi1)
+                    if (source == AudioSource.Option01)
                         return false;
-                    if (source == AudioSource.Asi2)
+                    if (source == AudioSource.Option02)
                         return false;
-                    if (source == AudioSource.Tdm32G1_16)
+                    if (source == AudioSource.Option03)
                         return false;
                     break;
             }
