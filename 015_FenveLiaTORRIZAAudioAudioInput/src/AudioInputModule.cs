@@ -1,6 +1,6 @@
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Modularity;
 using Prism.Regions;
 using System.Windows;

@@ -16,32 +16,32 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
     {
         public AesSettingViewModel()
         {
-            // A new content view model is built each time the category changes; Ancillary selects
+            // A new content view model is built each time the category changes; OptAes selects
             // the option settings, every other category the main ones.
             TerminalContent = Category.Select(x =>
-                new TerminalIOContentViewModel(x == AudioCategory.Ancillary
+                new TerminalIOContentViewModel(x == AudioCategory.OptAes
                     ? SettingModel.Common.Audio.Input.Option.Aes.Terminals
                     : SettingModel.Common.Audio.Input.Aes.Terminals))
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             HysteresisContent = Category.Select(x =>
-                new HysteresisContentViewModel(x == AudioCategory.Ancillary
+                new HysteresisContentViewModel(x == AudioCategory.OptAes
                     ? SettingModel.Common.Audio.Input.Option.Aes.Hysteresises
                     : SettingModel.Common.Audio.Input.Aes.Hysteresises))
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             var isSlotCAes = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotCOption)
-                .Select(val => val == Enums.Common.SlotCOption.AES)
+                .Select(val => val == Enums.Common.SlotCOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var isSlotBAes = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == Enums.Common.SlotBOption.AES)
+                .Select(val => val == Enums.Common.SlotBOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // True when slot B or slot C carries a digital audio board.
+            // True when slot B or slot C carries an AesUblc board.
             var option = isSlotBAes.CombineLatest(isSlotCAes, (b, c) => b || c)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // Terminal output is disabled only for the Option category while such a board is
+            // Terminal output is disabled only for the Aes category while such a board is
             // fitted; every other category keeps it enabled.
-            IsTerminalOutputEnable = Category.CombineLatest(option, (cat, opt) => !(cat == AudioCategory.Option && opt))
+            IsTerminalOutputEnable = Category.CombineLatest(option, (cat, opt) => !(cat == AudioCategory.Aes && opt))
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 

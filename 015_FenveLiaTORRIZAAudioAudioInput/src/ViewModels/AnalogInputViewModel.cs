@@ -1,4 +1,3 @@
-using FenveLia.TORRIZA.Core.ApplicationStateHelper;
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.Gain;

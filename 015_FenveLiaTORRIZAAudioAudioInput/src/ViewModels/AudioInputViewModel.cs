@@ -43,9 +43,9 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 this.StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode, true)
                     .Select(val =>
                             {
-                                // Only DualRgb hides the second embedded input; every other system
+                                // Only Lut3D hides the second embedded input; every other system
                                 // mode shows it.
-                                if (val == SystemMode.DualRgb) { return false; }
+                                if (val == SystemMode.Lut3D) { return false; }
                                 return true;
                             })
                     .ToReadOnlyReactivePropertySlim(false)
@@ -58,8 +58,8 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                             {
                                 switch (val)
                                 {
-                                case SlotBOption.AesIn:
-                                case SlotBOption.AnalogIn: return Visibility.Visible;
+                                case SlotBOption.AesUbl:
+                                case SlotBOption.Analog: return Visibility.Visible;
                                 default:                   return Visibility.Collapsed;
                                 }
                             })
@@ -71,7 +71,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 sOption.CombineLatest(this.Id,
                                       (opt, analog) =>
                                       {
-                                          if (opt != SlotBOption.AnalogIn) { return Visibility.Visible; }
+                                          if (opt != SlotBOption.Analog) { return Visibility.Visible; }
                                           // The lambda reads this.Id.Value rather than its own
                                           // second argument, so the column is hidden only when the
                                           // slot holds an analog card and the option slot is the
@@ -108,7 +108,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
             switch (index)
             {
             case AudioInputId.Emb1:
-                this.Line.Value = ProcessorLines.Line1;
+                this.Line.Value = ProcessorLines.FS1;
                 // The embedded page takes a processor line under "id", while the other pages take
                 // an AudioCategory under "category"; the receiving view models cast to these
                 // types.
@@ -123,7 +123,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 break;
 
             case AudioInputId.Emb2:
-                this.Line.Value = ProcessorLines.Line2;
+                this.Line.Value = ProcessorLines.FS2;
                 this.RegionManager.RequestNavigate("ContentRegion", nameof(Views.EmbeddedAudioDemuxView), new NavigationParameters
                 {
                     { "id", this.Line.Value },
@@ -137,30 +137,30 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
             case AudioInputId.Aes:
                 this.RegionManager.RequestNavigate("ContentRegion", nameof(Views.AesSettingView), new NavigationParameters
                 {
-                    { "category", AudioCategory.AesEbu },
+                    { "category", AudioCategory.Aes },
                 });
                 this.RegionManager.RequestNavigate("PolarityRegion", nameof(Views.PolarityView), new NavigationParameters
                 {
-                    { "category", AudioCategory.AesEbu },
+                    { "category", AudioCategory.Aes },
                 });
                 break;
 
             case AudioInputId.OptB:
                 // The slot option is read once at the moment of selection; if the card changes
                 // later, the open pages stay as they are until the operator selects again.
-                if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AesIn)
+                if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AesUbl)
                 {
                     this.RegionManager.RequestNavigate("ContentRegion", nameof(Views.AesSettingView), new NavigationParameters
                     {
-                        { "category", AudioCategory.AesEbuOption },
+                        { "category", AudioCategory.OptAes },
                     });
 
                     this.RegionManager.RequestNavigate("PolarityRegion", nameof(Views.PolarityView), new NavigationParameters
                     {
-                        { "category", AudioCategory.AesEbuOption },
+                        { "category", AudioCategory.OptAes },
                     });
                 }
-                else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AnalogIn)
+                else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Analog)
                 {
                     // The analog page gets no parameters and the polarity region is not navigated,
                     // so the polarity page from the previous selection stays on screen.

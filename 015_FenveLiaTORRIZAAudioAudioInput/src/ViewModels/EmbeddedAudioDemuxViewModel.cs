@@ -75,54 +75,54 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                                       {
                                           switch (uhd)
                                           {
-                                          case InputUhdLink.Off:
+                                          case InputUhdLink.Single:
                                               return GetSourceTitle(term, opt);
 
-                                          // In this mode the B-side pairs fold as 1B/2B to 1B and
-                                          // 3B/4B to 3B, and Quad2 folds to Quad1; for example
-                                          // Quad4B shows the title of Quad3B.
-                                          case InputUhdLink.SquareDividMode:
+                                          // In this mode the slot A pairs fold as SlotA1/SlotA2 to
+                                          // SlotA1 and SlotA3/SlotA4 to SlotA3, and Sdi2 folds to
+                                          // Sdi1; for example SlotA4 shows the title of SlotA3.
+                                          case InputUhdLink.Dual:
                                               switch (term)
                                               {
-                                              case InputSources.Quad1:
+                                              case InputSources.Sdi1:
                                                   return GetSourceTitle(term, opt);
 
-                                              case InputSources.Quad2:
-                                                  return GetSourceTitle(InputSources.Quad1, opt);
+                                              case InputSources.Sdi2:
+                                                  return GetSourceTitle(InputSources.Sdi1, opt);
 
-                                              case InputSources.Quad3:
+                                              case InputSources.Hdmi:
                                                   return GetSourceTitle(term, opt);
 
-                                              case InputSources.Quad1B:
+                                              case InputSources.SlotA1:
                                                   return GetSourceTitle(term, opt);
 
-                                              case InputSources.Quad2B:
-                                                  return GetSourceTitle(InputSources.Quad1B, opt);
+                                              case InputSources.SlotA2:
+                                                  return GetSourceTitle(InputSources.SlotA1, opt);
 
-                                              case InputSources.Quad3B:
+                                              case InputSources.SlotA3:
                                                   return GetSourceTitle(term, opt);
 
-                                              case InputSources.Quad4B:
-                                                  return GetSourceTitle(InputSources.Quad3B, opt);
+                                              case InputSources.SlotA4:
+                                                  return GetSourceTitle(InputSources.SlotA3, opt);
                                               }
 
-                                              // Any source not listed, Quad4 for example, shows
-                                              // "Unknown" rather than a terminal name.
+                                              // Any source not listed shows "Unknown" rather than a
+                                              // terminal name.
                                               return "Unknown";
 
-                                          // In this mode every B-side input maps to Quad1B, so all
+                                          // In this mode every slot A input maps to SlotA1, so all
                                           // four show the same terminal.
-                                          case InputUhdLink.SquareQuadMode:
+                                          case InputUhdLink.Quad:
                                               switch (term)
                                               {
-                                              case InputSources.Quad1: return GetSourceTitle(term, opt);
-                                              case InputSources.Quad2: return GetSourceTitle(InputSources.Quad1, opt);
-                                              case InputSources.Quad3: return GetSourceTitle(term, opt);
+                                              case InputSources.Sdi1: return GetSourceTitle(term, opt);
+                                              case InputSources.Sdi2: return GetSourceTitle(InputSources.Sdi1, opt);
+                                              case InputSources.Hdmi: return GetSourceTitle(term, opt);
 
-                                              case InputSources.Quad1B: return GetSourceTitle(InputSources.Quad1B, opt);
-                                              case InputSources.Quad2B: return GetSourceTitle(InputSources.Quad1B, opt);
-                                              case InputSources.Quad3B: return GetSourceTitle(InputSources.Quad1B, opt);
-                                              case InputSources.Quad4B: return GetSourceTitle(InputSources.Quad1B, opt);
+                                              case InputSources.SlotA1: return GetSourceTitle(InputSources.SlotA1, opt);
+                                              case InputSources.SlotA2: return GetSourceTitle(InputSources.SlotA1, opt);
+                                              case InputSources.SlotA3: return GetSourceTitle(InputSources.SlotA1, opt);
+                                              case InputSources.SlotA4: return GetSourceTitle(InputSources.SlotA1, opt);
                                               }
 
                                               return "Unknown";
@@ -139,19 +139,19 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
         {
             switch (source)
             {
-            case InputSources.Quad1:
-            case InputSources.Quad2:
-            case InputSources.Quad3:
+            case InputSources.Sdi1:
+            case InputSources.Sdi2:
+            case InputSources.Hdmi:
                 return source.GetEnumAlias();
 
-            case InputSources.Quad1B:
-            case InputSources.Quad2B:
-            case InputSources.Quad3B:
-            case InputSources.Quad4B:
-                // With the ExBypass3G card, B-side titles are renamed by text substitution, so
+            case InputSources.SlotA1:
+            case InputSources.SlotA2:
+            case InputSources.SlotA3:
+            case InputSources.SlotA4:
+                // With the Sfpc4 card, slot A titles are renamed by text substitution, so
                 // "EX3G" becomes "SFP" and "IN" becomes "RX"; an alias without these substrings
                 // passes through unchanged.
-                if (opt == SlotAOption.ExBypass3G) { return source.GetEnumAlias().Replace("EX3G", "SFP").Replace("IN", "RX"); }
+                if (opt == SlotAOption.Sfpc4) { return source.GetEnumAlias().Replace("EX3G", "SFP").Replace("IN", "RX"); }
                 return source.GetEnumAlias();
 
             default:
@@ -178,7 +178,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                                        {
                                            // The same processor line picks the embedded demux
                                            // setting and that line's own video input source, so
-                                           // Line1 pairs Embeddeds[Line1] with Individuals[Line1].
+                                           // FS1 pairs Embeddeds[FS1] with Individuals[FS1].
                                            if (x.HasValue) { return new EmbeddedAudioDemuxContentViewModel(this.SettingModel.Common.Audio.Input.Embeddeds[x.Value].Demux,
                                                                                                            this.SettingModel.Common.Video,
                                                                                                            this.SettingModel.Individuals[x.Value].Video.InputSource); }

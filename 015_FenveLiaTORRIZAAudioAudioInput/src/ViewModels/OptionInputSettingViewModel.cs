@@ -25,23 +25,23 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
 
         #region Methods
         /// <summary>
-        /// Fills the OptionInput region for the category, and for OptionB also the Polarity region.
-        /// Only Analog and OptionB are handled; any other category throws.
+        /// Fills the OptionInput region for the category, and for OptAes also the Polarity region.
+        /// Only OptAnalog and OptAes are handled; any other category throws.
         /// </summary>
         private void Navigate(AudioCategory index)
         {
             switch (index)
             {
-                case AudioCategory.OptionB:
-                    // The OptionB views are navigated only while slot B holds the AES card;
+                case AudioCategory.OptAes:
+                    // The OptAes views are navigated only while slot B holds the AesUbl card;
                     // otherwise this case does nothing.
-                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Aes)
+                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AesUbl)
                     {
-                        RegionManager.RequestNavigate("OptionInput", "AesSettingView", new NavigationParameters { { "category", AudioCategory.OptionB } });
-                        RegionManager.RequestNavigate("Polarity", "PolarityView", new NavigationParameters { { "category", AudioCategory.OptionB } });
+                        RegionManager.RequestNavigate("OptionInput", "AesSettingView", new NavigationParameters { { "category", AudioCategory.OptAes } });
+                        RegionManager.RequestNavigate("Polarity", "PolarityView", new NavigationParameters { { "category", AudioCategory.OptAes } });
                     }
                     break;
-                case AudioCategory.Analog:
+                case AudioCategory.OptAnalog:
                     RegionManager.RequestNavigate("OptionInput", "AnalogInputView");
                     break;
                 default:
@@ -61,12 +61,12 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
             var optionB = StatusModel.Common.UnitStatus;
             switch (optionB.SlotBOption)
             {
-                case SlotBOption.AnalogOrDownConverter:
-                    Navigate(AudioCategory.Analog);
+                case SlotBOption.Analog:
+                    Navigate(AudioCategory.OptAnalog);
                     ShowPolarity = false;
                     break;
-                case SlotBOption.Aes:
-                    Navigate(AudioCategory.OptionB);
+                case SlotBOption.AesUbl:
+                    Navigate(AudioCategory.OptAes);
                     ShowPolarity = true;
                     break;
             }

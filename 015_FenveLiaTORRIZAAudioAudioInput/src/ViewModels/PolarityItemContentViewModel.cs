@@ -25,7 +25,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
 
         #region Constructors
         /// <summary>
-        /// channelIndex is the flat index: Emb1 channels first, then Emb2, Aes and OptionB.
+        /// channelIndex is the flat index: Embedded1 channels first, then Embedded2, Aes and OptAes.
         /// Index2Category must run first, because the label and the switch both read Category and
         /// Channel.
         /// </summary>
@@ -38,9 +38,9 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
 
             switch (Category.Value)
             {
-                case AudioCategory.Emb1:
+                case AudioCategory.Embedded1:
                 {
-                    var model = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.First].Polarities[Channel.Value];
+                    var model = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.FS1].Polarities[Channel.Value];
                     Polarity = new StatefulButtonViewModel<Polarity>(model.ObserveProperty(m => m.Polarity, isPushCurrentValueAtFirst: true),
                                                                      value => model.Polarity = value);
                     // Embedded channels are always editable; only the AES categories depend on
@@ -48,9 +48,9 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                     InputEnabled = new ReactivePropertySlim<bool>(true);
                     break;
                 }
-                case AudioCategory.Emb2:
+                case AudioCategory.Embedded2:
                 {
-                    var model = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.Second].Polarities[Channel.Value];
+                    var model = SettingModel.Common.Audio.Input.Embeddeds[ProcessorLines.FS2].Polarities[Channel.Value];
                     Polarity = new StatefulButtonViewModel<Polarity>(model.ObserveProperty(m => m.Polarity, isPushCurrentValueAtFirst: true),
                                                                      value => model.Polarity = value);
                     InputEnabled = new ReactivePropertySlim<bool>(true);
@@ -67,7 +67,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                     InputEnabled = terminal.ObserveProperty(m => m.TerminalIO).Select(val => val == AesTerminalIO.Input).ToReactiveProperty().AddTo(Disposable);
                     break;
                 }
-                case AudioCategory.OptionB:
+                case AudioCategory.OptAes:
                 {
                     var model    = SettingModel.Common.Audio.Input.Option.Aes.Polarities[Channel.Value];
                     Polarity = new StatefulButtonViewModel<Polarity>(model.ObserveProperty(m => m.Polarity, isPushCurrentValueAtFirst: true),
@@ -99,12 +99,12 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
             // ReSharper disable once ConvertIfStatementToReturnStatement
             if (index < AudioConstants.Embedded1Max)
             {              // 0..
-                Category.Value = AudioCategory.Emb1;
+                Category.Value = AudioCategory.Embedded1;
                 Channel.Value = index;
             }
             else if (index < AudioConstants.Embedded1Max + AudioConstants.Embedded2Max)
             {
-                Category.Value = AudioCategory.Emb2;
+                Category.Value = AudioCategory.Embedded2;
                 Channel.Value = index - AudioConstants.Embedded1Max;
             }
             else if (index < AudioConstants.Embedded1Max + AudioConstants.Embedded2Max + AudioConstants.AesMax)
@@ -114,7 +114,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
             }
             else if (index < AudioConstants.Embedded1Max + AudioConstants.Embedded2Max + AudioConstants.AesMax + AudioConstants.OptionMax)
             {
-                Category.Value = AudioCategory.OptionB;
+                Category.Value = AudioCategory.OptAes;
                 Channel.Value = index - AudioConstants.Embedded1Max - AudioConstants.Embedded2Max - AudioConstants.AesMax;
             }
             else

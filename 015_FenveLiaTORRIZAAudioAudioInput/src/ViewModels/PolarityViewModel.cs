@@ -28,7 +28,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
         /// <summary>
         /// Navigates one item view per channel into regions Polarity00, Polarity01 and so on,
         /// numbered from zero within the category, while each item gets its flat index. Example:
-        /// for Emb2, Polarity00 gets index Embedded1Max.
+        /// for Embedded2, Polarity00 gets index Embedded1Max.
         /// </summary>
         private void Initialize()
         {
@@ -49,11 +49,11 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
         {
             switch (category)
             {
-                case AudioCategory.Emb1:
+                case AudioCategory.Embedded1:
                     index = 0;
                     VisibilityPoralityCh8to16 = Visibility.Visible;
                     return AudioConstants.Embedded1Max;
-                case AudioCategory.Emb2:
+                case AudioCategory.Embedded2:
                     index = AudioConstants.Embedded1Max;
                     VisibilityPoralityCh8to16 = Visibility.Visible;
                     return AudioConstants.Embedded2Max;
@@ -61,12 +61,12 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                     index = AudioConstants.Embedded1Max + AudioConstants.Embedded2Max;
                     VisibilityPoralityCh8to16 = Visibility.Hidden;
                     return AudioConstants.AesMax;
-                case AudioCategory.OptionB:
+                case AudioCategory.OptAes:
                     index = AudioConstants.Embedded1Max + AudioConstants.Embedded2Max + AudioConstants.AesMax;
                     VisibilityPoralityCh8to16 = Visibility.Hidden;
-                    // The count is zero unless slot B holds the AES card, so no item views are
+                    // The count is zero unless slot B holds the AesUbl card, so no item views are
                     // navigated.
-                    return StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Aes ? AudioConstants.AesMax : 0;
+                    return StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AesUbl ? AudioConstants.AesMax : 0;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(category), category, null);
             }
