@@ -1,7 +1,15 @@
 using System;
 using System.Windows;
 using CommonServiceLocator;
+using FenveLia.TORRIZA.Audio;
+using FenveLia.TORRIZA.Audio.AudioInput;
+using FenveLia.TORRIZA.Audio.AudioOutput;
+using FenveLia.TORRIZA.Audio.AudioSourceSelect;
+using FenveLia.TORRIZA.Audio.AudioSystem;
 using FenveLia.TORRIZA.Audio.Gain;
+using FenveLia.TORRIZA.Audio.HdmiGroupSelect;
+using FenveLia.TORRIZA.Audio.InputDelay;
+using FenveLia.TORRIZA.Audio.SampleRateConvert;
 using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Debugger;
 using FenveLia.TORRIZA.Event;
@@ -65,6 +73,14 @@ namespace FenveLia.TORRIZA
             (typeof(StatusModule), InitializationMode.WhenAvailable),
             (typeof(DebuggerModule), InitializationMode.WhenAvailable),
             (typeof(GainModule), InitializationMode.OnDemand),
+            (typeof(AudioModule), InitializationMode.WhenAvailable),
+            (typeof(AudioSystemModule), InitializationMode.OnDemand),
+            (typeof(AudioSourceSelectModule), InitializationMode.OnDemand),
+            (typeof(SampleRateConvertModule), InitializationMode.OnDemand),
+            (typeof(HdmiGroupSelectModule), InitializationMode.OnDemand),
+            (typeof(AudioInputModule), InitializationMode.OnDemand),
+            (typeof(AudioOutputModule), InitializationMode.OnDemand),
+            (typeof(InputDelayModule), InitializationMode.OnDemand),
         };
 
         public void Run()
