@@ -1,7 +1,7 @@
 using Prism.Modularity;
 using Prism.Regions;
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace FenveLia.TORRIZA.Audio.InputStatus
 {

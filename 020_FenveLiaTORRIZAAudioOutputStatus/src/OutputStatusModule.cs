@@ -2,7 +2,7 @@ using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Helpers;
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace FenveLia.TORRIZA.Audio.OutputStatus
 {

@@ -46,6 +46,6 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.UserControls
     public class PhaseStatusGroupControlViewModelDesignTime : PhaseStatusGroupControlViewModel
     {
         public PhaseStatusGroupControlViewModelDesignTime()
-            : base(FACoreModel.Instance.Parameter.Status.Common.AudioStatus.Phase.Embedded1, AudioCategory.Embedded) { }
+            : base(FACoreModel.Instance.Parameter.Status.Common.AudioStatus.Phase.Embedded1, AudioCategory.Embedded1) { }
     }
 }

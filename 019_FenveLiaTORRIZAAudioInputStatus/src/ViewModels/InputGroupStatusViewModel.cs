@@ -51,9 +51,9 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                                     return new StatusContentViewModel(Model.Embedded2[index].Group[x]);
                                 case AudioCategory.Aes:
                                     return new StatusContentViewModel(Model.Aes[index].Group[x]);
-                                case AudioCategory.OptionAes:
+                                case AudioCategory.OptAes:
                                     return new StatusContentViewModel(Model.OptAes[index].Group[x]);
-                                case AudioCategory.OptionAnalogInput:
+                                case AudioCategory.OptAnalog:
                                     // The option analog input has a single block, so the index is
                                     // ignored here.
                                     return new StatusContentViewModel(Model.OptBAnalog.Group[x]);
@@ -87,13 +87,13 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                     var end = 4 * group + 4;
                     return $"{start,2} - {end,2}";
                 }
-                case AudioCategory.OptionAes:
+                case AudioCategory.OptAes:
                 {
                     var start = 4 * group + 1;
                     var end = 4 * group + 4;
                     return $"Option B {start,2} - {end,2}";
                 }
-                case AudioCategory.OptionAnalogInput:
+                case AudioCategory.OptAnalog:
                 {
                     var start = 1;
                     var end = 4;

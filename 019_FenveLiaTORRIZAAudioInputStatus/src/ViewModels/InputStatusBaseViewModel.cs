@@ -32,23 +32,23 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
 
         public InputStatusBaseViewModel()
         {
-            // The option title is shown for either analog card, so it stays true when ShowOption
-            // or ShowAnalogOptionB is true.
+            // The option title is shown for the AES or the analog card, so it stays true when
+            // ShowOption or ShowAnalogOptionB is true.
             ShowOptionTitle = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.AnalogInput || val == SlotBOption.AnalogOutput)
+                .Select(val => val == SlotBOption.AesUbl || val == SlotBOption.Analog)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             ShowOption = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.AnalogInput).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotBOption.AesUbl).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             ShowAnalogOptionB = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.AnalogOutput).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotBOption.Analog).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             ShowMadiOption = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.MadiInput).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotBOption.Madi).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             ShowDanteOption = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.DanteInput).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // In LutThru system mode the bound sections collapse; every other mode leaves them
+                .Select(val => val == SlotBOption.Dante).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            // In 3D-LUT system mode the bound sections collapse; every other mode leaves them
             // visible.
             Hidden3DLutMode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode)
-                .Select(val => val == SystemMode.LutThru ? Visibility.Collapsed : Visibility.Visible)
+                .Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
@@ -88,13 +88,13 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
             RegionManager.RequestNavigate("Emb1B39Region", "AribB39StatusView",
                 new NavigationParameters
                 {
-                    {"index", ProcessorLines.Line00}
+                    {"index", ProcessorLines.FS1}
                 });
             // Line00 feeds the Embedded 1 region and Line01 the Embedded 2 region.
             RegionManager.RequestNavigate("Emb2B39Region", "AribB39StatusView",
                 new NavigationParameters
                 {
-                    {"index", ProcessorLines.Line01}
+                    {"index", ProcessorLines.FS2}
                 });
 
             // AES Input
@@ -114,7 +114,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                     new NavigationParameters
                     {
                         {"id", index},
-                        {"category", AudioCategory.OptionAes}
+                        {"category", AudioCategory.OptAes}
                     });
             }
 
@@ -123,7 +123,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                 new NavigationParameters
                 {
                     {"id", 0},
-                    {"category", AudioCategory.OptionAnalogInput}
+                    {"category", AudioCategory.OptAnalog}
                 });
 
             // Madi Input for OptionB

@@ -25,10 +25,10 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                 new PhaseStatusGroupControlViewModel(model.Embedded1, AudioCategory.Embedded1),
                 new PhaseStatusGroupControlViewModel(model.Embedded2, AudioCategory.Embedded2),
             };
-            // Same LutThru rule as the input status screen: collapsed in that mode, visible
+            // Same 3D-LUT rule as the input status screen: collapsed in that mode, visible
             // otherwise.
             Hidden3DLutMode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode)
-                .Select(val => val == SystemMode.LutThru ? Visibility.Collapsed : Visibility.Visible)
+                .Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 

@@ -19,7 +19,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 
 		/// <summary>
 		/// Static, so it is shared by every instance; the constructor sets it each time, and
-		/// CreateGroup reads it for Option_Aes labels.
+		/// CreateGroup reads it for OptAesUblc labels.
 		/// </summary>
 		static UnitStatusModel Unit;
 		IReactiveProperty<int> GroupIndex { get; } = new ReactivePropertySlim<int>(0);
@@ -39,12 +39,12 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 					return $"Group {group + 1,2}";
 				case AudioCategory.Hdmi:
 					return $" {group * 4 + 1,2} - {group * 4 + 4,2}";
-				case AudioCategory.AudioBnc:
+				case AudioCategory.Aes:
 					return $" {group * 4 + 1,2} - {group * 4 + 4,2}";
-				case AudioCategory.Option_Aes:
+				case AudioCategory.OptAesUblc:
 					// The AES option's label depends on the slot it sits in: slot B when
-					// SlotBOption is BnAes, otherwise slot C.
-					if (Unit.SlotBOption == SlotBOption.BnAes)
+					// SlotBOption is AesUblc, otherwise slot C.
+					if (Unit.SlotBOption == SlotBOption.AesUblc)
 					{
 						return $"Option B {group * 4 + 1,2} - {group * 4 + 4,2}";
 					}
@@ -52,9 +52,9 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 					{
 						return $"Option C {group * 4 + 1,2} - {group * 4 + 4,2}";
 					}
-				case AudioCategory.Option_Opt:
+				case AudioCategory.OptAes:
 					return $"Option B {group * 4 + 1,2} - {group * 4 + 4,2}";
-				case AudioCategory.Option_Bnc_Analog:
+				case AudioCategory.OptAnalog:
 					// The analog option has a single group, so the label is always channels 1 to
 					// 4, whatever the index.
 					return $"Option B {1,2} - {4,2}";
@@ -79,13 +79,13 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 
 			Model = StatusModel.Common.AudioStatus.Output;
 
-			// Must be set before a label for Option_Aes is built, since CreateGroup reads Unit.
+			// Must be set before a label for OptAesUblc is built, since CreateGroup reads Unit.
 			Unit = StatusModel.Common.UnitStatus;
 
 			var contents = Enumerable.Range(0, 4).Select(x => GroupIndex.CombineLatest(Category,
 			(index, category) =>
 				{
-					// Both AudioBnc and Option_Aes read Model.Aes; only Option_Opt reads OptAes,
+					// Both Aes and OptAesUblc read Model.Aes; only OptAes reads OptAes,
 					// and the analog option ignores the index.
 					switch (category)
 					{
@@ -95,13 +95,13 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 							return new StatusContentViewModel(Model.Embedded2[index].Group[x]);
 						case AudioCategory.Hdmi:
 							return new StatusContentViewModel(Model.Hdmi[index].Group[x]);
-						case AudioCategory.AudioBnc:
+						case AudioCategory.Aes:
 							return new StatusContentViewModel(Model.Aes[index].Group[x]);
-						case AudioCategory.Option_Aes:
+						case AudioCategory.OptAesUblc:
 							return new StatusContentViewModel(Model.Aes[index].Group[x]);
-						case AudioCategory.Option_Opt:
+						case AudioCategory.OptAes:
 							return new StatusContentViewModel(Model.OptAes[index].Group[x]);
-						case AudioCategory.Option_Bnc_Analog:
+						case AudioCategory.OptAnalog:
 							return new StatusContentViewModel(Model.OptBAnalog.Group[x]);
 						default:
 							return new StatusContentViewModel(Model.Embedded1[0].Group[x]);

@@ -20,17 +20,17 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
     {
         public OutputStatusBaseViewModel()
         {
-            // The option title is shown for both SdiQuad and AnalogIo cards in slot B, while
-            // ShowOption below covers SdiQuad alone.
+            // The option title is shown for both AesUbl and Analog cards in slot B, while
+            // ShowOption below covers AesUbl alone.
             ShowOptionTitle = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotBOption, true)
-                .Select(val => val == SlotBOption.SdiQuad || val == SlotBOption.AnalogIo)
+                .Select(val => val == SlotBOption.AesUbl || val == SlotBOption.Analog)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
             ShowOption = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotBOption, true)
-                .Select(val => val == SlotBOption.SdiQuad)
+                .Select(val => val == SlotBOption.AesUbl)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -38,17 +38,17 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
             // the first change.
             var showOptionTitle = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotBOption, true)
-                .Select(val => val == SlotBOption.Ublc)
+                .Select(val => val == SlotBOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
             var showOptionTitle2 = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SlotCOption, true)
-                .Select(val => val == SlotCOption.SdiQuad)
+                .Select(val => val == SlotCOption.AesUblc)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
-            // True when slot B holds a Ublc card or slot C holds an SdiQuad card. CombineLatest
+            // True when slot B or slot C holds an AesUblc card. CombineLatest
             // emits only once both sources have a value, which the immediate push of the current
             // values guarantees at construction.
             ShowOptionUblc = showOptionTitle.CombineLatest(showOptionTitle2, (b, c) => b || c)
@@ -58,7 +58,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
             // Slot B alone decides these flags; a slot C card affects only ShowOptionUblc.
             ShowAnalogOptionB = StatusModel.Common.UnitStatus
                 .ObserveProperty(t => t.SlotBOption, true)
-                .Select(val => val == SlotBOption.AnalogIo)
+                .Select(val => val == SlotBOption.Analog)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -75,10 +75,10 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                 .AddTo(Disposable);
 
             // The initial value keeps the 3D LUT part visible until a mode arrives; only
-            // SystemMode.One collapses it.
+            // SystemMode.Lut3D collapses it.
             Hidden3dLutMode = StatusModel.Common.UnitStatus
                 .ObserveProperty(m => m.SystemMode, true)
-                .Select(val => val == SystemMode.One ? Visibility.Collapsed : Visibility.Visible)
+                .Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                 .ToReadOnlyReactivePropertySlim(Visibility.Visible)
                 .AddTo(Disposable);
         }
@@ -114,7 +114,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                     new NavigationParameters
                     {
                         { "id", id },
-                        { "category", AudioCategory.Emb1 }
+                        { "category", AudioCategory.Embedded1 }
                     });
             }
             for (int id = 0; id < 4; id++)
@@ -124,7 +124,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                     new NavigationParameters
                     {
                         { "id", id },
-                        { "category", AudioCategory.Emb2 }
+                        { "category", AudioCategory.Embedded2 }
                     });
             }
             // HDMI, AES, Option and OptionUblc each have two groups, so they share one loop over
@@ -152,7 +152,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                     new NavigationParameters
                     {
                         { "id", id },
-                        { "category", AudioCategory.Option }
+                        { "category", AudioCategory.OptAes }
                     });
 
                 outputRegion = $"OptionUblcOutputRegion{id:D2}";
@@ -160,7 +160,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                     new NavigationParameters
                     {
                         { "id", id },
-                        { "category", AudioCategory.OptionUblc }
+                        { "category", AudioCategory.OptAesUblc }
                     });
             }
             // The Option loop above fills only OptionOutputRegion00 and 01, so 02 is taken here by
@@ -169,7 +169,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
                 new NavigationParameters
                 {
                     { "id", 0 },
-                    { "category", AudioCategory.Option2 }
+                    { "category", AudioCategory.OptAnalog }
                 });
             RegionManager.RequestNavigate("OptionOutputRegion03", "OutputMadiStatusView");
             RegionManager.RequestNavigate("OptionOutputRegion04", "OutputDanteStatusView");
