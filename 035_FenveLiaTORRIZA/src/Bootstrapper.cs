@@ -9,6 +9,8 @@ using FenveLia.TORRIZA.Audio.AudioSystem;
 using FenveLia.TORRIZA.Audio.Gain;
 using FenveLia.TORRIZA.Audio.HdmiGroupSelect;
 using FenveLia.TORRIZA.Audio.InputDelay;
+using FenveLia.TORRIZA.Audio.InputStatus;
+using FenveLia.TORRIZA.Audio.OutputStatus;
 using FenveLia.TORRIZA.Audio.SampleRateConvert;
 using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Debugger;
@@ -81,6 +83,8 @@ namespace FenveLia.TORRIZA
             (typeof(AudioInputModule), InitializationMode.OnDemand),
             (typeof(AudioOutputModule), InitializationMode.OnDemand),
             (typeof(InputDelayModule), InitializationMode.OnDemand),
+            (typeof(InputStatusModule), InitializationMode.OnDemand),
+            (typeof(OutputStatusModule), InitializationMode.OnDemand),
         };
 
         public void Run()
