@@ -1,7 +1,6 @@
 using Prism.Modularity;
 using Prism.Regions;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Unity.RegistrationByConvention;
+using Unity;
 using FenveLia.TORRIZA.Core.Helpers;
 
 namespace FenveLia.TORRIZA.Audio.ExRemap

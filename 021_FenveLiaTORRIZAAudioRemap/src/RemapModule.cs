@@ -1,6 +1,6 @@
 using FenveLia.TORRIZA.Audio.Remap.Views;
 using FenveLia.TORRIZA.Core.Helpers;
-using Microsoft.Practices.Unity;
+using Unity;
 using System;
 using Prism.Modularity;
 using Prism.Regions;

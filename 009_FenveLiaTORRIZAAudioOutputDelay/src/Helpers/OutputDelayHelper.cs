@@ -9,22 +9,22 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.Helpers
     public class OutputDelayHelper
     {
         /// <summary>
-        /// An empty string means no warning. In Standby only sts1 counts. Otherwise, both true
-        /// gives none, only sts1 warns FS2, only sts2 warns FS1, and neither warns 2080P.
+        /// An empty string means no warning. In 3D-LUT mode only sts1 counts. Otherwise, both true
+        /// gives none, only sts1 warns FS2, only sts2 warns FS1, and neither warns for both.
         /// </summary>
         public static string GetWarningMessage(SystemMode mode, bool sts1, bool sts2)
         {
-            if (mode == SystemMode.Standby)
+            if (mode == SystemMode.Lut3D)
             {
-                return !sts1 ? EnumHelper.GetEnumAlias(WarningMessageList.AudioMuteHDSDI2080P) : "";
+                return !sts1 ? EnumHelper.GetEnumAlias(WarningMessageList.Common) : "";
             }
 
             if (sts1 || sts2)
             {
-                return sts1 ? sts2 ? "" : EnumHelper.GetEnumAlias(WarningMessageList.AudioMuteHDSDIFS2) : EnumHelper.GetEnumAlias(WarningMessageList.AudioMuteHDSDIFS1);
+                return sts1 ? sts2 ? "" : EnumHelper.GetEnumAlias(WarningMessageList.Fs2) : EnumHelper.GetEnumAlias(WarningMessageList.Fs1);
             }
 
-            return EnumHelper.GetEnumAlias(WarningMessageList.AudioMuteHDSDI2080P);
+            return EnumHelper.GetEnumAlias(WarningMessageList.Common);
         }
 
         public static string GetDelay(DelaySelectId id, string delay1, string delay2)
@@ -42,14 +42,14 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.Helpers
         }
 
         /// <summary>
-        /// In FrameOffsetDelay mode FS1 applies unless the source is Input1 or Input2 with zero
-        /// delay. For example, Input1 with 0 gives Disable and Input1 with 2 gives Fs1. Otherwise
-        /// the source picks Fs1 or Fs2, and anything else gives Disable.
+        /// In Normal (frame offset delay) mode FS1 applies unless the source is Input1 or Input2
+        /// with zero delay. For example, Input1 with 0 gives Disable and Input1 with 2 gives Fs1.
+        /// Otherwise the source picks Fs1 or Fs2, and anything else gives Disable.
         /// </summary>
         public static DelaySelectId GetDelayFS1(FrameDelayMode mode, ColorProcessorSources fs, int delay)
         {
             var selectId = DelaySelectId.Disable;
-            if (mode == FrameDelayMode.FrameOffsetDelay)
+            if (mode == FrameDelayMode.Normal)
             {
                 if ((fs != ColorProcessorSources.Input1 && fs != ColorProcessorSources.Input2) || delay!=0)
                 {
@@ -71,12 +71,12 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.Helpers
             return selectId;
         }
         /// <summary>
-        /// Same rules as GetDelayFS1, but offset mode yields Fs2.
+        /// Same rules as GetDelayFS1, but Normal mode yields Fs2.
         /// </summary>
         public static DelaySelectId GetDelayFS2(FrameDelayMode mode, ColorProcessorSources fs2,int delay2)
         {
             var selectId = DelaySelectId.Disable;
-            if (mode == FrameDelayMode.FrameOffsetDelay)
+            if (mode == FrameDelayMode.Normal)
             {
                 if ((fs2 != ColorProcessorSources.Input1 && fs2 != ColorProcessorSources.Input2) || delay2 != 0)
                 {

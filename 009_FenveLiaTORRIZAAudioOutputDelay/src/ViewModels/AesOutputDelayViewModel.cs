@@ -60,15 +60,15 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             var isAES16CHSupported = status.ObserveProperty(m => m.HasUdcOption, true)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var inputriAesA = aesTerminals[0].ObserveProperty(m => m.TerminalIO, true)
-                .Select(val => val == AesTerminalIO.Ri).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == AesTerminalIO.Input).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var inputRiAesB = aesTerminals[1].ObserveProperty(m => m.TerminalIO, true)
-                .Select(val => val == AesTerminalIO.Ri).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == AesTerminalIO.Input).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var inputRiSlotBOption = status.ObserveProperty(m => m.SlotBOption, true)
-                .Select(val => val == SlotBOption.FA033).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotBOption.AesUblc).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             var inputRiSlotCOption = status.ObserveProperty(m => m.SlotCOption, true)
-                .Select(val => val == SlotCOption.FAZ050).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // A slot B FA033 or a slot C FAZ050 option counts as an Ri input for the main
-            // converter delay, even when neither AES terminal is set to Ri.
+                .Select(val => val == SlotCOption.AesUblc).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            // A slot B or slot C AesUblc option counts as an input for the main
+            // converter delay, even when neither AES terminal is set to Input.
             var opInputriProc = inputRiSlotBOption.CombineLatest(inputRiSlotCOption, (b, c) => b | c)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
@@ -77,16 +77,16 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
             var opInputRiAesA =
                 aesModel.Option.Aes.Terminals[0].ObserveProperty(m => m.TerminalIO, true)
-                    .Select(val => val == AesTerminalIO.Ri).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                    .Select(val => val == AesTerminalIO.Input).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var opInputRiAesB =
                 aesModel.Option.Aes.Terminals[1].ObserveProperty(m => m.TerminalIO, true)
-                    .Select(val => val == AesTerminalIO.Ri).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                    .Select(val => val == AesTerminalIO.Input).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var opInputRi = opInputRiAesA.CombineLatest(opInputRiAesB, (ota, otb) => ota | otb)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
-            // The main converter delay is enabled only with the UDC option and at least one Ri
+            // The main converter delay is enabled only with the UDC option and at least one
             // input source; without UDC it stays disabled whatever the terminals say.
             ConvEnabled = inputri.CombineLatest(isAES16CHSupported, (b, udc) => udc & b)
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
@@ -97,10 +97,10 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
 
             var inputRiBlockA = status.ObserveProperty(m => m.SlotBOption, true)
-                .Select(val => val == SlotBOption.Ubl).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                .Select(val => val == SlotBOption.AesUbl).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
-            // Dolby E alignment is available when main Ri input is present, or when the Ubl block
-            // is in slot B and an option AES terminal is set to Ri.
+            // Dolby E alignment is available when main input is present, or when the AesUbl card
+            // is in slot B and an option AES terminal is set to Input.
             var inputRiAes = inputri.CombineLatest(inputRiBlockA, opInputRi, (aes, ubl, opt) => aes || (ubl & opt))
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
@@ -139,33 +139,33 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
                 audioStatus.OptAesAddDelay.ObserveProperty(val => val.TotalDelayTime, true)
                     .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
-            // StandBy is used until the first system mode arrives, so the lookup and warning logic
+            // Default is used until the first system mode arrives, so the lookup and warning logic
             // never sees an unset mode.
             var sysMode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode, true)
-                .ToReadOnlyReactivePropertySlim(SystemMode.StandBy).AddTo(Disposable);
-            // The lookup area is collapsed only in NoSignal and is visible in every other mode,
-            // including the initial StandBy.
+                .ToReadOnlyReactivePropertySlim(SystemMode.Default).AddTo(Disposable);
+            // The lookup area is collapsed only in 3D-LUT and is visible in every other mode,
+            // including the initial Default.
             Hidden3dLutMode =
-                sysMode.Select(val => val == SystemMode.NoSignal ? Visibility.Collapsed : Visibility.Visible)
+                sysMode.Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                     .ToReadOnlyReactivePropertySlim(Visibility.Visible).AddTo(Disposable);
-            // The option converter delay row is shown only when slot B holds the Ubl block. It
+            // The option converter delay row is shown only when slot B holds the AesUbl card. It
             // starts visible until the first slot value arrives.
             ShowOptConvDelay =
-                status.ObserveProperty(m => m.SlotBOption, true).Select(val => val == SlotBOption.Ubl
+                status.ObserveProperty(m => m.SlotBOption, true).Select(val => val == SlotBOption.AesUbl
                         ? Visibility.Visible
                         : Visibility.Collapsed)
                     .ToReadOnlyReactivePropertySlim(Visibility.Visible).AddTo(Disposable);
 
-            // Line A's additional delay status drives the main AES warning, and line B's drives
+            // FS1's additional delay status drives the main AES warning, and FS2's drives
             // the option AES warning.
-            var procAStatus = StatusModel.Individuals[ProcessorLines.A].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts, true);
-            var procBStatus = StatusModel.Individuals[ProcessorLines.B].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts, true);
+            var procAStatus = StatusModel.Individuals[ProcessorLines.FS1].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts, true);
+            var procBStatus = StatusModel.Individuals[ProcessorLines.FS2].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts, true);
             var isAesSyncMode =
-                procAStatus.Select(val => val == AvailableFlag.Available)
+                procAStatus.Select(val => val == AvailableFlag.Enable)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
             var isOptAesSyncMode =
-                procBStatus.Select(val => val == AvailableFlag.Available)
+                procBStatus.Select(val => val == AvailableFlag.Enable)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
             // The warning text is rebuilt whenever the system mode or either line's additional

@@ -46,7 +46,7 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
             // In 3D LUT mode the bound element is collapsed rather than disabled.
             this.Hidden3dLutMode = mode
-                .Select(val => val == SystemMode.Mode3dLut ? Visibility.Collapsed : Visibility.Visible)
+                .Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
 
@@ -57,18 +57,18 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
 
-            // Valid maps to true; any other flag value counts as unavailable.
+            // Enable maps to true; any other flag value counts as unavailable.
             var process1Status =
-                this.StatusModel.Individuals[ProcessorLines.Processor1].ProcessorStatus
+                this.StatusModel.Individuals[ProcessorLines.FS1].ProcessorStatus
                     .ObserveProperty(m => m.AdditionalDelaySts, isPushCurrentValueAtFirst: true)
-                    .Select(val => val == AvailableFlag.Valid)
+                    .Select(val => val == AvailableFlag.Enable)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(this.Disposable);
 
             var process2Status =
-                this.StatusModel.Individuals[ProcessorLines.Processor2].ProcessorStatus
+                this.StatusModel.Individuals[ProcessorLines.FS2].ProcessorStatus
                     .ObserveProperty(m => m.AdditionalDelaySts, isPushCurrentValueAtFirst: true)
-                    .Select(val => val == AvailableFlag.Valid)
+                    .Select(val => val == AvailableFlag.Enable)
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(this.Disposable);
 

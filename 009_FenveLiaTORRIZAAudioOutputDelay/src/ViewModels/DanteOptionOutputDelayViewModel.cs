@@ -31,8 +31,8 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             // Mode is held as a property so the visibility and the warning below share one
             // subscription and start from its current value.
             var mode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // Collapsed only in System3D mode; every other system mode shows the 3D LUT part.
-            Hidden3dLutMode = mode.Select(val => val == SystemMode.System3D ? Visibility.Collapsed : Visibility.Visible).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            // Collapsed only in 3D-LUT mode; every other system mode shows the 3D LUT part.
+            Hidden3dLutMode = mode.Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var audioOutputDelayStatusModel = StatusModel.Common.AudioStatus.Delay;
             // Shows the Dante total delay as the status model supplies it; no conversion is done
@@ -40,12 +40,12 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             DelayTime = audioOutputDelayStatusModel.DanteAddDelay.ObserveProperty(val => val.TotalDelayTime).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
 
-            // The Front line flag feeds the 1-frame pull-up warning and the Rear line flag the
+            // The FS1 flag feeds the 1-frame pull-up warning and the FS2 flag the
             // 1001-frame one; swapping them swaps the warnings.
-            var pullup1FrameAdded = StatusModel.Individuals[ProcessorLines.Front].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
-                .Select(val => val == AvailableFlag.Available).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            var pullup1001FrameAdded = StatusModel.Individuals[ProcessorLines.Rear].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
-                .Select(val => val == AvailableFlag.Available).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var pullup1FrameAdded = StatusModel.Individuals[ProcessorLines.FS1].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
+                .Select(val => val == AvailableFlag.Enable).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var pullup1001FrameAdded = StatusModel.Individuals[ProcessorLines.FS2].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
+                .Select(val => val == AvailableFlag.Enable).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // CombineLatest waits until all three inputs have a value, then rebuilds the warning
             // on every change of any one.
             WarningMessage = mode.CombineLatest(pullup1FrameAdded, pullup1001FrameAdded, OutputDelayHelper.GetWarningMessage).ToReadOnlyReactivePropertySlim().AddTo(Disposable);

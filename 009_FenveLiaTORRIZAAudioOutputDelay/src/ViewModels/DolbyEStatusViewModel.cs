@@ -32,7 +32,7 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             // Enabled only when a channel is selected and the state is Enable or OutOfRange, the
             // two states that show a line.
             AlignmentEnabled = selectedChannel.CombineLatest(status,
-                    (sel, stat) => sel != SelectedDolbyEChannel.None && (stat == DolbyEStatus.Enable || stat == DolbyEStatus.OutOfRange))
+                    (sel, stat) => sel != SelectedDolbyEChannel.None && (stat == DolbyEStatus.DolbyE || stat == DolbyEStatus.OutOfRange))
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
@@ -47,12 +47,12 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
             switch (status)
             {
-                case DolbyEStatus.Enable:
+                case DolbyEStatus.DolbyE:
                     // The line is padded to four digits, e.g. 7 shows as L0007.
                     return $"{select.GetEnumAlias(index)}({status.GetEnumAlias()}:L{line:D4})";
-                case DolbyEStatus.Disable:
+                case DolbyEStatus.Error:
                     return select.GetEnumAlias(index) + "(" + status.GetEnumAlias() + ")";
-                case DolbyEStatus.Copy:
+                case DolbyEStatus.NoneDolbyE:
                     return select.GetEnumAlias(index) + "(" + status.GetEnumAlias() + ")";
                 case DolbyEStatus.OutOfRange:
                     return $"{select.GetEnumAlias(index)}({status.GetEnumAlias()}:L{line:D4} Out of Range)";

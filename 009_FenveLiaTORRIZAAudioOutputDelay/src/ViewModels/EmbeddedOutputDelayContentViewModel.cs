@@ -14,7 +14,7 @@ using FenveLia.TORRIZA.Enums.Status;
 namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 {
     /// <summary>
-    /// Content for one embedded audio output, either Embedded01 or Embedded02; everything is bound
+    /// Content for one embedded audio output, either Embedded1 or Embedded2; everything is bound
     /// to the given category at construction, and subscriptions end when Disposable is disposed.
     /// </summary>
     public class EmbeddedOutputDelayContentViewModel : BindableAndDisposableBase
@@ -43,9 +43,9 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             this.RunAlignmentBCommand = new ReactiveCommand();
             {
                 var cdModel = model.ConverterDelay;
-                // Any category other than Embedded01 falls through to the Embedded2 settings and
-                // FS2 delay, not only Embedded02.
-                if (category == AudioCategory.Embedded01)
+                // Any category other than Embedded1 falls through to the Embedded2 settings and
+                // FS2 delay, not only Embedded2.
+                if (category == AudioCategory.Embedded1)
                 {
                     // 変換遅れ補正
                     this.ConverterDelay = new StatefulButtonViewModel<bool>(
@@ -78,17 +78,17 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
                     .ObserveProperty(m => m.AdditionalDelaySts, isPushCurrentValueAtFirst: true)
                     .Select(val =>
                     {
-                        // Only Invalid shows the warning; every other flag value gives an empty
+                        // Only Disable shows the warning; every other flag value gives an empty
                         // string, so the text block clears rather than disappears.
-                        return val == AvailableFlag.Invalid
-                            ? EnumHelper.GetEnumAlias(WarningMessageList.BackgroundDelayTime)
+                        return val == AvailableFlag.Disable
+                            ? EnumHelper.GetEnumAlias(WarningMessageList.Common)
                             : "";
                     })
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(this.Disposable);
 
                 // Dolby E アライメント
-                var delayList = category == AudioCategory.Embedded01
+                var delayList = category == AudioCategory.Embedded1
                     ? model.DolbyEAlignment.Embedded1
                     : model.DolbyEAlignment.Embedded2;
                 // delayList must hold at least two entries; index 0 drives alignment A and index 1

@@ -31,23 +31,23 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
                 var statusModel = this.StatusModel.Common.AudioStatus.Delay;
                 if (val.HasValue)
                 {
-                    // Embedded01 pairs with processor 1 status and Embedded02 with processor 2;
+                    // Embedded1 pairs with FS1 status and Embedded2 with FS2;
                     // only the warning message reads this individual status.
-                    if (val.Value == AudioCategory.Embedded01)
+                    if (val.Value == AudioCategory.Embedded1)
                     {
                         return new EmbeddedOutputDelayContentViewModel(
                             delayModel,
-                            this.StatusModel.Individuals[ProcessorLines.Processor1],
+                            this.StatusModel.Individuals[ProcessorLines.FS1],
                             statusModel,
-                            AudioCategory.Embedded01);
+                            AudioCategory.Embedded1);
                     }
-                    else if (val.Value == AudioCategory.Embedded02)
+                    else if (val.Value == AudioCategory.Embedded2)
                     {
                         return new EmbeddedOutputDelayContentViewModel(
                             delayModel,
-                            this.StatusModel.Individuals[ProcessorLines.Processor2],
+                            this.StatusModel.Individuals[ProcessorLines.FS2],
                             statusModel,
-                            AudioCategory.Embedded02);
+                            AudioCategory.Embedded2);
                     }
                 }
 

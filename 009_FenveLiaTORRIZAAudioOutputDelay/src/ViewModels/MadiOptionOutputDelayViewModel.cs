@@ -29,20 +29,20 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
             // One shared mode property drives both the visibility and the warning.
             var mode = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            // Hidden only in System3D mode, as on the Dante screen.
-            Hidden3dLutMode = mode.Select(val => val == SystemMode.System3D ? Visibility.Collapsed : Visibility.Visible).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            // Hidden only in 3D-LUT mode, as on the Dante screen.
+            Hidden3dLutMode = mode.Select(val => val == SystemMode.Lut3D ? Visibility.Collapsed : Visibility.Visible).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var audioOutputDelayStatusModel = StatusModel.Common.AudioStatus.Delay;
             // Reads the Madi total delay; the Dante screen reads the Dante one from the same
             // status model.
             DelayTime = audioOutputDelayStatusModel.MadiAddDelay.ObserveProperty(val => val.TotalDelayTime).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
-            // Front gives the 1-frame flag and Rear the 1001-frame flag; both are true only when
+            // FS1 gives the 1-frame flag and FS2 the 1001-frame flag; both are true only when
             // the status is Available.
-            var pullup1FrameAdded = StatusModel.Individuals[ProcessorLines.Front].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
-                .Select(val => val == AvailableFlag.Available).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            var pullup1001FrameAdded = StatusModel.Individuals[ProcessorLines.Rear].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
-                .Select(val => val == AvailableFlag.Available).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var pullup1FrameAdded = StatusModel.Individuals[ProcessorLines.FS1].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
+                .Select(val => val == AvailableFlag.Enable).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            var pullup1001FrameAdded = StatusModel.Individuals[ProcessorLines.FS2].ProcessorStatus.ObserveProperty(m => m.AdditionalDelaySts)
+                .Select(val => val == AvailableFlag.Enable).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
             // Emits only after mode and both flags have values, then again on each change.
             WarningMessage = mode.CombineLatest(pullup1FrameAdded, pullup1001FrameAdded, OutputDelayHelper.GetWarningMessage).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }

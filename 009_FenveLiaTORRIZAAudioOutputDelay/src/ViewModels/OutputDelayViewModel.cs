@@ -25,15 +25,15 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             // state.
             SelectButton = new StatefulButtonViewModel<OutputDelayId>(Id, Navigate);
           
-            // Embedded 2 is offered in every system mode except Standby.
+            // Embedded 2 is offered in every system mode except 3D-LUT.
             IsVisibilityEmb2 = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SystemMode)
-                .Select(val => val!=SystemMode.Standby)
+                .Select(val => val!=SystemMode.Lut3D)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
-            // The Option B button is only shown for the Audio, AudioIpChMadi and Madi75Ohm option
+            // The Option B button is only shown for the Analog, Madi and Dante option
             // cards.
             VisibilityOptionB = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.Audio || val == SlotBOption.AudioIpChMadi || val == SlotBOption.Madi75Ohm ? Visibility.Visible : Visibility.Collapsed)
+                .Select(val => val == SlotBOption.Analog || val == SlotBOption.Madi || val == SlotBOption.Dante ? Visibility.Visible : Visibility.Collapsed)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             SlotBName = StatusModel.Common.UnitStatus.ObserveProperty(m=>m.SlotBName)
@@ -43,7 +43,7 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             // True only with a Dante card in slot B; then the label reads "AES /" and
             // ShowOptionAesText turns visible.
             var visAesCtrl = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption)
-                .Select(val => val == SlotBOption.AudioIpChDante)
+                .Select(val => val == SlotBOption.Dante)
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -76,23 +76,23 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
             {
                 case OutputDelayId.Emb1:
                     RegionManager.RequestNavigate("OutputDelayRegion", "EmbeddedOutputDelayView",
-                        new NavigationParameters { { "category", AudioCategory.Emb1 } });
+                        new NavigationParameters { { "category", AudioCategory.Embedded1 } });
                     break;
                 case OutputDelayId.Emb2:
                     RegionManager.RequestNavigate("OutputDelayRegion", "EmbeddedOutputDelayView",
-                        new NavigationParameters { { "category", AudioCategory.Emb2 } });
+                        new NavigationParameters { { "category", AudioCategory.Embedded2 } });
                     break;
                 case OutputDelayId.Aes:
                     RegionManager.RequestNavigate("OutputDelayRegion", "AesOutputDelayView");
                     break;
-                // The view follows the card fitted at press time: Audio gets the analog view,
-                // AudioIpChMadi the MADI view, and any other option the Dante view.
+                // The view follows the card fitted at press time: Analog gets the analog view,
+                // Madi the MADI view, and any other option the Dante view.
                 case OutputDelayId.OptB:
-                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Audio)
+                    if (StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Analog)
                     {
                         RegionManager.RequestNavigate("OutputDelayRegion", "AnalogOptionOutputDelayView");
                     }
-                    else if(StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AudioIpChMadi)
+                    else if(StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Madi)
                     {
                         RegionManager.RequestNavigate("OutputDelayRegion", "MadiOptionOutputDelayView");
                     }

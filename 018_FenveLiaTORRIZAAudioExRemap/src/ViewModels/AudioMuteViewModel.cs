@@ -49,7 +49,7 @@ namespace FenveLia.TORRIZA.Audio.ExRemap.ViewModels
 				Hidden3dLutMode =
 				  StatusModel.Common.UnitStatus
 				     .ObserveProperty( m => m.SystemMode, isPushCurrentValueAtFirst: true )
-				     .Select( val => ( val == SystemMode.GAMUT ) ? Visibility.Collapsed : Visibility.Visible )
+				     .Select( val => ( val == SystemMode.Lut3D ) ? Visibility.Collapsed : Visibility.Visible )
 				     .ToReadOnlyReactivePropertySlim( mode: ReactivePropertyMode.DistinctUntilChanged | ReactivePropertyMode.RaiseLatestValueOnSubscribe )
 				     .AddTo( Disposable );
 			}

@@ -91,7 +91,7 @@ namespace FenveLia.TORRIZA.Audio.ExRemap.ViewModels
                               // Source N owns channel values N*4 through N*4+3; for example,
                               // source 2 relabels values 8, 9, 10 and 11. idx runs 0 to 3 and is
                               // the channel's position within that source.
-                              EnumerableEx.ForEach( Enumerable.Range( args.Index * 4, 4 ), ( value, idx ) =>
+                              CollectionExtensions.ForEach( Enumerable.Range( args.Index * 4, 4 ), ( value, idx ) =>
                                                             {
                                                               var name         = source.GetSourceDetailedName( args.Value, idx );
                                                               var sourceName = ((SingleChannel)Enum.ToObject(typeof(SingleChannel), value)).GetEnumAlias();

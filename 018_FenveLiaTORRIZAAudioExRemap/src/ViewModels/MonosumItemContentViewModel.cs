@@ -1,5 +1,4 @@
 using FenveLia.TORRIZA.Core.Base;
-using FenveLia.TORRIZA.Core.Extensions;
 using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.ExtRemap;
 using FenveLia.TORRIZA.Core.Models.Setting.Common.Audio.SourceSelect;

@@ -1,7 +1,6 @@
 using FenveLia.TORRIZA.Audio.ExRemap.Constants;
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Behaviors;
-using FenveLia.TORRIZA.Core.Constants.Prism;
 using Prism.Regions;
 using Reactive.Bindings;
 using Reactive.Bindings.Extensions;

@@ -36,7 +36,7 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
             // while that terminal is set to INPUT.
             var checkInt = terminal == null
                 ? new ReactivePropertySlim<bool>(true).ToReadOnlyReactivePropertySlim()
-                : terminal.ObserveProperty(m => m.TerminalIO, true).Select(v => v == AesTerminalIO.INPUT).ToReadOnlyReactivePropertySlim();
+                : terminal.ObserveProperty(m => m.TerminalIO, true).Select(v => v == AesTerminalIO.Input).ToReadOnlyReactivePropertySlim();
 
             // Expects at least four models, one for each output channel in the group; a shorter
             // list throws.

@@ -1,8 +1,6 @@
-using Prism.Logging;
 using Prism.Regions;
 using System;
 using System.Linq;
-using FenveLia.TORRIZA.Core.Prism.Services;
 using FenveLia.TORRIZA.Core.Base;
 using FenveLia.TORRIZA.Core.Helpers;
 using Reactive.Bindings;
@@ -36,8 +34,8 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
             var terminal = SettingModel.Common.Audio.Input;
             // Either the slot B or the slot C AES card counts as an installed option for the AES
             // path.
-            var aesUblc = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotCOption, true).Select(m => m == SlotCOption.AESUBLC).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
-            var aesUbld = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption, true).Select(m => m == SlotBOption.AESUBLD).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
+            var aesUblc = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotCOption, true).Select(m => m == SlotCOption.AesUblc).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
+            var aesUbld = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotBOption, true).Select(m => m == SlotBOption.AesUblc).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
             var hasUblc = aesUbld.CombineLatest(aesUblc, (b, c) => b | c).ToReadOnlyReactivePropertySlim(false).AddTo(Disposable);
 
             // Rebuilt whenever the channel group or the path changes. Index selects the

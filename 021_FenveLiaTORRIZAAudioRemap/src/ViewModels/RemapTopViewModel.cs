@@ -45,8 +45,8 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
                 .Select((val) =>
                 {
                     // The current mode is pushed first, so Embedded 2 is hidden or shown before
-                    // any mode change arrives. Every mode except Kahuna shows it.
-                    if(val == SystemMode.Kahuna)    //Kahunaモードの場合はFALSEを返す
+                    // any mode change arrives. Every mode except 3D-LUT shows it.
+                    if(val == SystemMode.Lut3D)    //3D-LUTモードの場合はFALSEを返す
                     {
                         return false;
                     }
@@ -99,22 +99,22 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
                 case RemapTopId.OptB:
                     // Reads the live unit status, not the observed property above, so a card
                     // change is picked up on the next press.
-                    if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.UBL)
+                    if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AesUbl)
                     {
                         this.RegionManager.RequestNavigate("ContentRegion", "RemapView",
                             new NavigationParameters { { "category", RemapViewId.AES_UBL } });
                     }
-                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.AN2)
+                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Analog)
                     {
                         this.RegionManager.RequestNavigate("ContentRegion", "RemapView",
                             new NavigationParameters { { "category", RemapViewId.Analog } });
                     }
-                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.MADI)
+                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Madi)
                     {
                         this.RegionManager.RequestNavigate("ContentRegion", "RemapView",
                             new NavigationParameters { { "category", RemapViewId.Madi } });
                     }
-                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.DAN)
+                    else if (this.StatusModel.Common.UnitStatus.SlotBOption == SlotBOption.Dante)
                     {
                         this.RegionManager.RequestNavigate("ContentRegion", "RemapView",
                             new NavigationParameters { { "category", RemapViewId.Dante } });
@@ -155,13 +155,13 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
         {
             switch(opt)
             {
-                case SlotBOption.UBL:
+                case SlotBOption.AesUbl:
                     return true;
-                case SlotBOption.AN2:
+                case SlotBOption.Analog:
                     return true;
-                case SlotBOption.MADI:
+                case SlotBOption.Madi:
                     return true;
-                case SlotBOption.DAN:
+                case SlotBOption.Dante:
                     return true;
                 default:
                     return false;
