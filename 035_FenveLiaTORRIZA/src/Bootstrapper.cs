@@ -6,11 +6,14 @@ using FenveLia.TORRIZA.Audio.AudioInput;
 using FenveLia.TORRIZA.Audio.AudioOutput;
 using FenveLia.TORRIZA.Audio.AudioSourceSelect;
 using FenveLia.TORRIZA.Audio.AudioSystem;
+using FenveLia.TORRIZA.Audio.ExRemap;
 using FenveLia.TORRIZA.Audio.Gain;
 using FenveLia.TORRIZA.Audio.HdmiGroupSelect;
 using FenveLia.TORRIZA.Audio.InputDelay;
 using FenveLia.TORRIZA.Audio.InputStatus;
+using FenveLia.TORRIZA.Audio.OutputDelay;
 using FenveLia.TORRIZA.Audio.OutputStatus;
+using FenveLia.TORRIZA.Audio.Remap;
 using FenveLia.TORRIZA.Audio.SampleRateConvert;
 using FenveLia.TORRIZA.Core.Behaviors;
 using FenveLia.TORRIZA.Debugger;
@@ -54,37 +57,40 @@ namespace FenveLia.TORRIZA
         private static readonly (Type Module, InitializationMode Mode)[] Modules =
         {
             (typeof(ViewBaseModule), InitializationMode.WhenAvailable),
-            (typeof(UpdateModule), InitializationMode.WhenAvailable),
-            (typeof(ColorProcessorModule), InitializationMode.OnDemand),
-            (typeof(VideoColorProcessorSourceModule), InitializationMode.OnDemand),
+            (typeof(AudioModule), InitializationMode.WhenAvailable),
+            (typeof(DebuggerModule), InitializationMode.WhenAvailable),
             (typeof(EventModule), InitializationMode.WhenAvailable),
             (typeof(GpiModule), InitializationMode.WhenAvailable),
-            (typeof(ConverterModule), InitializationMode.OnDemand),
-            (typeof(HdmiModule), InitializationMode.OnDemand),
+            (typeof(StatusModule), InitializationMode.WhenAvailable),
+            (typeof(UpdateModule), InitializationMode.WhenAvailable),
             (typeof(VideoModule), InitializationMode.WhenAvailable),
-            (typeof(VideoSourceSelectModule), InitializationMode.OnDemand),
-            (typeof(VideoOutputSelectModule), InitializationMode.OnDemand),
-            (typeof(VideoBypassSelectModule), InitializationMode.OnDemand),
-            (typeof(ReferenceSourceModule), InitializationMode.OnDemand),
-            (typeof(LtcOutputModule), InitializationMode.OnDemand),
-            (typeof(SystemPhaseModule), InitializationMode.OnDemand),
-            (typeof(VideoStatusModule), InitializationMode.OnDemand),
-            (typeof(SynchronizerModule), InitializationMode.OnDemand),
             (typeof(AncillaryModule), InitializationMode.OnDemand),
             (typeof(AncillaryStatusModule), InitializationMode.OnDemand),
-            (typeof(StatusModule), InitializationMode.WhenAvailable),
-            (typeof(DebuggerModule), InitializationMode.WhenAvailable),
-            (typeof(GainModule), InitializationMode.OnDemand),
-            (typeof(AudioModule), InitializationMode.WhenAvailable),
-            (typeof(AudioSystemModule), InitializationMode.OnDemand),
-            (typeof(AudioSourceSelectModule), InitializationMode.OnDemand),
-            (typeof(SampleRateConvertModule), InitializationMode.OnDemand),
-            (typeof(HdmiGroupSelectModule), InitializationMode.OnDemand),
             (typeof(AudioInputModule), InitializationMode.OnDemand),
             (typeof(AudioOutputModule), InitializationMode.OnDemand),
+            (typeof(AudioSourceSelectModule), InitializationMode.OnDemand),
+            (typeof(AudioSystemModule), InitializationMode.OnDemand),
+            (typeof(ColorProcessorModule), InitializationMode.OnDemand),
+            (typeof(ConverterModule), InitializationMode.OnDemand),
+            (typeof(ExRemapModule), InitializationMode.OnDemand),
+            (typeof(GainModule), InitializationMode.OnDemand),
+            (typeof(HdmiGroupSelectModule), InitializationMode.OnDemand),
+            (typeof(HdmiModule), InitializationMode.OnDemand),
             (typeof(InputDelayModule), InitializationMode.OnDemand),
             (typeof(InputStatusModule), InitializationMode.OnDemand),
+            (typeof(LtcOutputModule), InitializationMode.OnDemand),
+            (typeof(OutputDelayModule), InitializationMode.OnDemand),
             (typeof(OutputStatusModule), InitializationMode.OnDemand),
+            (typeof(ReferenceSourceModule), InitializationMode.OnDemand),
+            (typeof(RemapModule), InitializationMode.OnDemand),
+            (typeof(SampleRateConvertModule), InitializationMode.OnDemand),
+            (typeof(SynchronizerModule), InitializationMode.OnDemand),
+            (typeof(SystemPhaseModule), InitializationMode.OnDemand),
+            (typeof(VideoBypassSelectModule), InitializationMode.OnDemand),
+            (typeof(VideoColorProcessorSourceModule), InitializationMode.OnDemand),
+            (typeof(VideoOutputSelectModule), InitializationMode.OnDemand),
+            (typeof(VideoSourceSelectModule), InitializationMode.OnDemand),
+            (typeof(VideoStatusModule), InitializationMode.OnDemand),
         };
 
         public void Run()
