@@ -3,6 +3,7 @@
 # vsftpd and openssh-server on 127.0.0.1 only, with the user and password the code uses and a home
 # holding ramdisk/ and sdfat/. Idempotent; run as root with no input. The tests call it once a run.
 set -euo pipefail
+[ "$(id -u)" = 0 ] || exec sudo -n bash "$0" "$@"
 exec 9>/var/lock/torriza-update-services.lock
 flock 9
 
