@@ -36,7 +36,7 @@ namespace UnitStandIn
         }
 
         /// <summary>The unit type code sent in the unit information (1 = TORRIZA).</summary>
-        public ushort UnitTypeCode { get; set; } = 1;
+        private const ushort UnitTypeCode = 1;
 
         public short[] Block { get; } = new short[BlockWords];
 

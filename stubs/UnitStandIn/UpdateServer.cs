@@ -18,14 +18,7 @@ namespace UnitStandIn
         /// <summary>The programmed image, read over SSH as sdfat/ext_fpga.rbf in the FTP user's home.</summary>
         public const string DefaultImagePath = "/home/sftpuser/sdfat/ext_fpga.rbf";
 
-        private readonly TcpListener listener;
-        private readonly string imagePath;
-
-        public UpdateServer(int port = UpdatePort, string imagePath = DefaultImagePath)
-        {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            this.imagePath = imagePath;
-        }
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, UpdatePort);
 
         public void Start()
         {
@@ -81,7 +74,7 @@ namespace UnitStandIn
             }
             try
             {
-                File.Copy(words[2], imagePath, true);
+                File.Copy(words[2], DefaultImagePath, true);
                 return "OK";
             }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
