@@ -109,6 +109,31 @@ namespace FenveLia.TORRIZA.Tests
         }
 
         [Fact]
+        public void UnitThatClosesTheConnection_IsLost_AndReconnectedWhenItListensAgain()
+        {
+            using (var c = new UnitConnection(x => x.Control.SocketTimeout = 2000))
+            {
+                c.WaitInitialized();
+                var lost = new ManualResetEventSlim();
+                c.Control.ConnectionLost += (s, e) => lost.Set();
+                c.Initialized.Reset();
+                var port = c.Unit.Port;
+                c.Unit.Dispose();
+                Assert.True(lost.Wait(15000));
+
+                using (var unit = new UnitStandIn.UnitServer(port))
+                {
+                    short[] received = null;
+                    c.Control.AllParameterReceived += (s, e) => received = e.Parameters.ToArray();
+                    unit.Block[5] = 55;
+                    unit.Start();
+                    c.WaitInitialized();
+                    Assert.Equal(55, received[5]);
+                }
+            }
+        }
+
+        [Fact]
         public void Close_RaisesConnectionLost_AndStopsReconnecting()
         {
             using (var c = new UnitConnection())

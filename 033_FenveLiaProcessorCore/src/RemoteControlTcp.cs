@@ -527,9 +527,11 @@ namespace FenveLia.Processor.Core
         /// <param name="iar"></param>
         private void TcpAsyncReceiveCallback(IAsyncResult iar)
         {
+            // 0 means the unit closed its end: the receive is then not re-armed (it would complete
+            // at once with 0 again), and the keep alive fails and reconnects.
+            var recv = -1;
             try
             {
-                int recv;
                 try
                 {
                     recv = _socket.EndReceive(iar);
@@ -564,7 +566,7 @@ namespace FenveLia.Processor.Core
             }
             finally
             {
-                if (_socket != null && _socket.Connected)
+                if (recv != 0 && _socket != null && _socket.Connected)
                 {
                     try
                     {

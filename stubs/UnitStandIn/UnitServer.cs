@@ -262,6 +262,14 @@ namespace UnitStandIn
             {
                 foreach (var client in clients)
                 {
+                    // A graceful close of the unit's end, as when its process ends.
+                    try
+                    {
+                        client.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (SocketException)
+                    {
+                    }
                     client.Close();
                 }
                 clients.Clear();
