@@ -25,7 +25,6 @@ namespace FenveLia.TORRIZA.Tests
             new UnitConnection(c =>
             {
                 Connection = c;
-                ParameterWalker.ValidBlock().CopyTo(c.Unit.Block, 0);
                 UnitControl = new UnitControl(c.Control);
                 var block = UnitControl.Parameter;
                 for (var i = 0; i < block.Count; i++) block[i] = 0;

@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using FenveLia.Processor.Torriza;
 using FenveLia.TORRIZA.Enums.Video;
+using UnitStandIn;
 using Xunit;
 
 namespace FenveLia.TORRIZA.Tests

@@ -1,6 +1,7 @@
 // Stand-in for the unit (the video/audio processor device) that the program remote-controls over TCP.
 // Written from the protocol in 033 (CommandHeader, CommandUtility, RemoteControlTcp). It holds the
-// 36690-word parameter block and ten event memories as plain words and knows nothing of their meaning.
+// 36690-word parameter block and the event memories as plain words; block and memories start as a
+// valid block, every setting a value 032's setters accept (ParameterWalker), as a unit holds them.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -12,7 +13,9 @@ namespace UnitStandIn
     public sealed class UnitServer : IDisposable
     {
         public const int BlockWords = 36690;
-        public const int EventMemories = 10;
+        /// <summary>0 is the default (loaded, not saved); 1-100 the events 032 names (UnitEvent.EventNames,
+        /// EventSavePermission 0..100) and the Event tab loads and saves.</summary>
+        public const int EventMemories = 101;
         private const int HeaderSize = 12;
 
         // Command types as CommandHeader.cs numbers them.
@@ -38,7 +41,9 @@ namespace UnitStandIn
         /// <summary>The unit type code sent in the unit information (1 = TORRIZA).</summary>
         private const ushort UnitTypeCode = 1;
 
-        public short[] Block { get; } = new short[BlockWords];
+        private static readonly short[] StartBlock = ParameterWalker.ValidBlock();
+
+        public short[] Block { get; } = (short[])StartBlock.Clone();
 
         public short[][] Memories { get; } = CreateMemories();
 
@@ -51,7 +56,7 @@ namespace UnitStandIn
             var memories = new short[EventMemories][];
             for (var i = 0; i < EventMemories; i++)
             {
-                memories[i] = new short[BlockWords];
+                memories[i] = (short[])StartBlock.Clone();
             }
             return memories;
         }

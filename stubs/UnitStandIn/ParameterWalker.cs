@@ -1,3 +1,4 @@
+// Part of the unit stand-in (see UnitServer.cs): builds a valid parameter block through 032's setters.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,12 +7,13 @@ using System.Reflection;
 using FenveLia.Processor.Core;
 using FenveLia.Processor.Torriza;
 
-namespace FenveLia.TORRIZA.Tests
+namespace UnitStandIn
 {
     /// <summary>
-    /// Walks every settable property reachable from Parameter.
+    /// Walks every settable property reachable from Parameter (032): the unit stand-in's start block,
+    /// and the tests' walk of the setters.
     /// </summary>
-    internal static class ParameterWalker
+    public static class ParameterWalker
     {
         /// <summary>
         /// Sets each settable property to the first value its setter accepts, each write run through
