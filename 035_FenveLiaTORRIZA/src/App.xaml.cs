@@ -23,7 +23,8 @@ namespace FenveLia.TORRIZA
             var args = (result as Parsed<CommandLineArgs>)?.Value;
             if (args == null || !IPAddress.TryParse(args.Address ?? string.Empty, out _))
             {
-                MessageBox.Show(HelpText.AutoBuild(result).ToString(), "FenveLia.TORRIZA");
+                // The overload with handlers also builds the usage for a parsed result (a bad or missing -a).
+                MessageBox.Show(HelpText.AutoBuild(result, h => h, e => e).ToString(), "FenveLia.TORRIZA");
                 Shutdown(1);
                 return;
             }

@@ -8,6 +8,8 @@ namespace FenveLia.TORRIZA
         public Shell()
         {
             InitializeComponent();
+            // The debugger shows only when the program is started with -d.
+            DebugExpander.Visibility = StartUpArguments.Instance.DebugMode ? Visibility.Visible : Visibility.Collapsed;
             // FACoreModel starts with the dummy shown; it covers the shell until its content is drawn.
             ContentRendered += (sender, e) => FACoreModel.Instance.ShowDummy = Visibility.Collapsed;
         }

@@ -5,10 +5,12 @@ using System.Reactive.Disposables;
 using System.Reactive.Linq;
 using System.Windows;
 using FenveLia.TORRIZA.Core.Constants;
+using FenveLia.TORRIZA.Core.Helpers;
 using FenveLia.TORRIZA.Core.Models.Local;
 using FenveLia.Processor.Core;
 using FenveLia.Processor.Torriza;
 using Prism.Mvvm;
+using Reactive.Bindings.Extensions;
 
 namespace FenveLia.TORRIZA.Core.Models
 {
@@ -139,28 +141,40 @@ namespace FenveLia.TORRIZA.Core.Models
             // A full parameter set from the unit is pushed into the model through Polling.
             this.AllParameterReceived.Subscribe( _ => this.Polling() );
 
-            this.ConnectionLosted = this.ObservableControler.AsDisconnected();
-            // Losing the connection hides the tabs, so no stale values stay editable.
-            this.ConnectionLosted.Subscribe( _ =>
+            // Parameter log (debugger): each word the unit sends and each word the program sends.
+            this.ObservableControler.Control.ParameterChanged += ( sender, e ) => DebugHelper.DebugLog( true, e.Parameter.Key.ToString(), e.Parameter.Value );
+            this.ObservableControler.Control.MultipleParameterReceived += ( sender, e ) =>
             {
-                this.Connected = false;
-                this.Local.Connected = false;
-                this.TabVisibility = Visibility.Collapsed;
-            } );
+                foreach (var value in e.Values) DebugHelper.DebugLog( true, value.Key.ToString(), value.Value );
+            };
+            this.UnitControl.Parameter.CollectionChanged += ( sender, e ) =>
+                DebugHelper.DebugLog( false, e.NewStartingIndex.ToString(), this.UnitControl.Parameter[e.NewStartingIndex] );
+
+            this.ConnectionLosted = this.ObservableControler.AsDisconnected();
+            // Losing the connection hides the tabs, so no stale values stay editable (unless Force
+            // Connect is on).
+            this.ConnectionLosted.Subscribe( _ => this.ShowConnected( this.Local.ForceConnect ) );
 
             this.ConnectionInitialized = this.ObservableControler.AsConnectionInitialized();
             // Tabs appear only once the connection has finished initializing, not when the socket
             // opens.
-            this.ConnectionInitialized.Subscribe( _ => 
-            { 
-                this.Connected = true; 
-                this.Local.Connected = true;
-                this.TabVisibility = Visibility.Visible;
-            } );
+            this.ConnectionInitialized.Subscribe( _ => this.ShowConnected( true ) );
+
+            // Force Connect (debugger): while on, the shell behaves as connected; when switched
+            // off, it follows the real connection again.
+            this.Local.ObserveProperty( m => m.ForceConnect, false ).Subscribe( force =>
+                this.ShowConnected( force || this.ObservableControler.Control.ControlState == ControlState.Connected ) );
 
             // Set last, after every handler is subscribed, so no connection event can arrive
             // before a handler is in place.
             this.ObservableControler.Control.ConnectPermission = true;
+        }
+
+        private void ShowConnected( bool connected )
+        {
+            this.Connected = connected;
+            this.Local.Connected = connected;
+            this.TabVisibility = connected ? Visibility.Visible : Visibility.Collapsed;
         }
 
         /// <summary>
