@@ -36,8 +36,8 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
             // the current pair.
             Content = Observable.CombineLatest(Index, Channel, (index, channel) =>
             {
-                // Channel stays -1 until the first navigation, so Content is null and no model
-                // item is touched before parameters arrive.
+                // Channel is -1 until the first navigation and for a region beyond the line's mux
+                // count, so Content is null (the tile shows nothing) and no model item is touched.
                 if (channel == -1) return null;
                 switch (index)
                 {

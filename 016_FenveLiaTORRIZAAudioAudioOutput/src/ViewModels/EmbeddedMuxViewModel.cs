@@ -38,16 +38,19 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
 
         private void Initialize()
         {
-            // The number of regions to fill follows the selected line's mux count.
+            // The number of groups follows the selected line's mux count. Every region (as many as
+            // the line with the most muxes) is navigated: one beyond the count gets channel -1 and
+            // shows nothing, so no other line's group stays in it.
             var count = SettingModel.Common.Audio.Output.Embeddeds[Index.Value].Muxes.Count;
-            for (var i = 0; i < count; i++)
+            var regions = SettingModel.Common.Audio.Output.Embeddeds.Values.Max(e => e.Muxes.Count);
+            for (var i = 0; i < regions; i++)
             {
                 // Without an injected region manager nothing is navigated and the group regions
                 // stay empty.
                 if (RegionManager == null) continue;
                 var parameters = new NavigationParameters();
                 parameters.Add("index", Index.Value);
-                parameters.Add("channel", i);
+                parameters.Add("channel", i < count ? i : -1);
                 RegionManager.RequestNavigate($"OutputEmb{i}", "EmbeddedMuxItemView", parameters);
             }
         }

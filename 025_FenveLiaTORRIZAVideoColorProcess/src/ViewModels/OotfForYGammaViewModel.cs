@@ -43,24 +43,23 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
 
         #region Constructors
         /// <summary>
-        /// The observables below are built from Index.Value at construction, before OnNavigatedTo
-        /// sets it, so they follow the line that Index holds by default.
+        /// The observables below follow the line that Index holds, which OnNavigatedTo sets.
         /// </summary>
         public OotfForYGammaViewModel()
         {
             // Input OOTF Mode
-            var inputOotfAdjust = this.SettingModel.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter
-                .ObserveProperty(m => m.OotfAdjust, true)
+            var inputOotfAdjust = this.Index.Select(x => this.SettingModel.Individuals[x].Video.ColorProcessor.DynamicRangeConverter
+                .ObserveProperty(m => m.OotfAdjust, true)).Switch()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             // Input OOTF is the HLG entry and output OOTF is the PQ entry, matching the regions
             // filled in Initialize.
-            var inputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Eotf]
-                .ObserveProperty(m => m.Mode, true)
+            var inputOotfMode = this.Index.Select(x => this.CoreModel.Parameter.Setting.Individuals[x].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Eotf]
+                .ObserveProperty(m => m.Mode, true)).Switch()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
-            var outputOotfMode = this.CoreModel.Parameter.Setting.Individuals[this.Index.Value].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Oetf]
-                .ObserveProperty(m => m.Mode, true)
+            var outputOotfMode = this.Index.Select(x => this.CoreModel.Parameter.Setting.Individuals[x].Video.ColorProcessor.DynamicRangeConverter.Ootf[HdrGammaFunction.Oetf]
+                .ObserveProperty(m => m.Mode, true)).Switch()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
             // Input is editable unless OOTF adjust is on and output is already InverseOotf, so
