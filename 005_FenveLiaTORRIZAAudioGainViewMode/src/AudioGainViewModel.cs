@@ -124,7 +124,10 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
 
                     break;
 
-                // GainId.OptC has no case here, so a "selectId" of "4" reaches this throw.
+                // Slot C has no page of its own here, so nothing is navigated, but Id still changes.
+                case GainId.OptC:
+                    break;
+
                 default:
                     throw new ArgumentOutOfRangeException(nameof(index), index, null);
             }
