@@ -170,6 +170,10 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 // button state already shows OptB.
                 break;
 
+            case AudioInputId.OptC:
+                // No page is opened for OptC; neither region changes.
+                break;
+
             default:
                 throw new ArgumentOutOfRangeException(nameof(index), index, null);
             }
@@ -188,8 +192,8 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 case "1": return AudioInputId.Emb2;
                 case "2": return AudioInputId.Aes;
                 case "3": return AudioInputId.OptB;
-                // OptC can be returned here, but Navigate has no case for it and would throw
-                // ArgumentOutOfRangeException.
+                // OptC can be returned here; Navigate opens no page for it and leaves both
+                // regions as they are.
                 case "4": return AudioInputId.OptC;
                 }
             }
