@@ -29,7 +29,9 @@ namespace FenveLia.TORRIZA.Core.Base
                 // the two fixed entries.
                 ColorSpaceNames[arg.NewStartingIndex + 2] = string.Format("User {0:D2}:{1}", arg.NewStartingIndex + 1, arg.NewItems[0].ToString());
             });
-            CurrentHdmiColorSpace = outModel.ObserveProperty(m => m.GamutSelect).Select(val => GetCurrentColorSpace(val)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            CurrentHdmiColorSpace = outModel.ObserveProperty(m => m.GamutSelect)
+                .CombineLatest(StatusModel.Common.DynamicRange.ColorSpaceNames.CollectionChangedAsObservable().Select(_ => 0).StartWith(0), (val, _) => GetCurrentColorSpace(val))
+                .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
         private string GetCurrentColorSpace(HdmiMetadataGamutSelect val)
