@@ -60,8 +60,8 @@ namespace FenveLia.TORRIZA.Core.ExtControls
 		private void UnityTickRender()
 		{
 			// Needs a "MiddleTickGrid" Grid with two columns for horizontal use or two rows for
-			// vertical use. If the grid is missing, or the range is empty, or Initial is below
-			// Minimum, nothing changes.
+			// vertical use. If the grid is missing, or the range is empty, or Initial is outside
+			// Minimum to Maximum, nothing changes.
 			var tickGrid = GetTemplateChild("MiddleTickGrid") as Grid;
 			var dRange = Maximum - Minimum;
 			var dPosition = Initial - Minimum;
@@ -69,7 +69,7 @@ namespace FenveLia.TORRIZA.Core.ExtControls
 			// Initial 0, this gives 50, so the two cells are 50* and 50*.
 			var dPositionStar = dPosition / dRange * 100;
 
-			if (tickGrid != null && dRange > 0 && dPosition >= 0)
+			if (tickGrid != null && dRange > 0 && dPosition >= 0 && dPosition <= dRange)
 			{
 				switch (Orientation)
 				{
