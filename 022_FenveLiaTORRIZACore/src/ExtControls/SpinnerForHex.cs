@@ -371,7 +371,7 @@ namespace FenveLia.TORRIZA.Core.ExtControls
       {
         _textBox.TextChanged += OnTextBoxTextChanged;
         _textBox.PreviewKeyDown += OnTextBoxPreviewKeyDown;
-        _textBox.IsReadOnly = false;
+        _textBox.IsReadOnly = IsReadOnly;
       }
       // Shows the current Value in the new text box. Its TextChanged also syncs _inputValue.
       UpdateText();
