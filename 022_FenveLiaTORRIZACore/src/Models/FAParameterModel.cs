@@ -26,10 +26,16 @@ namespace FenveLia.TORRIZA.Core.Models
         {
             try
             {
-                // Status refreshes before Setting; any exception is swallowed, so a failure in
-                // Status also skips the Setting refresh.
-                Status.Refresh();
-                Setting.Refresh();
+                // Status refreshes before Setting; a failure in Status still lets Setting
+                // refresh, and any exception is swallowed.
+                try
+                {
+                    Status.Refresh();
+                }
+                finally
+                {
+                    Setting.Refresh();
+                }
             }
             catch (System.Exception)
             {
