@@ -20,13 +20,25 @@ namespace FenveLia.TORRIZA.Core.Models
                 RemoteIpAddress = args.Address
             };
 
-            // Polls every 100 ms and passes values through the setters, so a change made inside
+            // Polls every 100 ms and compares with the last seen values, so a change made inside
             // Control raises PropertyChanged for bindings.
+            var lastAddress = Control.RemoteIpAddress;
+            var lastPort = Control.RemotePort;
             Observable.Interval(TimeSpan.FromMilliseconds(100))
                 .Subscribe(_ =>
                 {
-                    IPAddress = Control.RemoteIpAddress;
-                    Port = Control.RemotePort;
+                    var address = Control.RemoteIpAddress;
+                    if (!Equals(lastAddress, address))
+                    {
+                        lastAddress = address;
+                        RaisePropertyChanged(nameof(IPAddress));
+                    }
+                    var port = Control.RemotePort;
+                    if (lastPort != port)
+                    {
+                        lastPort = port;
+                        RaisePropertyChanged(nameof(Port));
+                    }
                 });
 
             // FromEvent attaches to the Control event only while something is subscribed and
