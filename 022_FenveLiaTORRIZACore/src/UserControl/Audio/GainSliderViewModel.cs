@@ -70,7 +70,8 @@ namespace FenveLia.TORRIZA.Core.UserControl.Audio
                     this.Value
                         .CombineLatest(config.MasterProperty, (slave, master) => (int)Math.Round(slave / config.Coef) - master)
                         .Throttle(TimeSpan.FromMilliseconds(200))
-                        .Subscribe(val => config.Callback(val));
+                        .Subscribe(val => config.Callback(val))
+                        .AddTo(this.Disposable);
                 }
 
                 // リセットコマンド
