@@ -47,7 +47,7 @@ namespace FenveLia.TORRIZA.Core.UserControl.Video
                 Value.CombineLatest(config.MasterProperty, (slave, master) => (int)Math.Round(slave / config.Coef) - master ).Throttle(TimeSpan.FromMilliseconds(200)).Subscribe(val =>
                 {
                     config.Callback(val);
-                });
+                }).AddTo(Disposable);
             }
 
             // With no source the slider stays enabled. With a source it starts disabled until the
