@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using FenveLia.TORRIZA.Update.Models;
@@ -114,6 +116,35 @@ namespace FenveLia.TORRIZA.Tests
             var other = WriteImage("other.rbf", "another image");
             Assert.False(await new Fpga2Verify { RemoteAddress = "127.0.0.1", LocalFilePath = other }.Verify(log));
             Assert.Contains("Verify NG", log.Lines);
+        }
+
+        [Fact]
+        public async Task AnUpdateCommandWithNoReplyFails()
+        {
+            // A unit on another loopback address, beside the stand-in: it reads the command, then
+            // closes without a reply, or stays silent past the timeout.
+            var unit = new TcpListener(IPAddress.Parse("127.0.0.2"), UpdateServer.UpdatePort);
+            unit.Start();
+            try
+            {
+                foreach (var silent in new[] { false, true })
+                {
+                    var send = new TcpDataProtocol().SendUpdateAsync("127.0.0.2", "verup fpga2 /home/sftpuser/ramdisk/x.rbf", 1000, null);
+                    using (var client = await unit.AcceptTcpClientAsync())
+                    {
+                        await new StreamReader(client.GetStream()).ReadLineAsync();
+                        if (silent)
+                        {
+                            Assert.Same(send, await Task.WhenAny(send, Task.Delay(10000)));
+                        }
+                    }
+                    Assert.False(await send);
+                }
+            }
+            finally
+            {
+                unit.Stop();
+            }
         }
     }
 }

@@ -84,8 +84,8 @@ namespace FenveLia.TORRIZA.Update.Models
             using (var client = new TcpClient(addr, 8737))
             using (var stream = client.GetStream())
             {
-                // -1 means no read or write timeout, so the timeout parameter does not limit this
-                // wait and a silent device blocks until it closes the connection.
+                // -1 means no read or write timeout on the stream; the reply wait below is limited
+                // by the timeout parameter instead.
                 stream.ReadTimeout = -1;
                 stream.WriteTimeout = -1;
 
@@ -114,7 +114,16 @@ namespace FenveLia.TORRIZA.Update.Models
                         {
                             // Reads once, up to 255 bytes; the reply text is written to the
                             // console only and any reply counts as success.
-                            var bytes = await stream.ReadAsync(buffer, 0, buffer.Length);
+                            var readTask = stream.ReadAsync(buffer, 0, buffer.Length);
+                            if (await Task.WhenAny(readTask, Task.Delay(timeout)) != readTask)
+                            {
+                                throw new TimeoutException();
+                            }
+                            var bytes = await readTask;
+                            if (bytes == 0)
+                            {
+                                throw new System.IO.IOException("返信なし");
+                            }
                             progress?.Report("アップデートコマンド返信受信");
 
                             Console.WriteLine(Encoding.UTF8.GetString(buffer, 0, bytes));
