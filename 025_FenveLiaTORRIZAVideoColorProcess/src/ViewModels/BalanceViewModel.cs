@@ -24,6 +24,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             this.Content = this.Index
                 .CombineLatest(Mode, (index,mode) => (index, mode))
                 .Select(x => new BalanceContentViewModel(this.SettingModel.Individuals[x.index].Video.ColorProcessor.ColorCorrector.ColorCorrector[x.mode]))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
         }
