@@ -23,6 +23,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // content.
             Content = Index
                 .Select(SelectItem)
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }
