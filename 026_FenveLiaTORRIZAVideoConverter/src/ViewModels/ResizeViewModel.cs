@@ -30,6 +30,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             Content = Index.Select(x =>
                         new ResizeContentViewModel(SettingModel.Individuals[x].Video.Converter,
                             StatusModel.Individuals[x].ConverterStatus))
+                    .DisposePreviousValue()
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable)
                 ;
