@@ -94,6 +94,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
 						}
 						
 					})
+				.DisposePreviousValue()
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 		}
