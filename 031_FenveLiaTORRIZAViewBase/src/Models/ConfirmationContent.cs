@@ -10,7 +10,7 @@ namespace FenveLia.TORRIZA.ViewBase.Models
         private NavigationParameters _navigationParameters;
         public NavigationParameters NavigationParameters
         {
-            get { return _navigationParameters ?? new NavigationParameters(); }
+            get { return _navigationParameters ?? (_navigationParameters = new NavigationParameters()); }
             set { _navigationParameters = value; }
         }
         public string ModuleName { get; set; }
