@@ -18,7 +18,7 @@ namespace FenveLia.TORRIZA.ViewBase.Models
         public InteractionRequest<Notification> Request { get; } = new InteractionRequest<Notification>();
         public IReactiveProperty<bool> IsOpen { get; } = new ReactivePropertySlim<bool>(mode: ReactivePropertyMode.Default | ReactivePropertyMode.DistinctUntilChanged);
         /// <summary>
-        /// Casts content to NotificationContent when the command runs; see the subscription below.
+        /// Only a NotificationContent is recorded as the opened window and takes the selectId; see the subscription below.
         /// </summary>
         public PopupWindowController(NotificationWithoutPreventerContent content) : this(content.ModuleName, content.Title, _ => { }, content)
         {
@@ -37,9 +37,8 @@ namespace FenveLia.TORRIZA.ViewBase.Models
         {
             Command.Subscribe(async _ =>
             {
-                // Content is cast to NotificationContent, so running the command with either of
-                // the other content types throws InvalidCastException.
-                FACoreModel.Instance.OpendWindowName = ((NotificationContent)content).ViewName;
+                // Only a NotificationContent window is recorded as the opened one; the other content types leave it null.
+                FACoreModel.Instance.OpendWindowName = (content as NotificationContent)?.ViewName;
                 FACoreModel.Instance.ShowDummy = Visibility.Visible;
                 // The module must be loaded before the window opens, so that the view named by
                 // ViewName can be resolved for navigation.
@@ -49,7 +48,7 @@ namespace FenveLia.TORRIZA.ViewBase.Models
 
                 // The command parameter becomes the "selectId" navigation parameter; a null
                 // parameter leaves the existing parameters unchanged.
-                if (_ != null)
+                if (_ != null && content is NotificationContent)
                 {
                     if (((NotificationContent)content).NavigationParameters["selectId"] == null)
                     {
