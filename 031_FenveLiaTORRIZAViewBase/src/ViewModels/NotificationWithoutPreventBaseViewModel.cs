@@ -10,9 +10,8 @@ namespace FenveLia.TORRIZA.ViewBase.ViewModels
     {
         protected override void Initialize(object p)
         {
-            // This reads NotificationContent, so NotificationWithoutPreventerContent is not
-            // navigated here.
-            var content = Notification.Content as NotificationContent;
+            // This reads NotificationWithoutPreventerContent and navigates to its view.
+            var content = Notification.Content as NotificationWithoutPreventerContent;
             if (content != null)
             {
                 ViewName.Value = content.ViewName;
