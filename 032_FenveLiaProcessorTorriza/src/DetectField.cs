@@ -15,14 +15,16 @@ namespace FenveLia.Processor.Torriza
 
 		//-- get detect fields for both processors
 		public unsafe IReadOnlyList<ushort> DetectFields {
-			// The list is built once on first access, but it copies the values at that moment, so
-			// later hardware changes never show up in it.
+			// The list is built on first access and rebuilt whenever the hardware values
+			// differ from the cached copy.
 			get {
-				if (detectField == null) {            // Not initialized yet
+				// Each entry is clipped to 0 or 1, one per processor.
+				ushort field1 = (ushort)Helper.Clip(stat->detect_field_1, 0, 1, 1);
+				ushort field2 = (ushort)Helper.Clip(stat->detect_field_2, 0, 1, 1);
+				if (detectField == null || detectField[0] != field1 || detectField[1] != field2) {            // Not initialized yet or changed
 					List<ushort> fields = new List<ushort>();
-					// Each entry is clipped to 0 or 1, one per processor.
-					fields.Add((ushort)Helper.Clip(stat->detect_field_1, 0, 1, 1));
-					fields.Add((ushort)Helper.Clip(stat->detect_field_2, 0, 1, 1));
+					fields.Add(field1);
+					fields.Add(field2);
 					detectField = new ReadOnlyCollection<ushort>(fields);
 				}
 				return detectField;
