@@ -477,7 +477,7 @@ namespace FenveLia.Processor.Core
                     if (_socket.Connected)
                     {
                         _socket.Shutdown(SocketShutdown.Both);
-                        _socket.Close(SocketTimeout);
+                        _socket.Close((SocketTimeout + 999) / 1000);
                         LocalEndPoint = null;
                     }
                     // ConnectionLost is raised only after a UnitConnected (see OnConnectionLost).
