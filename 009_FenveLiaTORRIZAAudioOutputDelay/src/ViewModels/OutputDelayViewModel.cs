@@ -102,6 +102,9 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
                     }
 
                     break;
+                // No page is opened for OptC; the region stays as it is.
+                case OutputDelayId.OptC:
+                    break;
                 // Any id without a case here throws.
                 default:
                     throw new ArgumentOutOfRangeException(nameof(index), index, null);

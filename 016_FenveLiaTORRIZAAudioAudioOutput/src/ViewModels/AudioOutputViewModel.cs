@@ -89,6 +89,9 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                         RegionManager.RequestNavigate("ContentRegion", "MadiOutputView");
                     }
                     break;
+                case AudioOutputId.OptC:
+                    // No page is opened for OptC; the content region stays as it is.
+                    break;
                 default:
                     // Any ID not listed above throws instead of leaving the content region
                     // unchanged.

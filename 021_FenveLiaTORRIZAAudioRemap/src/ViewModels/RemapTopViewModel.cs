@@ -120,6 +120,9 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
                             new NavigationParameters { { "category", RemapViewId.Dante } });
                     }
                     break;
+                case RemapTopId.OptC:
+                    // No page is opened for OptC; the content region stays as it is.
+                    break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(index), index, null);
             }
