@@ -8,8 +8,7 @@ namespace FenveLia.TORRIZA.ViewBase.Models
         private NavigationParameters _navigationParameters;
         public NavigationParameters NavigationParameters
         {
-            // Unlike the other content types, the created collection is stored, so entries added
-            // through this getter are kept.
+            // The created collection is stored, so entries added through this getter are kept.
             get { return _navigationParameters ?? (_navigationParameters = new NavigationParameters()); }
             set { _navigationParameters = value; }
         }

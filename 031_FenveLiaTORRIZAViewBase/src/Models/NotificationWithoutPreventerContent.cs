@@ -8,9 +8,7 @@ namespace FenveLia.TORRIZA.ViewBase.Models
         private NavigationParameters _navigationParameters;
         public NavigationParameters NavigationParameters
         {
-            // When no parameters were set, each read returns a new empty instance, so entries
-            // added to the result are not kept.
-            get { return _navigationParameters ?? new NavigationParameters(); }
+            get { return _navigationParameters ?? (_navigationParameters = new NavigationParameters()); }
             set { _navigationParameters = value; }
         }
         public string ModuleName { get; set; }
