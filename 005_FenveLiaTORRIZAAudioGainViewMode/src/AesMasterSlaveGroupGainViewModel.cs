@@ -35,7 +35,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                     // pipeline.
                     default:                        throw new ArgumentOutOfRangeException(nameof(x), x, null);                    
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             SlaveContent = Index.Select(m =>
             {
@@ -48,7 +48,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                     case GainIndex.Embedded2:       return default(GroupGainContentViewModel);
                     default:                        throw new ArgumentOutOfRangeException(nameof(m), m, null);
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var ioTerminals = SettingModel.Common.Audio.Input;
 

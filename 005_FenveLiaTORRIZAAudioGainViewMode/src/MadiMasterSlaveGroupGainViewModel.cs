@@ -41,7 +41,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                     // inside the pipeline.
                     default:                        throw new ArgumentOutOfRangeException(nameof(x), x, null);
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             Content = Index.CombineLatest(madi1, madi2, (x, g1, g2) =>
             {
@@ -51,7 +51,7 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                     case MadiGainGroupId.Ch17to32:  return new MasterSlaveGroupGainContentViewModel(g2);
                     default:                        throw new ArgumentOutOfRangeException(nameof(x), x, null);
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }            
             
         public IRegionManager RegionManager { get; set; }

@@ -33,12 +33,12 @@ namespace FenveLia.TORRIZA.Audio.Gain.ViewModels
                 }
             }).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
-            Content = group.Select(g => new MasterSlaveGroupGainContentViewModel(g)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            SlaveContent = group.Select(g => new GroupGainContentViewModel(g)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            Content = group.Select(g => new MasterSlaveGroupGainContentViewModel(g)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            SlaveContent = group.Select(g => new GroupGainContentViewModel(g)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             var second = Index.Select(x => x == GainIndex.Embedded1A ? setting.Embedded1B : default(GainGroupModel));
-            SecondContent = second.Select(g => g == null ? null : new MasterSlaveGroupGainContentViewModel(g)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
-            SecondSlaveContent = second.Select(g => g == null ? null : new GroupGainContentViewModel(g)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            SecondContent = second.Select(g => g == null ? null : new MasterSlaveGroupGainContentViewModel(g)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            SecondSlaveContent = second.Select(g => g == null ? null : new GroupGainContentViewModel(g)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 
         public IReadOnlyReactiveProperty<MasterSlaveGroupGainContentViewModel> Content { get; }

@@ -21,6 +21,7 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
             // Every index change builds a new content view model for the SlotE port at that index.
             Content = Index
                 .Select(index => (index != -1) ? new GpiInOutContentViewModel(model, events, index) : null)
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

@@ -46,6 +46,7 @@ namespace FenveLia.TORRIZA.Gpi.ViewModels
                             throw new ArgumentOutOfRangeException(nameof(slot), slot, null);
                     }
                 })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

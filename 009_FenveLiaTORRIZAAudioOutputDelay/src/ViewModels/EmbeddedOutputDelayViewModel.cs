@@ -24,7 +24,7 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
         public EmbeddedOutputDelayViewModel()
         {
             // A new content view model is created for each category value, and the one it replaces
-            // is not disposed here.
+            // is disposed.
             this.Content = this.Category.Select(val =>
             {
                 var delayModel = this.SettingModel.Common.Audio.OutputDelay;
@@ -53,7 +53,7 @@ namespace FenveLia.TORRIZA.Audio.OutputDelay.ViewModels
 
                 // Any category other than the two embedded ones leaves the region empty.
                 return null;
-            }).ToReadOnlyReactivePropertySlim().AddTo(this.Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(this.Disposable);
         }
 
         public void OnNavigatedTo(NavigationContext navigationContext)

@@ -22,12 +22,14 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
                 new TerminalIOContentViewModel(x == AudioCategory.OptAes
                     ? SettingModel.Common.Audio.Input.Option.Aes.Terminals
                     : SettingModel.Common.Audio.Input.Aes.Terminals))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             HysteresisContent = Category.Select(x =>
                 new HysteresisContentViewModel(x == AudioCategory.OptAes
                     ? SettingModel.Common.Audio.Input.Option.Aes.Hysteresises
                     : SettingModel.Common.Audio.Input.Aes.Hysteresises))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             var isSlotCAes = StatusModel.Common.UnitStatus.ObserveProperty(m => m.SlotCOption)

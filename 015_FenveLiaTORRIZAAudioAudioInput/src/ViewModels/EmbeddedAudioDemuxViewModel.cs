@@ -171,8 +171,8 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
 
         public EmbeddedAudioDemuxViewModel()
         {
-            // A new content view model is built for each line value; the previous one is not
-            // disposed here, and a null Index gives null content.
+            // A new content view model is built for each line value; the previous one is
+            // disposed, and a null Index gives null content.
             this.Content = this.Index
                                .Select(x =>
                                        {
@@ -185,6 +185,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
 
                                            return null;
                                        })
+                               .DisposePreviousValue()
                                .ToReadOnlyReactivePropertySlim()
                                .AddTo(this.Disposable);
         }

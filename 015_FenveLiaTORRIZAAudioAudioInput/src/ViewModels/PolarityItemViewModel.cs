@@ -21,7 +21,7 @@ namespace FenveLia.TORRIZA.Audio.AudioInput.ViewModels
         /// </summary>
         public PolarityItemViewModel()
         {
-            Content = Index.Select(i => new PolarityItemContentViewModel(i)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+            Content = Index.Select(i => new PolarityItemContentViewModel(i)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
         #endregion
 

@@ -51,6 +51,7 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
                         throw new ArgumentOutOfRangeException(nameof(index), index, null);
                 }
             })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

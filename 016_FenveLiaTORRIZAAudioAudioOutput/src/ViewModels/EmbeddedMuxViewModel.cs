@@ -30,6 +30,7 @@ namespace FenveLia.TORRIZA.Audio.AudioOutput.ViewModels
             // A new content view model is built for each line the screen switches to.
             Content = Index
                 .Select(val => new EmbeddedMuxContentViewModel(SettingModel.Individuals[val].Ancillary.VerticalMux))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

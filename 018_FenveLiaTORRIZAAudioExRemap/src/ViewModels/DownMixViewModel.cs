@@ -18,8 +18,9 @@ namespace FenveLia.TORRIZA.Audio.ExRemap.ViewModels
     {
       var model = this.SettingModel.Common.Audio.ExtRemap.Downmixs;
       // Each new id builds a fresh content view model for that downmix entry. The previous one is
-      // not disposed here.
+      // disposed.
       Content = Index.Select( i =>  i != -1 ? new DownMixContentViewModel(model[i], base.SettingModel.Common.Audio.Source) : null )
+                     .DisposePreviousValue()
                      .ToReadOnlyReactivePropertySlim().AddTo( this.Disposable );
     }
 

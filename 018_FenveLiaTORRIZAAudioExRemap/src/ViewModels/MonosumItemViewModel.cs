@@ -26,6 +26,7 @@ namespace FenveLia.TORRIZA.Audio.ExRemap.ViewModels
                                ? new MonosumItemContentViewModel(
                                       model[i], SettingModel.Common.Audio.Source, i)
                                : null)
+                           .DisposePreviousValue()
                            .ToReadOnlyReactivePropertySlim()
                            .AddTo(Disposable);
         }

@@ -20,6 +20,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
     {
       // Each line change builds a new content view model for that line's B39 status.
       Content = Index.Select(val => new AribB39StatusContentViewModel(StatusModel.Individuals[val].AncillaryStatus.InputB39))
+                     .DisposePreviousValue()
                      .ToReadOnlyReactivePropertySlim()
                      .AddTo(Disposable);
     }

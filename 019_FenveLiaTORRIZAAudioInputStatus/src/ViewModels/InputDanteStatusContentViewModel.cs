@@ -22,6 +22,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
       var outputs =
         Enumerable.Range(0, 4)
                   .Select(x => GroupIndex.Select(val => new StatusContentViewModel(statusModel.Group[val * 4 + x]))
+                                         .DisposePreviousValue()
                                          .ToReadOnlyReactivePropertySlim()
                                          .AddTo(Disposable));
       // The query is lazy; AddRange runs it here, once, creating exactly four slots.

@@ -63,6 +63,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
                                     return new StatusContentViewModel(Model.Embedded1[0].Group[x]);
                             }
                         })
+                        .DisposePreviousValue()
                         .ToReadOnlyReactivePropertySlim().AddTo(Disposable))
                 .ToList();
             Content.AddRange(result);

@@ -23,6 +23,7 @@ namespace FenveLia.TORRIZA.Audio.InputStatus.ViewModels
       var outputs =
         Enumerable.Range(0, 4)
                   .Select(x => GroupIndex.Select(val => new StatusContentViewModel(statusModel.Group[val*4 + x]))
+                                         .DisposePreviousValue()
                                          .ToReadOnlyReactivePropertySlim()
                                          .AddTo(Disposable));
       // AddRange runs the lazy query once, producing four slots.

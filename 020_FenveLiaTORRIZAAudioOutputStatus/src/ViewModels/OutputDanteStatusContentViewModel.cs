@@ -26,7 +26,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 				System.Console.WriteLine($"{val * 4 +x} :");
 				System.Console.WriteLine($"{dante.Group[val * 4 + x].Status}");
 				return new StatusContentViewModel(dante.Group[val * 4 + x]);
-			}).ToReadOnlyReactivePropertySlim().AddTo(Disposable));
+			}).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable));
 			Content.AddRange(contents);
 		}
 

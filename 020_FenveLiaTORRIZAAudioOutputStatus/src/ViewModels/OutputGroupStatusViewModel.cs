@@ -106,7 +106,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 						default:
 							return new StatusContentViewModel(Model.Embedded1[0].Group[x]);
 					}
-				}).ToReadOnlyReactivePropertySlim().AddTo(Disposable));
+				}).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable));
 
 			Content.AddRange(contents);
 		}

@@ -19,7 +19,7 @@ namespace FenveLia.TORRIZA.Audio.OutputStatus.ViewModels
 			var madi = StatusModel.Common.AudioStatus.Output.OptMadi;
 			// Four consecutive MADI groups per page: id 3 shows groups 12 to 15, so ids 0 to 15
 			// cover 64 groups.
-			var contents = Enumerable.Range(0, 4).Select(x => GroupIndex.Select(val => new StatusContentViewModel(madi.Group[val * 4 + x])).ToReadOnlyReactivePropertySlim().AddTo(Disposable));
+			var contents = Enumerable.Range(0, 4).Select(x => GroupIndex.Select(val => new StatusContentViewModel(madi.Group[val * 4 + x])).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable));
 			Content.AddRange(contents);
 		}
 

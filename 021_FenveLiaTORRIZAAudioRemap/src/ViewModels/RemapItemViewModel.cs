@@ -68,7 +68,7 @@ namespace FenveLia.TORRIZA.Audio.Remap.ViewModels
                         // An unknown path id throws here instead of showing an empty page.
                         throw new ArgumentOutOfRangeException("id", id, null);
                 }
-            }).ToReadOnlyReactivePropertySlim(null).AddTo(Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim(null).AddTo(Disposable);
         }
 
         private int CalcIndex(int index)

@@ -35,6 +35,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                             SettingModel.Individuals[x].Video.ProcessorSource,
                             SettingModel);
                 })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
                 
             SelectView = Index

@@ -67,6 +67,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
             // HorizontalMux settings.
             Content = Index
                 .Select(x => { return new HorizontalMuxContentViewModel(SettingModel.Individuals[x].Ancillary.HorizontalMux); })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

@@ -131,6 +131,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
             // time code status.
             Content = Index
                 .Select(x => new InputTimeCodeStatusContentViewModel(StatusModel.Individuals[x].AncillaryStatus.InputTimeCode, StatusModel.Common.LtcStatus))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             // True only when slot D reports FileMedia; any other option, including the initial

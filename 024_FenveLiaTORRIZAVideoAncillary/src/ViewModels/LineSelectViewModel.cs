@@ -24,6 +24,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                                             ? new LineSelectContentViewModel(
                                                 SettingModel.Individuals[x.Value].Ancillary.VerticalMux)
                                             : null)
+                           .DisposePreviousValue()
                            .ToReadOnlyReactivePropertySlim()
                            .AddTo(Disposable);
         }

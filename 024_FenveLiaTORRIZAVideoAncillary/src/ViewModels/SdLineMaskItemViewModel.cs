@@ -28,6 +28,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                                                                ? new SdLineMaskItemContentViewModel(
                                                                    model[index].Ancillary.SdAncillary.Masks[line])
                                                                : null)
+                           .DisposePreviousValue()
                            .ToReadOnlyReactivePropertySlim()
                            .AddTo(Disposable);
         }

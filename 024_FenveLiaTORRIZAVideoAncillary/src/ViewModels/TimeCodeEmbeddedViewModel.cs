@@ -29,6 +29,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                             new TimeCodeEmbeddedContentViewModel(
                                 model[x].Ancillary.HorizontalMux.TimeCode)
                         )
+                        .DisposePreviousValue()
                         .ToReadOnlyReactivePropertySlim()
                         .AddTo(Disposable);
             }

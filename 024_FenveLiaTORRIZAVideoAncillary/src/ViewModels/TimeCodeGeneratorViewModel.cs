@@ -39,6 +39,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                                     StatusModel.Common.UnitStatus
                                 )
                     )
+                    .DisposePreviousValue()
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
 

@@ -37,6 +37,7 @@ namespace FenveLia.TORRIZA.Video.Ancillary.ViewModels
                     .Select(x =>
                         new VerticalMuxContentViewModel(SettingModel.Individuals[x].Ancillary.VerticalMux)
                     )
+                    .DisposePreviousValue()
                     .ToReadOnlyReactivePropertySlim()
                     .AddTo(Disposable);
         }

@@ -60,6 +60,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // colour processor settings. It stays null until the first line arrives.
             this.Content = this.Index
                 .Select(x => new ColorProcBlockDiagramContentViewModel(this.SettingModel.Individuals[x].Video.ColorProcessor))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim<ColorProcBlockDiagramContentViewModel?>()
                 .AddTo(base.Disposable);
 

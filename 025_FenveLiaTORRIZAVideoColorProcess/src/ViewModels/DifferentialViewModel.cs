@@ -109,6 +109,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             this.Content = this.Index
                 .Select(x => new DifferentialContentViewModel(
                     SettingModel.Individuals[x].Video.ColorProcessor.ColorCorrector.ColorCorrector[ColorCorrectionMode.Differential]))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

@@ -44,7 +44,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 {
                     return null;
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
 
 
             // The pop-up controllers are rebuilt when Index changes, and each reads Index.Value at

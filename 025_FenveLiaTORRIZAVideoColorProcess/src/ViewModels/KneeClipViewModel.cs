@@ -27,6 +27,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // Content is rebuilt each time Index changes, so every processor line gets a new
             // content view model over that line's knee settings.
             this.Content = this.Index.Select(x => new KneeClipContentViewModel(this.SettingModel.Individuals[x].Video.ColorProcessor.Knee))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
 

@@ -27,7 +27,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             Content = Index
                 .Select(item => new LoadEventContentViewModel(
                     props: SettingModel.Individuals[item].Video.EventLoad.Loads,
-                    eventModel: SettingModel.Event)).ToReadOnlyReactivePropertySlim().AddTo(Disposable);
+                    eventModel: SettingModel.Event)).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // The popup carries the current line as its "id" parameter, so the edit view opens on
             // the same line as this screen.

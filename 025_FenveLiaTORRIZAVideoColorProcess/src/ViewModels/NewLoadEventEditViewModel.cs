@@ -21,6 +21,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 .Select(val => new NewLoadEventEditContentViewModel(
                     model: SettingModel.Individuals[val].Video.EventLoad,
                     names: SettingModel.Event.EventNames))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

@@ -56,6 +56,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                             this.CoreModel.Parameter.Setting.Individuals[index].Video.ColorProcessor.DynamicRangeConverter,
                             gamma);
                     })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(this.Disposable);
         }

@@ -38,7 +38,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 {
                     return null;
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
         }
 
         public IReadOnlyReactiveProperty<OotfSystemGammaContentViewModel> Content { get; }

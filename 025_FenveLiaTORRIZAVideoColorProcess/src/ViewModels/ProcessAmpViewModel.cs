@@ -33,7 +33,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             this.OrderContent = Index.CombineLatest(Order, (index, order) =>
             {
                 return new ProcessAmpOrderContentViewModel(base.CoreModel.Parameter.Setting.Individuals[index].Video.ColorProcessor.ProcessAmp.Amp[order]);
-            }).ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
 
             this.ProcessAmpHeader = this.Order.Select(value => "Video Process Amplifier (" + value.GetEnumAlias() + ")")
                 .ToReadOnlyReactivePropertySlim()

@@ -41,7 +41,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
                 {
                     return null;
                 }
-            }).ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
+            }).DisposePreviousValue().ToReadOnlyReactivePropertySlim().AddTo(base.Disposable);
         }
 
         public IReadOnlyReactiveProperty<SonySdrDetailContentViewModel> Content { get; }

@@ -30,6 +30,7 @@ namespace FenveLia.TORRIZA.Video.ColorProcessor.ViewModels
             // again emits nothing and keeps the current content.
             Content = Index
                 .Select(SelectItem)
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
             {

@@ -47,6 +47,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                     new ConverterBlockDiagramContentViewModel(
                         SettingModel.Individuals[x].Video.Converter,
                         StatusModel.Individuals[x].ConverterStatus.Delay))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 

@@ -24,6 +24,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // settings, the common unit settings and that line's processor status.
             Content = Index
                 .Select(x => new DelayContentViewModel(SettingModel.Individuals[x].Video.Converter, SettingModel.Common.Unit, StatusModel.Individuals[x].ProcessorStatus))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

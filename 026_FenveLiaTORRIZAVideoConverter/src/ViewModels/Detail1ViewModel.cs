@@ -41,6 +41,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
             // Index is not nullable, so a content view model is built at once for the default enum
             // value, before any navigation.
             Content = Index.Select(x => new Detail1ContentViewModel(this.SettingModel.Individuals[x].Video.Converter))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 

@@ -150,6 +150,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 x.HasValue ? 
                 new Detail2NrConvertContentViewModel(this.SettingModel.Individuals[x.Value].Video.Converter
                     ,StatusModel.Common.UnitStatus,x.Value) : null)
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
         }
 

@@ -58,6 +58,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                         return (FormatConvertSettingContentViewModel) null;
                     }
                 })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 
@@ -73,6 +74,7 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                         return (FormatConvertStatusContentViewModel) null;
                     }
                 })
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
 

@@ -78,6 +78,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels
 					}
 					return new GamutSettingItemContentViewModel(g);
 				})
+				.DisposePreviousValue()
 				.ToReadOnlyReactivePropertySlim()
 				.AddTo(Disposable);
 		}

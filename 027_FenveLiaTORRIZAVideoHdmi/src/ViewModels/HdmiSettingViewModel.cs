@@ -36,6 +36,7 @@ namespace FenveLia.TORRIZA.Video.Hdmi.ViewModels {
             // status.
             Content = Id.Select(val => val == SelectId.Input ? new HdmiSettingContentViewModel(SettingModel.Common.Video.InputHdmi, sts.Input[InTerminal.Hdmi], sts.InHdmi)
                                                              : new HdmiSettingContentViewModel(SettingModel.Common.Video.OutputHdmi, sts.Output[OutTerminal.Hdmi], sts.OutHdmi))
+                            .DisposePreviousValue()
                             .ToReadOnlyReactivePropertySlim().AddTo(Disposable);
 
             // The RGB range row is shown only for the input side.

@@ -29,6 +29,7 @@ namespace FenveLia.TORRIZA.Video.Synchronizer.ViewModels
                 this.SettingModel.Individuals[x].Ancillary.VerticalDemux.UserPacket,
                 this.StatusModel.Individuals[x].AncillaryStatus.Information,
                 this.StatusModel.Individuals[x].ProcessorStatus.Format))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }

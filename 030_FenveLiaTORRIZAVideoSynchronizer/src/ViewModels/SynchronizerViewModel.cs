@@ -23,6 +23,7 @@ namespace FenveLia.TORRIZA.Video.Synchronizer.ViewModels
             this.Content = Index.Select(x => new SynchronizerContentViewModel(
                 this.SettingModel.Individuals[x].Video.Synchronizer,
                 this.StatusModel.Individuals[x].SynchronizerStatus.Delay))
+                .DisposePreviousValue()
                 .ToReadOnlyReactivePropertySlim()
                 .AddTo(Disposable);
         }
