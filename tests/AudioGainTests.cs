@@ -3,8 +3,8 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The settings behind the gain pop-ups (folder 005): a group's unity buttons and its master
-    /// mute, written through the 022 gain models to the unit.
+    /// The settings behind the gain pop-ups (folder FenveLia.TORRIZA.Audio.Gain): a group's unity buttons and its master
+    /// mute, written through the FenveLia.TORRIZA.Core gain models to the unit.
     /// </summary>
     public class AudioGainTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The status behind the audio input status and output status pop-ups (folders 019, 020): each
+    /// The status behind the audio input status and output status pop-ups (folders FenveLia.TORRIZA.Audio.InputStatus, FenveLia.TORRIZA.Audio.OutputStatus): each
     /// group model reads its own channels' words, and a phase count reset reaches the unit.
     /// </summary>
     public class AudioInputOutputStatusTests

@@ -6,8 +6,8 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The settings behind the audio input, audio output and input delay pop-ups (folders 015, 016
-    /// and 043), each written through its 022 model to the unit.
+    /// The settings behind the audio input, audio output and input delay pop-ups (folders FenveLia.TORRIZA.Audio.AudioInput, FenveLia.TORRIZA.Audio.AudioOutput
+    /// and FenveLia.TORRIZA.Audio.InputDelay), each written through its FenveLia.TORRIZA.Core model to the unit.
     /// </summary>
     public class AudioInputOutputTests
     {

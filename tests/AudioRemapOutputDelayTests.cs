@@ -7,7 +7,7 @@ namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
     /// The settings behind the output mapping, other output mapping and output delay pop-ups
-    /// (folders 021, 018 and 009), each written through its 022 model to the unit, and the delay
+    /// (folders FenveLia.TORRIZA.Audio.Remap, FenveLia.TORRIZA.Audio.ExRemap and FenveLia.TORRIZA.Audio.OutputDelay), each written through its FenveLia.TORRIZA.Core model to the unit, and the delay
     /// and Dolby E status the output delay pages show.
     /// </summary>
     public class AudioRemapOutputDelayTests

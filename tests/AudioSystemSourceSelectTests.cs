@@ -6,8 +6,8 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The settings behind the Audio tab's pop-ups of folders 011, 017, 041 and 042: audio system,
-    /// source select, sampling rate convert and HDMI group select, each written through its 022
+    /// The settings behind the Audio tab's pop-ups of folders FenveLia.TORRIZA.Audio.AudioSystem, FenveLia.TORRIZA.Audio.AudioSourceSelect, FenveLia.TORRIZA.Audio.SampleRateConvert and FenveLia.TORRIZA.Audio.HdmiGroupSelect: audio system,
+    /// source select, sampling rate convert and HDMI group select, each written through its FenveLia.TORRIZA.Core
     /// model to the unit.
     /// </summary>
     public class AudioSystemSourceSelectTests

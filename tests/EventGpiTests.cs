@@ -6,7 +6,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The Event tab (001) and the GPI tab (007) through the 022 models they bind: the start-up
+    /// The Event tab (FenveLia.TORRIZA.Event) and the GPI tab (FenveLia.TORRIZA.Gpi) through the FenveLia.TORRIZA.Core models they bind: the start-up
     /// event and the event triggers per line, and the GPI cards of slots B, C and E.
     /// </summary>
     public class EventGpiTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The model layer of 022 over the unit stand-in, joined as FACoreModel joins it: a UnitControl
+    /// The model layer of FenveLia.TORRIZA.Core over the unit stand-in, joined as FACoreModel joins it: a UnitControl
     /// on the connection, FAParameterModel over its Parameter, and a refresh of every model when the
     /// unit's block or a word arrives.
     /// </summary>

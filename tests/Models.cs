@@ -8,7 +8,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The model layer of 022 over the unit stand-in, joined as FACoreModel joins it: a UnitControl
+    /// The model layer of FenveLia.TORRIZA.Core over the unit stand-in, joined as FACoreModel joins it: a UnitControl
     /// on the connection, FAParameterModel over its Parameter, and a refresh of every model when the
     /// unit's block or a word arrives.
     /// </summary>
@@ -37,7 +37,7 @@ namespace FenveLia.TORRIZA.Tests
             Assert.True(refreshed.Wait(15000), "the unit's block did not arrive");
         }
 
-        /// <summary>The word that makes the 032 reading hold, found by marking one word at a time.</summary>
+        /// <summary>The word that makes the FenveLia.Processor.Torriza reading hold, found by marking one word at a time.</summary>
         public int WordOf(Func<bool> reads, short mark = 2)
         {
             var block = UnitControl.Parameter;

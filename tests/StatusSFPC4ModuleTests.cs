@@ -4,7 +4,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The status behind the Status tab's SFPC4 module pop-up (folders 010, 004): an SFP module's
+    /// The status behind the Status tab's SFPC4 module pop-up (folders FenveLia.TORRIZA.Status, FenveLia.TORRIZA.SFPC4ModuleStatus): an SFP module's
     /// A/D readings in their units, judged against the module's thresholds.
     /// </summary>
     public class StatusSFPC4ModuleTests

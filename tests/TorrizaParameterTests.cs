@@ -15,7 +15,7 @@ namespace FenveLia.TORRIZA.Tests
 {
     public class TorrizaParameterTests
     {
-        // Word numbers of the layout in 032 TorrizaStructs.cs.
+        // Word numbers of the layout in FenveLia.Processor.Torriza TorrizaStructs.cs.
         private const int UnitNameWord = 27, FsNamesWord = 35;
         private const int Sync1HPhaseWord = 4218, AesGainCh1Word = 8784;
 

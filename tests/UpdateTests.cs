@@ -13,7 +13,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The MD5 of a chosen file (023 Md5Calculator).
+    /// The MD5 of a chosen file (FenveLia.TORRIZA.Update Md5Calculator).
     /// </summary>
     public class Md5CalculatorTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The colour processor (025) and its source (040) through the 022 models their views rest on.
+    /// The colour processor (FenveLia.TORRIZA.Video.ColorProcessor) and its source (FenveLia.TORRIZA.Video.ColorProcessorSource) through the FenveLia.TORRIZA.Core models their views rest on.
     /// </summary>
     public class VideoColorProcessTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The converter models (026) over the unit stand-in.
+    /// The converter models (FenveLia.TORRIZA.Video.Converter) over the unit stand-in.
     /// </summary>
     public class VideoConverterTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The HDMI setting and metadata models (027) over the unit stand-in.
+    /// The HDMI setting and metadata models (FenveLia.TORRIZA.Video.Hdmi) over the unit stand-in.
     /// </summary>
     public class VideoHdmiTests
     {

@@ -7,8 +7,8 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The settings behind the Video tab's pop-ups (folders 008, 028, 036-038): input select, output
-    /// select, bypass, reference and LTC output, each written through its 022 model to the unit.
+    /// The settings behind the Video tab's pop-ups (folders FenveLia.TORRIZA.Video.SourceSelect, FenveLia.TORRIZA.Video.OutputSelect, FenveLia.TORRIZA.Video.BypassSelect, FenveLia.TORRIZA.Video.ReferenceSource, FenveLia.TORRIZA.Video.LtcOutput): input select, output
+    /// select, bypass, reference and LTC output, each written through its FenveLia.TORRIZA.Core model to the unit.
     /// </summary>
     public class VideoSelectTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The models under the synchronizer (030), ancillary (024) and ancillary status (039) screens,
+    /// The models under the synchronizer (FenveLia.TORRIZA.Video.Synchronizer), ancillary (FenveLia.TORRIZA.Video.Ancillary) and ancillary status (FenveLia.TORRIZA.Video.AncillaryStatus) screens,
     /// over the unit stand-in.
     /// </summary>
     public class VideoSynchronizerAncillaryTests

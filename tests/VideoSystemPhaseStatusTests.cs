@@ -6,7 +6,7 @@ using Xunit;
 namespace FenveLia.TORRIZA.Tests
 {
     /// <summary>
-    /// The models behind the timing setting (014) and the video status detail pop-ups (029).
+    /// The models behind the timing setting (FenveLia.TORRIZA.Video.SystemPhase) and the video status detail pop-ups (FenveLia.TORRIZA.Video.Status).
     /// </summary>
     public class VideoSystemPhaseStatusTests
     {

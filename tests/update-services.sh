@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# The unit's FTP and SSH services (023 Fpga2Update, Fpga2Verify) on this machine, for the tests: Debian's
+# The unit's FTP and SSH services (FenveLia.TORRIZA.Update Fpga2Update, Fpga2Verify) on this machine, for the tests: Debian's
 # vsftpd and openssh-server on 127.0.0.1 only, with the user and password the code uses and a home
 # holding ramdisk/ and sdfat/. Idempotent; run as root with no input. The tests call it once a run.
 set -euo pipefail

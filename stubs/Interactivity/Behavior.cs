@@ -1,5 +1,5 @@
 // Stand-in for System.Windows.Interactivity's Behavior and Behavior<T>: written from this code's behaviors
-// (022 Behaviors).
+// (FenveLia.TORRIZA.Core Behaviors).
 using System.Windows;
 
 namespace System.Windows.Interactivity

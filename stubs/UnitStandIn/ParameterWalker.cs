@@ -1,4 +1,4 @@
-// Part of the unit stand-in (see UnitServer.cs): builds a valid parameter block through 032's setters.
+// Part of the unit stand-in (see UnitServer.cs): builds a valid parameter block through FenveLia.Processor.Torriza's setters.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ using FenveLia.Processor.Torriza;
 namespace UnitStandIn
 {
     /// <summary>
-    /// Walks every settable property reachable from Parameter (032): the unit stand-in's start block,
+    /// Walks every settable property reachable from Parameter (FenveLia.Processor.Torriza): the unit stand-in's start block,
     /// and the tests' walk of the setters.
     /// </summary>
     public static class ParameterWalker

@@ -1,7 +1,7 @@
 // Stand-in for the unit (the video/audio processor device) that the program remote-controls over TCP.
-// Written from the protocol in 033 (CommandHeader, CommandUtility, RemoteControlTcp). It holds the
+// Written from the protocol in FenveLia.Processor.Core (CommandHeader, CommandUtility, RemoteControlTcp). It holds the
 // 36690-word parameter block and the event memories as plain words; block and memories start as a
-// valid block, every setting a value 032's setters accept (ParameterWalker), as a unit holds them.
+// valid block, every setting a value FenveLia.Processor.Torriza's setters accept (ParameterWalker), as a unit holds them.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -13,7 +13,7 @@ namespace UnitStandIn
     public sealed class UnitServer : IDisposable
     {
         public const int BlockWords = 36690;
-        /// <summary>0 is the default (loaded, not saved); 1-100 the events 032 names (UnitEvent.EventNames,
+        /// <summary>0 is the default (loaded, not saved); 1-100 the events FenveLia.Processor.Torriza names (UnitEvent.EventNames,
         /// EventSavePermission 0..100) and the Event tab loads and saves.</summary>
         public const int EventMemories = 101;
         private const int HeaderSize = 12;

@@ -1,4 +1,4 @@
-// Stand-in for the unit's update command port (023: TcpDataProtocol, TcpUpdateDataProtocol, Fpga2Update).
+// Stand-in for the unit's update command port (FenveLia.TORRIZA.Update: TcpDataProtocol, TcpUpdateDataProtocol, Fpga2Update).
 // It takes one command line a connection ("verup <kind> <uploaded file>\n"), programs the image as the unit
 // does, by copying the uploaded file to where the unit's programmed image is read, and replies with one line.
 using System;
