@@ -48,14 +48,14 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 {
                     if (x.HasValue)
                     {
-                        return _ = new FormatConvertSettingContentViewModel(
+                        return new FormatConvertSettingContentViewModel(
                             SettingModel.Individuals[x.Value].Video.Converter,
                             StatusModel.Common.UnitStatus,
                             x.Value);
                     }
                     else
                     {
-                        return (FormatConvertSettingContentViewModel) null;
+                        return null;
                     }
                 })
                 .DisposePreviousValue()
@@ -67,11 +67,11 @@ namespace FenveLia.TORRIZA.Video.Converter.ViewModels
                 {
                     if (x.HasValue)
                     {
-                        return _ = new FormatConvertStatusContentViewModel(StatusModel.Individuals[x.Value].ConverterStatus);
+                        return new FormatConvertStatusContentViewModel(StatusModel.Individuals[x.Value].ConverterStatus);
                     }
                     else
                     {
-                        return (FormatConvertStatusContentViewModel) null;
+                        return null;
                     }
                 })
                 .DisposePreviousValue()
