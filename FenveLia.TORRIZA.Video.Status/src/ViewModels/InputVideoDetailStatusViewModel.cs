@@ -40,18 +40,18 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
 		{
 			var status = StatusModel.Common.VideoTerminalsStatus.Input;
 			var sfpc4 = StatusModel.Common.OptionSlot.SlotA.SFPC4.Rxs;
-			Sdi1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi1]);
-			Sdi2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi2]);
-			Ex03G1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44A]);
-			Ex03G2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44B]);
-			Ex03G3 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44C]);
-			Ex03G4 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44D]);
+			Sdi1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi1]).AddTo(Disposable);
+			Sdi2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Sdi2]).AddTo(Disposable);
+			Ex03G1 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44A]).AddTo(Disposable);
+			Ex03G2 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44B]).AddTo(Disposable);
+			Ex03G3 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44C]).AddTo(Disposable);
+			Ex03G4 = new InputVideoDetailStatusItemViewModel(status[InTerminal.Ex03G44D]).AddTo(Disposable);
 			// Rx 0 feeds Sfp41 and Sfp42 and Rx 1 feeds Sfp43 and Sfp44; the indexes assume the
 			// slot A SFP-C4 model always holds two Rx entries with two inputs each.
-			Sfp41 = new InputVideoDetailStatusItemViewModel(sfpc4[0].Inputs[0]);
-			Sfp42 = new InputVideoDetailStatusItemViewModel(sfpc4[0].Inputs[1]);
-			Sfp43 = new InputVideoDetailStatusItemViewModel(sfpc4[1].Inputs[0]);
-			Sfp44 = new InputVideoDetailStatusItemViewModel(sfpc4[1].Inputs[1]);
+			Sfp41 = new InputVideoDetailStatusItemViewModel(sfpc4[0].Inputs[0]).AddTo(Disposable);
+			Sfp42 = new InputVideoDetailStatusItemViewModel(sfpc4[0].Inputs[1]).AddTo(Disposable);
+			Sfp43 = new InputVideoDetailStatusItemViewModel(sfpc4[1].Inputs[0]).AddTo(Disposable);
+			Sfp44 = new InputVideoDetailStatusItemViewModel(sfpc4[1].Inputs[1]).AddTo(Disposable);
 			// A module counts as fitted for any status other than None.
 			Sfpc4Rx1Enable = sfpc4[0].Module.ObserveProperty(m => m.Status)
 				.Select(val => val != SFPMStatus.None)

@@ -18,29 +18,29 @@ namespace FenveLia.TORRIZA.Video.Status.ViewModels
             // Every indexer lookup below runs once at construction, so the status model must
             // already hold an entry for each terminal used here before this view model is created.
             var list = StatusModel.Common.VideoTerminalsStatus.Output;
-            Out1A = new(list[OutTerminal.Sdi1A]);
-            Out1B = new(list[OutTerminal.Sdi1B]);
-            Out2A = new(list[OutTerminal.Sdi2A]);
-            Out2B = new(list[OutTerminal.Sdi2B]);
+            Out1A = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Sdi1A]).AddTo(Disposable);
+            Out1B = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Sdi1B]).AddTo(Disposable);
+            Out2A = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Sdi2A]).AddTo(Disposable);
+            Out2B = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Sdi2B]).AddTo(Disposable);
 
-            Ex03A = new(list[OutTerminal.Ex03G44A]);
-            Ex03B = new(list[OutTerminal.Ex03G44B]);
-            Ex03C = new(list[OutTerminal.Ex03G44C]);
-            Ex03D = new(list[OutTerminal.Ex03G44D]);
+            Ex03A = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex03G44A]).AddTo(Disposable);
+            Ex03B = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex03G44B]).AddTo(Disposable);
+            Ex03C = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex03G44C]).AddTo(Disposable);
+            Ex03D = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex03G44D]).AddTo(Disposable);
 
-            Ex12A = new(list[OutTerminal.Ex12G06A]);
-            Ex12B = new(list[OutTerminal.Ex12G06B]);
-            Ex12C = new(list[OutTerminal.Ex12G06C]);
-            Ex12D = new(list[OutTerminal.Ex12G06D]);
+            Ex12A = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex12G06A]).AddTo(Disposable);
+            Ex12B = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex12G06B]).AddTo(Disposable);
+            Ex12C = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex12G06C]).AddTo(Disposable);
+            Ex12D = new OutputVideoDetailStatusItemViewModel(list[OutTerminal.Ex12G06D]).AddTo(Disposable);
 
             // Indexes 0 and 1 of Txs and of each Outputs list are read directly, so SFPC4 must
             // always expose at least two transmitter modules with two outputs each, even when no
             // SFPC4 card is fitted.
             var sfpc4 = StatusModel.Common.OptionSlot.SlotA.SFPC4.Txs;
-            SfpcA = new(sfpc4[0].Outputs[0]);
-            SfpcB = new(sfpc4[0].Outputs[1]);
-            SfpcC = new(sfpc4[1].Outputs[0]);
-            SfpcD = new(sfpc4[1].Outputs[1]);
+            SfpcA = new OutputVideoDetailStatusItemViewModel(sfpc4[0].Outputs[0]).AddTo(Disposable);
+            SfpcB = new OutputVideoDetailStatusItemViewModel(sfpc4[0].Outputs[1]).AddTo(Disposable);
+            SfpcC = new OutputVideoDetailStatusItemViewModel(sfpc4[1].Outputs[0]).AddTo(Disposable);
+            SfpcD = new OutputVideoDetailStatusItemViewModel(sfpc4[1].Outputs[1]).AddTo(Disposable);
 
 
             // DistinctUntilChanged stops repeated identical option values from re-raising the
